@@ -1,0 +1,7 @@
+namespace TrueLastLogon.ActiveDirectory
+{
+    public class DataRetrievalError
+    {
+        public string ErrorMessage { get; set; }
+    }
+}

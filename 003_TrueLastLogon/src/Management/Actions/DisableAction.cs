@@ -1,0 +1,9 @@
+using System;
+
+namespace TrueLastLogon.Management.Actions
+{
+    [Serializable]
+    public class DisableAction : Action
+    {
+    }
+}

@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.DirectoryServices;
+using System.Data;
+using System.ComponentModel;
+using TrueLastLogon.Helpers;
+
+namespace TrueLastLogon.Reporting
+{
+    public class Reports
+    {
+        // ======================
+        // == Report Properties
+        // =======================
+        public static SearchResultCollection ResultCollection { get; set; }
+        public static DataTable DataTable { get; set; }
+        public static string DomainColumn { get; set; }
+        public static string PathColumn { get; set; }
+        public static string Domain { get; set; }
+        public static List<string> PresetProperties { get; set; }
+        public static int TotalRecords { get; set; }
+        //
+        //=== Background Worker for the grid
+        //
+        public static BackgroundWorker BgGridWorker { get; set; }
+        public static DoWorkEventArgs BgEventArgs { get; set; }
+
+        // ==========================================================
+        // == All Records Report (No Filters, all min props & ...)
+        // ==========================================================
+        public static DataTable RecordsReport()
+        {
+            foreach (SearchResult result in ResultCollection)
+            {
+                if (BgGridWorker != null && BgGridWorker.CancellationPending)
+                {
+                    BgEventArgs.Cancel = true;
+                    return null;
+                }
+
+                if (DataTable.Rows.Contains(result.Path)) continue;
+
+                //checks if it exceeds the limitations of the trial version
+                if (!Utilities.IsFullVersion && DataTable.Rows.Count >= Utilities.TrialLimit) break;
+
+                DataRow DR = DataTable.NewRow();
+                DR[DomainColumn] = Domain;
+                DR[PathColumn] = result.Path;
+
+                foreach (string presetProperty in PresetProperties)
+                {
+                    if (presetProperty == "Disabled")
+                        DR[presetProperty] = ADUtility.IsAccountDisabled(result.GetDirectoryEntry());
+                    else
+                        if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
+                            DR[presetProperty] = result.Properties[presetProperty][0];
+                        else DR[presetProperty] = DBNull.Value;
+                }
+
+                DataTable.Rows.Add(DR);
+                Helper.ReportProgress(BgGridWorker, DataTable, TotalRecords);
+            }
+            return DataTable;
+
+        }
+
+        // ========================================
+        // == Locked Accounts Report (Filters)
+        // ========================================
+        public static DataTable LockedUsers()
+        {
+            foreach (SearchResult result in ResultCollection)
+            {
+                if (BgGridWorker != null && BgGridWorker.CancellationPending)
+                {
+                    BgEventArgs.Cancel = true;
+                    return null;
+                }
+
+                if (DataTable.Rows.Contains(result.Path)) continue;
+
+                //checks if it exceeds the limitations of the trial version
+                if (!Utilities.IsFullVersion && DataTable.Rows.Count >= Utilities.TrialLimit) break;
+
+                DataRow DR = DataTable.NewRow();
+                DR[DomainColumn] = Domain;
+                DR[PathColumn] = result.Path;
+
+                if (ADUtility.IsAccountLocked(result.GetDirectoryEntry()))
+                {
+                    foreach (string presetProperty in PresetProperties)
+                    {
+                        if (!presetProperty.Equals("Lockout"))
+                        {
+                            if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
+                            {
+                                DR[presetProperty] = Helper.IdentifyTypeAndCast(result.Properties[presetProperty][0]);
+                            }
+                            else DR[presetProperty] = DBNull.Value;
+                        }
+                        else DR[presetProperty] = true;
+                    }
+
+                    DataTable.Rows.Add(DR);
+                    Helper.ReportProgress(BgGridWorker, DataTable, TotalRecords);
+                }
+            }
+            return DataTable;
+
+        }
+
+        // =================================
+        // == Unlocked Report (Filters)
+        // =================================
+        public static DataTable UnlockedUsers()
+        {
+            foreach (SearchResult result in ResultCollection)
+            {
+                if (BgGridWorker != null && BgGridWorker.CancellationPending)
+                {
+                    BgEventArgs.Cancel = true;
+                    return null;
+                }
+
+                if (DataTable.Rows.Contains(result.Path)) continue;
+
+                //checks if it exceeds the limitations of the trial version
+                if (!Utilities.IsFullVersion && DataTable.Rows.Count >= Utilities.TrialLimit) break;
+
+                DataRow DR = DataTable.NewRow();
+                DR[DomainColumn] = Domain;
+                DR[PathColumn] = result.Path;
+
+                if (!ADUtility.IsAccountLocked(result.GetDirectoryEntry()))
+                {
+                    foreach (string presetProperty in PresetProperties)
+                    {
+                        if (!presetProperty.Equals("LockoutTime")) // we don't need this property since the account is not locked
+                        {
+                            if (!presetProperty.Equals("Lockout"))
+                            {
+                                if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
+                                {
+                                    DR[presetProperty] = Helper.IdentifyTypeAndCast(result.Properties[presetProperty][0]);
+                                }
+                                else DR[presetProperty] = DBNull.Value;
+                            }
+                            else DR[presetProperty] = false;
+                        }
+                    }
+
+                    DataTable.Rows.Add(DR);
+                    Helper.ReportProgress(BgGridWorker, DataTable, TotalRecords);
+                }
+            }
+
+            return DataTable;
+        }
+
+        // ================================================
+        // == Records with Time
+        // ================================================
+        public static DataTable RecordsReportWithTime()
+        {
+            foreach (SearchResult result in ResultCollection)
+            {
+                if (BgGridWorker != null && BgGridWorker.CancellationPending)
+                {
+                    BgEventArgs.Cancel = true;
+                    return null;
+                }
+
+                if (DataTable.Rows.Contains(result.Path)) continue;
+
+                //checks if it exceeds the limitations of the trial version
+                if (!Utilities.IsFullVersion && DataTable.Rows.Count >= Utilities.TrialLimit) break;
+
+
+                DataRow DR = DataTable.NewRow();
+
+                DR[DomainColumn] = Domain;
+                DR[PathColumn] = result.Path;
+
+                foreach (string presetProperty in PresetProperties)
+                {
+
+                    if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
+                    {                        
+                        DR[presetProperty] = Helper.IdentifyTypeAndCast(result.Properties[presetProperty][0]);
+                    }
+                    else DR[presetProperty] = DBNull.Value;
+
+                }
+                DataTable.Rows.Add(DR);
+                Helper.ReportProgress(BgGridWorker, DataTable, TotalRecords);
+            }
+
+            return DataTable;
+        }
+
+
+        // ===========================
+        // ==  Password Report
+        // =============================
+        public static DataTable PasswordReport()
+        {
+            DirectoryEntry de=null;
+            foreach (SearchResult result in ResultCollection)
+            {
+                if (BgGridWorker != null && BgGridWorker.CancellationPending)
+                {
+                    BgEventArgs.Cancel = true;
+                    return null;
+                }
+
+                if (DataTable.Rows.Contains(result.Path)) continue;
+
+                //checks if it exceeds the limitations of the trial version
+                if (!Utilities.IsFullVersion && DataTable.Rows.Count >= Utilities.TrialLimit) break;
+
+                de = result.GetDirectoryEntry();
+
+                DataRow DR = DataTable.NewRow();
+
+                DR[DomainColumn] = Domain;
+                DR[PathColumn] = result.Path;
+
+                bool? switcher = null; // false => row is not added to the table; true/null => row is added
+
+                foreach (string presetProperty in PresetProperties)
+                {
+                    switcher = null;
+
+
+                    switch (presetProperty)
+                    {
+                        case "PasswordNotRequired":
+                            DR[presetProperty] = switcher = ADUtility.IsPasswordNotRequired(de);
+                            break;
+                        case "MustChangePassword":
+                            DR[presetProperty] = switcher = ADUtility.IsPasswordMustChanged(de);
+                            break;
+                        case "PasswordLastSet":
+                            Helper.SetColValue(de, "pwdLastSet", presetProperty, DataType.IntDateTime, ref DR);//convert to datetime
+                            break;
+                        case "PasswordExpired":
+                            DR[presetProperty] = switcher = ADUtility.IsPasswordExpired(de);
+                            break;
+                        case "PassExpireIn7Days":
+                            switcher = ADUtility.IsPasswordExpireInDays(de, 7);
+                            break;
+                        case "PassExpireIn14Days":
+                            switcher = ADUtility.IsPasswordExpireInDays(de, 14);
+                            break;
+                        case "PassExpireIn21Days":
+                            switcher = ADUtility.IsPasswordExpireInDays(de, 21);
+                            break;
+                        case "PasswordNeverExpires":
+                            DR[presetProperty] = switcher = ADUtility.IsPasswordNeverExpire(de);
+                            break;
+                        case "UserCannotChangePassword":
+                            DR[presetProperty] = switcher = ADUtility.IsPasswordCannotBeChanged(de);
+                            break;
+                        default:
+                            if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
+                            {
+                                DR[presetProperty] = result.Properties[presetProperty][0];
+                            }
+                            else DR[presetProperty] = DBNull.Value;
+                            break;
+
+                    }
+
+
+                }
+
+                if ((switcher == null || switcher.Equals(true)))
+                {
+                    DataTable.Rows.Add(DR);
+                    Helper.ReportProgress(BgGridWorker, DataTable, TotalRecords);
+                }
+            }
+            if (de != null) de.Dispose();
+            return DataTable;
+        }
+
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Xml.Serialization;
+
+namespace TrueLastLogon.UserSettings
+{
+    [Serializable]
+    [XmlRoot("DcsWithStatus")]
+    public class DCsWithStatus : SerializableDictionary<string, string>
+    {
+
+    }
+}
