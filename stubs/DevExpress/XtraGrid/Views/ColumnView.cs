@@ -49,7 +49,7 @@ namespace DevExpress.XtraGrid.Views.Base
       Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).ToList().AsReadOnly();
 
     /// <summary>The rows: the bound list itself, so a row handle is an index into it.</summary>
-    protected IList List => DataSource == null ? null : ListBindingHelper.GetList(DataSource, GridControl.DataMember) as IList;
+    protected IList List => (DataSource as IListSource)?.GetList() ?? DataSource as IList;
 
     public int RowCount => List?.Count ?? 0;
     public int DataRowCount => RowCount;
@@ -94,9 +94,12 @@ namespace DevExpress.XtraGrid.Views.Base
       return fieldName == null ? null : GetItemProperties()?.Find(fieldName, true)?.PropertyType;
     }
 
-    private PropertyDescriptorCollection GetItemProperties()
+    /// <summary>The fields of a row: from a typed list (DataView), else from the first row's type.</summary>
+    protected internal PropertyDescriptorCollection GetItemProperties()
     {
-      return DataSource == null ? null : ListBindingHelper.GetListItemProperties(DataSource, GridControl.DataMember, null);
+      var list = List;
+      if (list is ITypedList) return ((ITypedList)list).GetItemProperties(null);
+      return list != null && list.Count > 0 ? TypeDescriptor.GetProperties(list[0]) : null;
     }
 
     /// <summary>Called when a column is added, removed or changed: the grid control shows the new column set.</summary>

@@ -3,7 +3,7 @@
 // Data model: a GridControl is a DataGridView; its DataSource (a DataView, DataTable or list) holds the rows. A view
 // (GridView : ColumnView : BaseView) is the GridControl's MainView: it keeps the GridColumns (FieldName = property of
 // the row, Caption, Visible/VisibleIndex, Width, DisplayFormat, ColumnEdit/RealColumnEdit) and reads rows straight
-// from the bound list: a row handle is an index into ListBindingHelper.GetList(DataSource) (for a DataView, in the
+// from the bound list: a row handle is an index into the DataSource's list (for a DataView, in the
 // view's filter and sort order; filter or sort the DataView to change the rows). The GridControl shows the visible
 // columns in VisibleIndex order as DataGridView columns with cells formatted by GetRowCellDisplayText.
 // PrintableComponentLink prints/exports the view's VisibleColumns over GetPrintRowHandles(); with
@@ -36,8 +36,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     protected internal override void OnDataSourceChanged()
     {
       if (!OptionsBehavior.AutoPopulateColumns || Columns.Count > 0 || DataSource == null) return;
-      var properties = System.Windows.Forms.ListBindingHelper.GetListItemProperties(DataSource, GridControl.DataMember, null);
-      for (var i = 0; i < properties.Count; i++)
+      var properties = GetItemProperties();
+      for (var i = 0; properties != null && i < properties.Count; i++)
         Columns.Add(new Columns.GridColumn { FieldName = properties[i].Name, Visible = true, VisibleIndex = i });
     }
   }
