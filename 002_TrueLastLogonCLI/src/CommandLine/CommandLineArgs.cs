@@ -14,7 +14,7 @@ namespace TrueLastLogonCLI.CommandLine
     {
         public const ObjectClass DefaultObjectClass = ObjectClass.Users;
         public const FileEncoding DefaultFileEncoding = FileEncoding.ASCII;
-        public const DBTableAction DefaultTableAction = DBTableAction.Drop;
+        public const DBTableAction DefaultTableAction = DBTableAction.DropAndRecreate;
 
         public bool ShowHelp { get; private set; }
 
@@ -184,11 +184,11 @@ namespace TrueLastLogonCLI.CommandLine
 
                 switch (quickFilterType)
                 {
-                    case QuickFilterType.HasLogonAfter:
-                    case QuickFilterType.HasntLogonAfter:
-                    case QuickFilterType.HasntLogonOrLogoffAfter:
-                    case QuickFilterType.PasswordAgeMoreThan:
-                    case QuickFilterType.PasswordExpiredSinceMoreThan:
+                    case QuickFilterType.NotLoggedOnInXDays:
+                    case QuickFilterType.LoggedOnInXDays:
+                    case QuickFilterType.PasswordExpiresInLessThanXDays:
+                    case QuickFilterType.PasswordExpiresInMoreThanXDays:
+                    case QuickFilterType.AccountExpiresInTheNextXDays:
                         if (this.QuickFilterParameters == null || this.QuickFilterParameters.Length == 0)
                             throw new Exception(Properties.Resources.ErrorMissingQuickFilterParameters);
 
@@ -200,11 +200,13 @@ namespace TrueLastLogonCLI.CommandLine
                             throw new Exception(Properties.Resources.ErrorInvalidQuickFilterParameters);
 
                         break;
-                    case QuickFilterType.HasNoRestrictions:
-                    case QuickFilterType.HasRestrictions:
-                    case QuickFilterType.IsActive:
-                    case QuickFilterType.IsInactive:
-                    case QuickFilterType.IsLocked:
+                    case QuickFilterType.NeverLoggedOn:
+                    case QuickFilterType.AccountExpired:
+                    case QuickFilterType.LockedAccount:
+                    case QuickFilterType.UnlockedAccount:
+                    case QuickFilterType.DisabledAccount:
+                    case QuickFilterType.EnabledAccount:
+                    case QuickFilterType.NonExpiringPassword:
                         break;
                 }
             }
@@ -224,15 +226,15 @@ namespace TrueLastLogonCLI.CommandLine
             {
                 switch (this.Format.Value)
                 {
-                    case ExportFormat.DB:
+                    case ExportFormat.Database:
                         if (String.IsNullOrEmpty(this.DBConnectionString))
                             throw new ArgumentException(Properties.Resources.ErrorMissingConnectionString);
                         if (String.IsNullOrEmpty(this.TableName))
                             throw new ArgumentException(Properties.Resources.ErrorMissingTableName);
                         break;
                     case ExportFormat.CSV:
-                    case ExportFormat.Excel2007:
-                    case ExportFormat.Excel2013:
+                    case ExportFormat.XLS:
+                    case ExportFormat.XLSX:
                     case ExportFormat.PDF:
                         if (String.IsNullOrEmpty(this.FileName))
                             throw new ArgumentException(Properties.Resources.ErrorMissingFileName);
@@ -292,13 +294,13 @@ namespace TrueLastLogonCLI.CommandLine
                 case "CSV":
                     return ExportFormat.CSV;
                 case "XLS":
-                    return ExportFormat.Excel2007;
+                    return ExportFormat.XLS;
                 case "XLSX":
-                    return ExportFormat.Excel2013;
+                    return ExportFormat.XLSX;
                 case "PDF":
                     return ExportFormat.PDF;
                 case "DB":
-                    return ExportFormat.DB;
+                    return ExportFormat.Database;
             }
             return null;
         }
@@ -328,7 +330,7 @@ namespace TrueLastLogonCLI.CommandLine
                 case "TRUNCATE":
                     return DBTableAction.Truncate;
                 case "DROP":
-                    return DBTableAction.Drop;
+                    return DBTableAction.DropAndRecreate;
             }
             return null;
         }

@@ -117,7 +117,7 @@ namespace TrueLastLogonCLI.CommandLine
                     queryInfo.ColumnsIDs = columnsSettings.GetPresetColumnListByID(args.PresetColumnListID).ColumnIDs;
                 else
                     queryInfo.ColumnsIDs = args.ColumnIDs;
-                if (args.Objects == ObjectClass.None)
+                if (args.Objects == 0)
                     queryInfo.ObjectClasses = ObjectClass.Users;
                 else
                     queryInfo.ObjectClasses = args.Objects;
@@ -138,11 +138,11 @@ namespace TrueLastLogonCLI.CommandLine
                     {
                         switch (queryInfo.QuickFilter)
                         {
-                            case QuickFilterType.Date:
-                            case QuickFilterType.WExactly:
-                            case QuickFilterType.WNotBeenFor:
-                            case QuickFilterType.XExactlyPreset:
-                            case QuickFilterType.XNotBeenForPreset:
+                            case QuickFilterType.NotLoggedOnInXDays:
+                            case QuickFilterType.LoggedOnInXDays:
+                            case QuickFilterType.PasswordExpiresInLessThanXDays:
+                            case QuickFilterType.PasswordExpiresInMoreThanXDays:
+                            case QuickFilterType.AccountExpiresInTheNextXDays:
                                 int days = int.Parse(args.QuickFilterParameters[0].Trim());
                                 queryInfo.QuickFilterParameters = new object[] { days };
                                 break;
@@ -180,36 +180,36 @@ namespace TrueLastLogonCLI.CommandLine
                     {
                         ConnectionString = args.DBConnectionString,
                         TableName = args.TableName,
-                        TableAction = (args.TableAction == null) ? DBTableAction.Replace : args.TableAction.Value
+                        TableAction = (args.TableAction == null) ? DBTableAction.DropAndRecreate : args.TableAction.Value
                     };
                     break;
                 case ExportFormat.CSV:
                     exportInfo = new CSVExportInfo()
                     {
                         FilePath = args.FileName,
-                        ExportOptions = FileExportOption.Open,
+                        ExportOptions = FileExportOption.SaveToFile,
                         Encoding = (args.Encoding == null) ? FileEncoding.ASCII : args.Encoding.Value
                     };
                     break;
-                case ExportFormat.Excel:
+                case ExportFormat.XLS:
                     exportInfo = new XLSExportInfo()
                     {
                         FilePath = args.FileName,
-                        ExportOptions = FileExportOption.Open
+                        ExportOptions = FileExportOption.SaveToFile
                     };
                     break;
-                case ExportFormat.Excel2007:
+                case ExportFormat.XLSX:
                     exportInfo = new XLSXExportInfo()
                     {
                         FilePath = args.FileName,
-                        ExportOptions = FileExportOption.Open
+                        ExportOptions = FileExportOption.SaveToFile
                     };
                     break;
-                case ExportFormat.Pdf:
+                case ExportFormat.PDF:
                     exportInfo = new PDFExportInfo()
                     {
                         FilePath = args.FileName,
-                        ExportOptions = FileExportOption.Open
+                        ExportOptions = FileExportOption.SaveToFile
                     };
                     break;
                 default:

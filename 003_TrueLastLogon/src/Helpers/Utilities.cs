@@ -53,7 +53,7 @@ namespace TrueLastLogon.Helpers
                 // the signature wasn't stored.
                 try
                 {
-                    Configuration.LicenseSettings settings = Configuration.LicenseSettings.Load(Properties.Settings.Default.LicenseFilePath);
+                    Configuration.LicenseSettings settings = Configuration.LicenseSettings.Load(GetFullPathRelativeToAssembly(Properties.Settings.Default.LicenseFilePath));
                     settings.Signature = value;
                     settings.Save();
                 }

@@ -155,7 +155,7 @@ namespace TrueLastLogon.Reporting
             {
                 // DateTime columns take Value, the large-integer object, and turn it into a long.
                 // Other columns keep the first value unchanged.
-                if (dataType == DataType.DateTime)
+                if (dataType == DataType.IntDateTime)
                     colValue = ConvertLargeIntegerToLong(user.Properties[pp].Value);
                 else
                     colValue = user.Properties[pp][0];
