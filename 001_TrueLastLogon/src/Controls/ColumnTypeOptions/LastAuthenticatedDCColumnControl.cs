@@ -1,0 +1,24 @@
+/*
+ * A LastAuthenticatedDCColumn has no options of its own, so this panel is empty: nothing is loaded, set or
+ * validated.
+ */
+using TrueLastLogon.ActiveDirectory.Columns;
+
+namespace TrueLastLogon.Controls.ColumnTypeOptions
+{
+  public class LastAuthenticatedDCColumnControl : DevExpress.XtraEditors.XtraUserControl, IColumnTypeOptionsControl
+  {
+    public void LoadColumnTypeOptions(Column column)
+    {
+    }
+
+    public void SetColumnTypeOptions(Column column)
+    {
+    }
+
+    public bool ValidateControls()
+    {
+      return true;
+    }
+  }
+}
