@@ -51,20 +51,20 @@ namespace TrueLastLogon.Dialogs
             {
                 switch (cbItem.FilterType)
                 {
-                    case QuickFilterType.NotLoggedOn:
-                    case QuickFilterType.LoggedOn:
-                    case QuickFilterType.NotLoggedOnBySetExpireDate:
-                    case QuickFilterType.NotLoggedOn2:
-                    case QuickFilterType.NotLoggedOn3:
+                    case QuickFilterType.NotLoggedOnInXDays:
+                    case QuickFilterType.LoggedOnInXDays:
+                    case QuickFilterType.PasswordExpiresInLessThanXDays:
+                    case QuickFilterType.PasswordExpiresInMoreThanXDays:
+                    case QuickFilterType.AccountExpiresInTheNextXDays:
                         spinQuickFilterDays.Enabled = true;
                         break;
-                    case QuickFilterType.GroupEqualsTo:
-                    case QuickFilterType.EmployeeIdIsEmpty:
-                    case QuickFilterType.EmployeeIDIsNotEmpty:
-                    case QuickFilterType.DescriptionIsNotEmpty:
-                    case QuickFilterType.DescriptionIsEmpty:
-                    case QuickFilterType.DescriptionIsNotContains:
-                    case QuickFilterType.DescriptionIsContains:
+                    case QuickFilterType.NeverLoggedOn:
+                    case QuickFilterType.AccountExpired:
+                    case QuickFilterType.LockedAccount:
+                    case QuickFilterType.UnlockedAccount:
+                    case QuickFilterType.DisabledAccount:
+                    case QuickFilterType.EnabledAccount:
+                    case QuickFilterType.NonExpiringPassword:
                         spinQuickFilterDays.Enabled = false;
                         break;
                 }
@@ -79,7 +79,7 @@ namespace TrueLastLogon.Dialogs
         {
             FileActionComboBoxItem item = (FileActionComboBoxItem)cbFileExportAction.EditValue;
 
-            gcSave.Enabled = Convert.ToBoolean(item.Option & FileExportOption.Save);
+            gcSave.Enabled = Convert.ToBoolean(item.Option & FileExportOption.SaveToFile);
             gcEmail.Enabled = Convert.ToBoolean(item.Option & FileExportOption.Email);
 
             if (string.IsNullOrEmpty(txtExportEmailSubject.Text) && gcEmail.Enabled)
@@ -92,26 +92,26 @@ namespace TrueLastLogon.Dialogs
         {
             FileFormatComboBoxItem item = (FileFormatComboBoxItem)cbFileExportFormat.EditValue;
 
-            lblEncoding.Visible = cbFileEncoding.Visible = item.Format == ExportFormat.Csv;
+            lblEncoding.Visible = cbFileEncoding.Visible = item.Format == ExportFormat.CSV;
 
             string defaultExt;
             string format;
 
             switch (item.Format)
             {
-                case ExportFormat.Csv:
+                case ExportFormat.CSV:
                     defaultExt = "csv";
                     format = Resources.CsvFiles;
                     break;
-                case ExportFormat.Excel97:
+                case ExportFormat.XLS:
                     defaultExt = "xls";
                     format = Resources.XlsFiles;
                     break;
-                case ExportFormat.ExcelOpenXml:
+                case ExportFormat.XLSX:
                     defaultExt = "xlsx";
                     format = Resources.XlsxFiles;
                     break;
-                case ExportFormat.Pdf:
+                case ExportFormat.PDF:
                     defaultExt = "pdf";
                     format = Resources.PdfFiles;
                     break;

@@ -8,10 +8,12 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
 using TrueLastLogon.ActiveDirectory;
 using TrueLastLogon.Scheduling;
+using TrueLastLogon.Scheduling.Triggers;
 using TrueLastLogon.Reporting;
 using TrueLastLogon.ActiveDirectory.Columns;
 using TrueLastLogon.Management.Actions;
 using TrueLastLogon.Exporting;
+using TrueLastLogon.Exporting.Database;
 using System.Globalization;
 using TrueLastLogon.Data.Filtering;
 using TrueLastLogon.Configuration;
@@ -41,8 +43,8 @@ namespace TrueLastLogon.Dialogs
                 txtUsername.Text = query.Username;
                 txtPassword.Text = query.Password;
             }
-            cbObjectsUsers.Checked = Convert.ToBoolean(query.ObjectClasses & ObjectClass.User);
-            cbObjectsComputers.Checked = Convert.ToBoolean(query.ObjectClasses & ObjectClass.Computer);
+            cbObjectsUsers.Checked = Convert.ToBoolean(query.ObjectClasses & ObjectClass.Users);
+            cbObjectsComputers.Checked = Convert.ToBoolean(query.ObjectClasses & ObjectClass.Computers);
 
             if (query.Report != null)
             {
@@ -74,11 +76,11 @@ namespace TrueLastLogon.Dialogs
                             cbQuickFilters.SelectedItem = quickFiltersComboBoxItem;
                             switch (quickFiltersComboBoxItem.FilterType)
                             {
-                                case QuickFilterType.ComputersWithLastLogonBefore:
-                                case QuickFilterType.ComputersWithPasswordOlderThan:
-                                case QuickFilterType.ComputersWithoutPasswordAged:
-                                case QuickFilterType.UsersWithLastLogonBefore:
-                                case QuickFilterType.UsersWithPasswordOlderThan:
+                                case QuickFilterType.NotLoggedOnInXDays:
+                                case QuickFilterType.LoggedOnInXDays:
+                                case QuickFilterType.PasswordExpiresInLessThanXDays:
+                                case QuickFilterType.PasswordExpiresInMoreThanXDays:
+                                case QuickFilterType.AccountExpiresInTheNextXDays:
                                     if (query.QuickFilterParameters != null && query.QuickFilterParameters.Length > 0 && query.QuickFilterParameters[0] is int)
                                     {
                                         spinQuickFilterDays.Value = (int)query.QuickFilterParameters[0];
@@ -114,11 +116,11 @@ namespace TrueLastLogon.Dialogs
             }
             if (cbObjectsUsers.Checked)
             {
-                queryInfo.ObjectClasses |= ObjectClass.User;
+                queryInfo.ObjectClasses |= ObjectClass.Users;
             }
             if (cbObjectsComputers.Checked)
             {
-                queryInfo.ObjectClasses |= ObjectClass.Computer;
+                queryInfo.ObjectClasses |= ObjectClass.Computers;
             }
 
             if (cbReports.SelectedItem is ReportComboBoxItem)
@@ -149,11 +151,11 @@ namespace TrueLastLogon.Dialogs
                 queryInfo.QuickFilter = item.FilterType;
                 switch (queryInfo.QuickFilter)
                 {
-                    case QuickFilterType.ComputersWithLastLogonBefore:
-                    case QuickFilterType.ComputersWithPasswordOlderThan:
-                    case QuickFilterType.ComputersWithoutPasswordAged:
-                    case QuickFilterType.UsersWithLastLogonBefore:
-                    case QuickFilterType.UsersWithPasswordOlderThan:
+                    case QuickFilterType.NotLoggedOnInXDays:
+                    case QuickFilterType.LoggedOnInXDays:
+                    case QuickFilterType.PasswordExpiresInLessThanXDays:
+                    case QuickFilterType.PasswordExpiresInMoreThanXDays:
+                    case QuickFilterType.AccountExpiresInTheNextXDays:
                         queryInfo.QuickFilterParameters = new object[] { Convert.ToInt32(spinQuickFilterDays.Value) };
                         break;
                     default:
@@ -217,12 +219,12 @@ namespace TrueLastLogon.Dialogs
                         break;
                     }
                 }
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveFile))
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
                 {
                     txtFile.Text = fileExportInfo.FilePath;
                     cbAppendTimestamp.Checked = fileExportInfo.AppendTimestamp;
                 }
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SendEmail))
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email))
                 {
                     txtExportEmailRecipients.Text = fileExportInfo.EmailRecipients;
                     txtExportEmailSubject.Text = fileExportInfo.EmailSubject;
@@ -275,12 +277,12 @@ namespace TrueLastLogon.Dialogs
 
                 FileExportInfo fileExportInfo = (FileExportInfo)exportInfo;
                 fileExportInfo.ExportOptions = ((FileActionComboBoxItem)cbFileExportAction.EditValue).Option;
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveFile))
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
                 {
                     fileExportInfo.FilePath = txtFile.Text.Trim();
                     fileExportInfo.AppendTimestamp = cbAppendTimestamp.Checked;
                 }
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SendEmail))
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email))
                 {
                     fileExportInfo.EmailSubject = txtExportEmailSubject.Text.Trim();
                     fileExportInfo.EmailRecipients = txtExportEmailRecipients.Text.Trim();
@@ -349,12 +351,12 @@ namespace TrueLastLogon.Dialogs
                         break;
                     }
                 }
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveFile))
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
                 {
                     txtFile.Text = fileExportInfo.FilePath;
                     cbAppendTimestamp.Checked = fileExportInfo.AppendTimestamp;
                 }
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SendEmail))
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email))
                 {
                     txtExportEmailRecipients.Text = fileExportInfo.EmailRecipients;
                     txtExportEmailSubject.Text = fileExportInfo.EmailSubject;
@@ -389,12 +391,12 @@ namespace TrueLastLogon.Dialogs
 
             FileExportInfo fileExportInfo = (FileExportInfo)exportInfo;
             fileExportInfo.ExportOptions = ((FileActionComboBoxItem)cbFileExportAction.EditValue).Option;
-            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveFile))
+            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
             {
                 fileExportInfo.FilePath = txtFile.Text.Trim();
                 fileExportInfo.AppendTimestamp = cbAppendTimestamp.Checked;
             }
-            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SendEmail))
+            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email))
             {
                 fileExportInfo.EmailSubject = txtExportEmailSubject.Text.Trim();
                 fileExportInfo.EmailRecipients = txtExportEmailRecipients.Text.Trim();
@@ -474,5 +476,252 @@ namespace TrueLastLogon.Dialogs
               }
            }
         }
+
+        #region Schedule
+
+        /// <summary>
+        /// Fills the drop-downs, radio groups and day list, and gives every page its defaults: a
+        /// daily trigger at the next full hour, users with the default column preset, and a CSV
+        /// file saved to disk.
+        /// </summary>
+        private void InitFormControls()
+        {
+            rbgTriggerType.Properties.Items.AddRange(new[]
+            {
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(MinuteTrigger), Properties.Resources.TriggerMinuteDesc),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(HourlyTrigger), Properties.Resources.TriggerHourlyDesc),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(OnceTrigger), Properties.Resources.TriggerOnceDesc),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(DailyTrigger), Properties.Resources.TriggerDailyDesc),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(WeeklyTrigger), Properties.Resources.TriggerWeeklyDesc),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(MonthlyTrigger), Properties.Resources.TriggerMonthlyDesc)
+            });
+            rbgTriggerType.EditValue = typeof(DailyTrigger);
+
+            DateTime nextHour = DateTime.Today.AddHours(DateTime.Now.Hour + 1);
+            seMinutelyDuration.Value = 30;
+            seHourlyDuration.Value = 1;
+            deOnceStartDate.DateTime = nextHour.Date;
+            deDailyStartDate.DateTime = DateTime.Today;
+            seDailyRecurEvery.Value = 1;
+            seMonthlyDay.Value = DateTime.Today.Day;
+            teOnceStartTime.Time = teDailyStartTime.Time = teWeeklyStartTime.Time = teMonthlyStartTime.Time = nextHour;
+            for (int day = 0; day < 7; day++)
+            {
+                clsWeeklyDaysOfTheWeek.Items.Add(new DevExpress.XtraEditors.Controls.CheckedListBoxItem((DaysOfTheWeek)(1 << day))
+                {
+                    Description = CultureInfo.CurrentCulture.DateTimeFormat.DayNames[day]
+                });
+            }
+
+            cbScheduleType.Properties.Items.AddRange(new[] { Properties.Resources.ExportScheduleTypeDesc, Properties.Resources.ActionsScheduleTypeDesc, Properties.Resources.ReportScheduleTypeDesc });
+            cbScheduleType.EditValue = Properties.Resources.ExportScheduleTypeDesc;
+
+            cbDomains.Properties.Items.AddRange(Properties.Settings.Default.DomainHistory);
+            cbOUs.Properties.Items.AddRange(Properties.Settings.Default.OUsHistory);
+            cbObjectsUsers.Checked = true;
+            if (_reports != null)
+            {
+                cbReports.Properties.AddItemsGroup(Properties.Resources.ObjectsUsers, _reports.Where(r => !r.Type.ToString().Contains("Computer")).Select(r => (object)new ReportComboBoxItem(r.Type)).ToArray());
+                cbReports.Properties.AddItemsGroup(Properties.Resources.ObjectsComputers, _reports.Where(r => r.Type.ToString().Contains("Computer")).Select(r => (object)new ReportComboBoxItem(r.Type)).ToArray());
+            }
+
+            cbPresets.Properties.Items.AddRange(_columnsSettings.PresetColumnLists);
+            cbPresets.Properties.Items.Add(Properties.Resources.Custom);
+            PresetColumnList defaultPreset = _columnsSettings.GetDefaultPresetColumnList();
+            _selectedColumns = _columnSelectorDialog.SelectedColumns = defaultPreset != null ? _columnsSettings.GetColumnsByIDs(defaultPreset.ColumnIDs) : new List<Column>();
+            SetPresetInDropDown(defaultPreset);
+            cbSortOrder.Properties.Items.AddRange(new[] { Properties.Resources.SortAscending, Properties.Resources.SortDescending });
+            cbSortOrder.EditValue = Properties.Resources.SortAscending;
+            SetSortControls(_selectedColumns, null);
+
+            cbQuickFilters.Properties.Items.Add(Properties.Resources.QuickFilterNone);
+            foreach (QuickFilterType filterType in Enum.GetValues(typeof(QuickFilterType)))
+            {
+                cbQuickFilters.Properties.Items.Add(new QuickFiltersComboBoxItem(filterType));
+            }
+            cbQuickFilters.EditValue = Properties.Resources.QuickFilterNone;
+
+            rbgExportFormat.Properties.Items.AddRange(new[]
+            {
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(FileExportInfo), Properties.Resources.FileExportInfoDesc),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(typeof(DatabaseExportInfo), Properties.Resources.DatabaseExportInfoDesc)
+            });
+            rbgExportFormat.EditValue = typeof(FileExportInfo);
+            foreach (FileExportOption option in new[] { FileExportOption.SaveToFile, FileExportOption.Email, FileExportOption.SaveToFile | FileExportOption.Email })
+            {
+                cbFileExportAction.Properties.Items.Add(new FileActionComboBoxItem(option));
+            }
+            cbFileExportAction.SelectedIndex = 0;
+            foreach (ExportFormat format in new[] { ExportFormat.CSV, ExportFormat.XLS, ExportFormat.XLSX, ExportFormat.PDF })
+            {
+                cbFileExportFormat.Properties.Items.Add(new FileFormatComboBoxItem(format));
+            }
+            cbFileExportFormat.SelectedIndex = 0;
+            foreach (FileEncoding encoding in Enum.GetValues(typeof(FileEncoding)))
+            {
+                cbFileEncoding.Properties.Items.Add(new FileEncodingComboBoxItem(encoding));
+            }
+            cbFileEncoding.SelectedIndex = 0;
+            foreach (DBTableAction tableAction in Enum.GetValues(typeof(DBTableAction)))
+            {
+                cbTableAction.Properties.Items.Add(new TableActionComboBoxItem(tableAction));
+            }
+            cbTableAction.SelectedIndex = 0;
+
+            cbSendActionsEmail.Checked = false;
+            cbSendActionsEmail_CheckedChanged(this, EventArgs.Empty);
+            lbActions_SelectedIndexChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Builds the schedule the pages describe: its kind from the schedule type, the trigger
+        /// chosen with its first (and next) run, the query, and the export, actions or report
+        /// part. A new schedule gets its ID on the first call and keeps it.
+        /// </summary>
+        private Schedule GetScheduleFromControls()
+        {
+            Schedule schedule;
+            if ((string)cbScheduleType.EditValue == Properties.Resources.ActionsScheduleTypeDesc)
+            {
+                ActionSchedule actionSchedule = new ActionSchedule();
+                actionSchedule.Actions = GetActionsFromControls();
+                actionSchedule.SendReport = cbSendActionsEmail.Checked;
+                if (actionSchedule.SendReport)
+                {
+                    actionSchedule.EmailSubject = txtActionEmailSubject.Text.Trim();
+                    actionSchedule.EmailRecipients = txtActionEmailRecipients.Text.Trim();
+                }
+                schedule = actionSchedule;
+            }
+            else if ((string)cbScheduleType.EditValue == Properties.Resources.ReportScheduleTypeDesc)
+            {
+                schedule = new ReportSchedule { ReportInfo = GetReportInfoFromControls() };
+            }
+            else
+            {
+                schedule = new ExportSchedule { ExportInfo = GetExportInfoFromControls() };
+            }
+
+            if (_currentScheduleID == Guid.Empty)
+            {
+                _currentScheduleID = Guid.NewGuid();
+            }
+            schedule.ID = _currentScheduleID;
+            schedule.Name = txtScheduleName.Text.Trim();
+            schedule.Enabled = _currentScheduleEnabled;
+            schedule.Query = GetQueryInfoFromControls();
+
+            Type triggerType = (Type)rbgTriggerType.EditValue;
+            if (triggerType == typeof(MinuteTrigger))
+            {
+                int minutes = Convert.ToInt32(seMinutelyDuration.Value);
+                schedule.Trigger = new MinuteTrigger { MinuteDuration = minutes, FirstRunDate = DateTime.Now.AddMinutes(minutes) };
+            }
+            else if (triggerType == typeof(HourlyTrigger))
+            {
+                int hours = Convert.ToInt32(seHourlyDuration.Value);
+                schedule.Trigger = new HourlyTrigger { HourDuration = hours, FirstRunDate = DateTime.Now.AddHours(hours) };
+            }
+            else if (triggerType == typeof(OnceTrigger))
+            {
+                schedule.Trigger = new OnceTrigger { FirstRunDate = deOnceStartDate.DateTime.Date.Add(teOnceStartTime.Time.TimeOfDay) };
+            }
+            else if (triggerType == typeof(DailyTrigger))
+            {
+                DailyTrigger dailyTrigger = new DailyTrigger { DaysInterval = Convert.ToInt32(seDailyRecurEvery.Value), RunTime = teDailyStartTime.Time.TimeOfDay };
+                dailyTrigger.FirstRunDate = deDailyStartDate.DateTime.Date.Add(dailyTrigger.RunTime);
+                schedule.Trigger = dailyTrigger;
+            }
+            else if (triggerType == typeof(WeeklyTrigger))
+            {
+                WeeklyTrigger weeklyTrigger = new WeeklyTrigger { RunTime = teWeeklyStartTime.Time.TimeOfDay };
+                foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in clsWeeklyDaysOfTheWeek.CheckedItems)
+                {
+                    weeklyTrigger.DaysOfTheWeek |= (DaysOfTheWeek)item.Value;
+                }
+                // with no day checked there is no first run (the weekly page asks for a day)
+                weeklyTrigger.FirstRunDate = weeklyTrigger.DaysOfTheWeek != 0 ? weeklyTrigger.CalculateFirstRunDate() : DateTime.MaxValue;
+                schedule.Trigger = weeklyTrigger;
+            }
+            else
+            {
+                MonthlyTrigger monthlyTrigger = new MonthlyTrigger { Day = Convert.ToInt32(seMonthlyDay.Value), RunTime = teMonthlyStartTime.Time.TimeOfDay };
+                monthlyTrigger.FirstRunDate = monthlyTrigger.CalculateFirstRunDate();
+                schedule.Trigger = monthlyTrigger;
+            }
+            schedule.Trigger.NextRunDate = schedule.Trigger.FirstRunDate;
+
+            return schedule;
+        }
+
+        /// <summary>
+        /// Shows a schedule on the pages: its name, trigger, query and the part of its kind. A new
+        /// schedule (empty ID) is enabled; an edited one keeps its enabled state.
+        /// </summary>
+        private void UpdateControlsFromSchedule(Schedule schedule)
+        {
+            _currentScheduleEnabled = schedule.Enabled || schedule.ID == Guid.Empty;
+            txtScheduleName.Text = schedule.Name;
+
+            if (schedule.Trigger != null)
+            {
+                rbgTriggerType.EditValue = schedule.Trigger.GetType();
+                if (schedule.Trigger is MinuteTrigger)
+                {
+                    seMinutelyDuration.Value = ((MinuteTrigger)schedule.Trigger).MinuteDuration;
+                }
+                else if (schedule.Trigger is HourlyTrigger)
+                {
+                    seHourlyDuration.Value = ((HourlyTrigger)schedule.Trigger).HourDuration;
+                }
+                else if (schedule.Trigger is OnceTrigger)
+                {
+                    deOnceStartDate.DateTime = schedule.Trigger.FirstRunDate.Date;
+                    teOnceStartTime.Time = schedule.Trigger.FirstRunDate;
+                }
+                else if (schedule.Trigger is DailyTrigger)
+                {
+                    DailyTrigger dailyTrigger = (DailyTrigger)schedule.Trigger;
+                    seDailyRecurEvery.Value = dailyTrigger.DaysInterval;
+                    deDailyStartDate.DateTime = dailyTrigger.FirstRunDate.Date;
+                    teDailyStartTime.Time = DateTime.Today.Add(dailyTrigger.RunTime);
+                }
+                else if (schedule.Trigger is WeeklyTrigger)
+                {
+                    WeeklyTrigger weeklyTrigger = (WeeklyTrigger)schedule.Trigger;
+                    foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in clsWeeklyDaysOfTheWeek.Items)
+                    {
+                        item.CheckState = Convert.ToBoolean(weeklyTrigger.DaysOfTheWeek & (DaysOfTheWeek)item.Value) ? CheckState.Checked : CheckState.Unchecked;
+                    }
+                    teWeeklyStartTime.Time = DateTime.Today.Add(weeklyTrigger.RunTime);
+                }
+                else if (schedule.Trigger is MonthlyTrigger)
+                {
+                    MonthlyTrigger monthlyTrigger = (MonthlyTrigger)schedule.Trigger;
+                    seMonthlyDay.Value = monthlyTrigger.Day;
+                    teMonthlyStartTime.Time = DateTime.Today.Add(monthlyTrigger.RunTime);
+                }
+            }
+
+            SetQueryInfoControls(schedule.Query);
+
+            if (schedule is ActionSchedule)
+            {
+                cbScheduleType.EditValue = Properties.Resources.ActionsScheduleTypeDesc;
+                SetActionsControls((ActionSchedule)schedule);
+            }
+            else if (schedule is ReportSchedule)
+            {
+                cbScheduleType.EditValue = Properties.Resources.ReportScheduleTypeDesc;
+                SetReportInfoControls(((ReportSchedule)schedule).ReportInfo);
+            }
+            else
+            {
+                cbScheduleType.EditValue = Properties.Resources.ExportScheduleTypeDesc;
+                SetExportInfoControls(((ExportSchedule)schedule).ExportInfo);
+            }
+        }
+
+        #endregion
     }
 }

@@ -7,10 +7,8 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using TrueLastLogon.Configuration;
 using TrueLastLogon.Exporting;
-using TrueLastLogon.Log;
 using TrueLastLogon.Mail;
 using TrueLastLogon.Management.Actions;
-using TrueLastLogon.Management.Filters;
 using TrueLastLogon.Properties;
 using TrueLastLogon.Scheduling;
 using DevExpress.XtraEditors;
@@ -124,7 +122,7 @@ namespace TrueLastLogon.Dialogs
                     valid = false;
                 }
 
-                if (Convert.ToBoolean(selectedItem.Option & FileExportOption.EmailAsAttachment))
+                if (Convert.ToBoolean(selectedItem.Option & FileExportOption.Email))
                 {
                     if (string.IsNullOrEmpty(txtExportEmailSubject.Text.Trim()))
                     {

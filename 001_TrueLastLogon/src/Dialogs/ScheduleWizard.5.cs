@@ -16,7 +16,6 @@ using TrueLastLogon.Data;
 using TrueLastLogon.Data.Filtering;
 using TrueLastLogon.Exporting;
 using TrueLastLogon.Exporting.Database;
-using TrueLastLogon.Exporting.Email;
 using TrueLastLogon.Helpers;
 using TrueLastLogon.Management.Actions;
 using TrueLastLogon.Properties;
@@ -143,11 +142,11 @@ namespace TrueLastLogon.Dialogs
             {
                 switch (Option)
                 {
-                    case FileExportOption.Save:
+                    case FileExportOption.SaveToFile:
                         return Resources.FileExportOptionSave;
                     case FileExportOption.Email:
                         return Resources.FileExportOptionEmail;
-                    case FileExportOption.SaveAndEmail:
+                    case FileExportOption.SaveToFile | FileExportOption.Email:
                         return Resources.FileExportOptionSaveAndEmail;
                     // A value with no case here, including an integer cast to the enum, gives an
                     // empty label instead of an exception, so the drop-down shows a blank entry.
@@ -525,8 +524,8 @@ namespace TrueLastLogon.Dialogs
                         return Resources.ReportUsersWithPassExpireIn7Days;
                     case ReportType.UsersWithPassExpireIn14Days:
                         return Resources.ReportUsersWithPassExpireIn14Days;
-                    case ReportType.UsersWithPassExpireIn30Days:
-                        return Resources.ReportUsersWithPassExpireIn14Days;
+                    case ReportType.UsersWithPassExpireIn21Days:
+                        return Resources.ReportUsersWithPassExpireIn21Days;
                     case ReportType.UsersWithPassNeverExpire:
                         return Resources.ReportUsersWithPassNeverExpire;
                     case ReportType.UsersCannotChangePass:

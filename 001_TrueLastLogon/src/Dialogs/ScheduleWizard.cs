@@ -12,10 +12,8 @@ using TrueLastLogon.ActiveDirectory.Columns;
 using TrueLastLogon.Configuration;
 using TrueLastLogon.Exporting;
 using TrueLastLogon.Helpers;
-using TrueLastLogon.Logging;
 using TrueLastLogon.Properties;
 using TrueLastLogon.Reporting;
-using TrueLastLogon.ScheduledActions;
 using TrueLastLogon.Scheduling;
 using TrueLastLogon.Scheduling.Triggers;
 using Resources = TrueLastLogon.Properties.Resources;
@@ -34,6 +32,7 @@ namespace TrueLastLogon.Dialogs
         private readonly List<Report> _reports;
 
         private Guid _currentScheduleID;
+        private bool _currentScheduleEnabled;
 
         private List<Column> _selectedColumns;
 
@@ -199,7 +198,7 @@ namespace TrueLastLogon.Dialogs
             _dcSelectorDialog = new DCSelectorDialog(null);
             InitFormControls();
 
-            if (mode == ScheduleWizardMode.New)
+            if (mode == ScheduleWizardMode.AddNew)
             {
                 CurrentSchedule = new ExportSchedule();
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using TrueLastLogon.AppCode;
 using TrueLastLogon.Exporting;
 using TrueLastLogon.Exporting.Database;
 using TrueLastLogon.Helpers;
@@ -182,12 +181,12 @@ namespace TrueLastLogon.Dialogs
                 #region Objects
                 StringBuilder sbObjectClasses = new StringBuilder();
 
-                if (Convert.ToBoolean(schedule.Query.ObjectClasses & TrueLastLogon.ActiveDirectory.ObjectClass.User))
+                if (Convert.ToBoolean(schedule.Query.ObjectClasses & TrueLastLogon.ActiveDirectory.ObjectClass.Users))
                 {
                     sbObjectClasses.AppendFormat("{0}, ", Resources.ObjectsUsers);
                 }
 
-                if (Convert.ToBoolean(schedule.Query.ObjectClasses & TrueLastLogon.ActiveDirectory.ObjectClass.Computer))
+                if (Convert.ToBoolean(schedule.Query.ObjectClasses & TrueLastLogon.ActiveDirectory.ObjectClass.Computers))
                 {
                     sbObjectClasses.AppendFormat("{0}, ", Resources.ObjectsComputers);
                 }
@@ -235,10 +234,10 @@ namespace TrueLastLogon.Dialogs
                         case TrueLastLogon.Data.Filtering.QuickFilterType.NeverLoggedOn:
                             quickFilterDesc = Resources.QuickFilterNeverLoggedOn;
                             break;
-                        case TrueLastLogon.Data.Filtering.QuickFilterType.PasswodExpiresInLessThanXDays:
+                        case TrueLastLogon.Data.Filtering.QuickFilterType.PasswordExpiresInLessThanXDays:
                             quickFilterDesc = Resources.QuickFilterPasswordExpiresInLessThanXDays;
                             break;
-                        case TrueLastLogon.Data.Filtering.QuickFilterType.PasswodExpiresInMoreThanXDays:
+                        case TrueLastLogon.Data.Filtering.QuickFilterType.PasswordExpiresInMoreThanXDays:
                             quickFilterDesc = Resources.QuickFilterPasswordExpiresInMoreThanXDays;
                             break;
                         case TrueLastLogon.Data.Filtering.QuickFilterType.AccountExpiresInTheNextXDays:
@@ -393,7 +392,7 @@ namespace TrueLastLogon.Dialogs
                 sbSummary.AppendLine();
                 switch (csvExportInfo.Encoding)
                 {
-                    case FileEncoding.Ascii:
+                    case FileEncoding.ASCII:
                         sbSummary.AppendFormat(Resources.ScheduleSummaryFileEncoding,
                             Resources.FileEncodingASCII);
                         break;
@@ -401,7 +400,7 @@ namespace TrueLastLogon.Dialogs
                         sbSummary.AppendFormat(Resources.ScheduleSummaryFileEncoding,
                             Resources.FileEncodingUnicode);
                         break;
-                    case FileEncoding.Utf8:
+                    case FileEncoding.UTF8:
                         sbSummary.AppendFormat(Resources.ScheduleSummaryFileEncoding,
                             Resources.FileEncodingUTF8);
                         break;
@@ -424,7 +423,7 @@ namespace TrueLastLogon.Dialogs
 
             switch (fileExportInfo.ExportOptions)
             {
-                case FileExportOption.Save:
+                case FileExportOption.SaveToFile:
                     sbSummary.AppendFormat(Resources.ScheduleSummaryFileExportOption, 
                         Resources.FileExportOptionSave);
                     break;
@@ -432,14 +431,14 @@ namespace TrueLastLogon.Dialogs
                     sbSummary.AppendFormat(Resources.ScheduleSummaryFileExportOption, 
                         Resources.FileExportOptionEmail);
                     break;
-                case FileExportOption.SaveAndEmail:
+                case FileExportOption.SaveToFile | FileExportOption.Email:
                     sbSummary.AppendFormat(Resources.ScheduleSummaryFileExportOption, 
                         Resources.FileExportOptionSaveAndEmail);
                     break;
             }
             sbSummary.AppendLine();
 
-            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Save))
+            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
             {
                 sbSummary.AppendFormat(Resources.ScheduleSummaryFilePath, fileExportInfo.FilePath);
                 sbSummary.AppendLine();
