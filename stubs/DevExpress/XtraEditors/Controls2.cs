@@ -1,0 +1,118 @@
+// Stand-in for the plain DevExpress.XtraEditors controls: LabelControl (Label), SimpleButton (Button), GroupControl
+// (GroupBox), PanelControl and PopupContainerControl (Panel), XtraUserControl (UserControl), XtraMessageBox
+// (MessageBox) and DXErrorProvider (ErrorProvider).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+  public class LabelControl : Label
+  {
+    public LabelControl()
+    {
+      Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+    }
+
+    public AppearanceObject Appearance { get; } = new AppearanceObject();
+    public DashStyle LineStyle { get; set; }
+    public DefaultBoolean AllowHtmlString { get; set; }
+  }
+
+  public class SimpleButton : Button
+  {
+    /// <summary>The image list (an ImageCollection); images are placeholders, so buttons show their text.</summary>
+    public new object ImageList { get; set; }
+    public AppearanceObject Appearance { get; } = new AppearanceObject();
+  }
+
+  public class GroupControl : GroupBox, ISupportInitialize
+  {
+    public bool UseDisabledStatePainter { get; set; } = true;
+    public AppearanceObject Appearance { get; } = new AppearanceObject();
+    public void BeginInit() { }
+    public void EndInit() { }
+  }
+
+  public class PanelControl : Panel, ISupportInitialize
+  {
+    public new BorderStyles BorderStyle
+    {
+      get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default;
+      set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+    }
+
+    public void BeginInit() { }
+    public void EndInit() { }
+  }
+
+  /// <summary>A panel shown as the drop-down of a popup container editor.</summary>
+  public class PopupContainerControl : PanelControl
+  {
+    private Image _contentImage;
+
+    public PopupContainerControl()
+    {
+      Visible = false;
+      Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+    }
+
+    public AppearanceObject Appearance { get; } = new AppearanceObject();
+    public Image ContentImage { get => _contentImage; set { _contentImage = value; BackgroundImage = value; } }
+    public ContentAlignment ContentImageAlignment { get; set; }
+  }
+
+  public class XtraUserControl : UserControl
+  {
+  }
+
+  public static class XtraMessageBox
+  {
+    public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+    {
+      return MessageBox.Show(owner, text, caption, buttons, icon);
+    }
+
+    public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+    {
+      return MessageBox.Show(text, caption, buttons, icon);
+    }
+
+    public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
+    {
+      return MessageBox.Show(owner, text, caption, buttons);
+    }
+
+    public static DialogResult Show(IWin32Window owner, string text, string caption)
+    {
+      return MessageBox.Show(owner, text, caption);
+    }
+
+    public static DialogResult Show(string text, string caption)
+    {
+      return MessageBox.Show(text, caption);
+    }
+
+    public static DialogResult Show(string text)
+    {
+      return MessageBox.Show(text);
+    }
+  }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+  /// <summary>Error icons beside controls.</summary>
+  public class DXErrorProvider : ErrorProvider
+  {
+    public DXErrorProvider() { }
+    public DXErrorProvider(IContainer container) : base(container) { }
+
+    public new void SetError(Control control, string text) { base.SetError(control, text ?? string.Empty); }
+    public void ClearErrors() { Clear(); }
+  }
+}
