@@ -15,6 +15,7 @@ namespace DevExpress.XtraEditors
   {
     public LabelControl()
     {
+      AutoSize = true;
       Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
     }
 

@@ -1,0 +1,139 @@
+// Stand-in for the GUI side of DevExpress.XtraPrinting: printing a link's document (PrintDlg: a PrintDialog, then
+// the table drawn page by page on a PrintDocument) and the print preview (LinkPrintTool: a PrintPreviewControl in a
+// form with Print and Close buttons); the preview commands the code hides are remembered only.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+
+namespace DevExpress.XtraPrinting
+{
+  public enum PrintingSystemCommand { None, Background, Footer, Header, WatermarkText, Watermark, PageSetup, Print, PrintDirect, ExportFile, SendFile }
+  public enum CommandVisibility { None, Toolbar, Menu, All }
+
+  public partial class PrintingSystem
+  {
+    private readonly Dictionary<PrintingSystemCommand, CommandVisibility> _commands = new Dictionary<PrintingSystemCommand, CommandVisibility>();
+
+    public void SetCommandVisibility(PrintingSystemCommand command, CommandVisibility visibility) { _commands[command] = visibility; }
+
+    public CommandVisibility GetCommandVisibility(PrintingSystemCommand command)
+    {
+      CommandVisibility visibility;
+      return _commands.TryGetValue(command, out visibility) ? visibility : CommandVisibility.All;
+    }
+  }
+
+  public partial class PrintableComponentLink
+  {
+    /// <summary>Prints the component after the user picks a printer.</summary>
+    public void PrintDlg()
+    {
+      CreateDocument();
+      using (var document = new TablePrintDocument(PrintingSystem.Document))
+      using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
+        if (dialog.ShowDialog() == DialogResult.OK) document.Print();
+    }
+
+    public void ShowPreviewDialog() { new LinkPrintTool(this).ShowPreviewDialog(); }
+  }
+
+  /// <summary>Draws a printed table: a header row repeated on each page, then the rows, columns scaled to the page width.</summary>
+  public class TablePrintDocument : PrintDocument
+  {
+    private readonly PrintedTable _table;
+    private int _nextRow;
+
+    public TablePrintDocument(PrintedTable table)
+    {
+      _table = table;
+      DefaultPageSettings.Landscape = table.Landscape;
+      DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+    }
+
+    protected override void OnBeginPrint(PrintEventArgs e) { _nextRow = 0; base.OnBeginPrint(e); }
+
+    protected override void OnPrintPage(PrintPageEventArgs e)
+    {
+      base.OnPrintPage(e);
+      var g = e.Graphics;
+      var bounds = e.MarginBounds;
+      using (var font = new Font("Arial", 8f))
+      using (var bold = new Font("Arial", 8f, FontStyle.Bold))
+      {
+        var widths = _table.Widths.Count == _table.Captions.Count && _table.Widths.Sum() > 0 ? _table.Widths : _table.Captions.Select(c => 100).ToList();
+        var scale = (float)bounds.Width / Math.Max(1, widths.Sum());
+        var lineHeight = (int)Math.Ceiling(font.GetHeight(g)) + 4;
+        var y = bounds.Top;
+        DrawRow(g, bold, _table.Captions.ToArray(), widths, scale, bounds.Left, y, lineHeight, true);
+        y += lineHeight;
+        while (_nextRow < _table.Texts.Count && y + lineHeight <= bounds.Bottom)
+        {
+          DrawRow(g, font, _table.Texts[_nextRow], widths, scale, bounds.Left, y, lineHeight, false);
+          y += lineHeight;
+          _nextRow++;
+        }
+      }
+      e.HasMorePages = _nextRow < _table.Texts.Count;
+    }
+
+    private static void DrawRow(Graphics g, Font font, string[] texts, IList<int> widths, float scale, int left, int top, int height, bool header)
+    {
+      var x = (float)left;
+      for (var i = 0; i < texts.Length && i < widths.Count; i++)
+      {
+        var cell = new RectangleF(x, top, widths[i] * scale, height);
+        if (header) g.FillRectangle(Brushes.Gainsboro, cell);
+        g.DrawRectangle(Pens.Gray, cell.X, cell.Y, cell.Width, cell.Height);
+        using (var format = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap, LineAlignment = StringAlignment.Center })
+          g.DrawString(texts[i] ?? string.Empty, font, Brushes.Black, new RectangleF(cell.X + 2, cell.Y, cell.Width - 4, cell.Height), format);
+        x += cell.Width;
+      }
+    }
+  }
+
+  /// <summary>The print preview of a link.</summary>
+  public class LinkPrintTool : IDisposable
+  {
+    private readonly PrintableComponentLink _link;
+    private readonly PrintPreviewControl _preview = new PrintPreviewControl { Dock = DockStyle.Fill, Zoom = 1.0 };
+    private TablePrintDocument _document;
+
+    public LinkPrintTool(PrintableComponentLink link)
+    {
+      _link = link;
+      var form = new Form { Text = "Print Preview", Size = new Size(900, 700), StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false };
+      var strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+      strip.Items.Add("Print...", null, (s, e) => { using (var dialog = new PrintDialog { Document = _document, UseEXDialog = true }) if (dialog.ShowDialog(form) == DialogResult.OK) _document.Print(); });
+      strip.Items.Add("Zoom In", null, (s, e) => _preview.Zoom *= 1.25);
+      strip.Items.Add("Zoom Out", null, (s, e) => _preview.Zoom /= 1.25);
+      strip.Items.Add("Close", null, (s, e) => form.Close());
+      form.Controls.Add(_preview);
+      form.Controls.Add(strip);
+      PreviewRibbonForm = form;
+      PreviewForm = form;
+    }
+
+    public Form PreviewRibbonForm { get; }
+    public Form PreviewForm { get; }
+
+    public void ShowRibbonPreviewDialog(UserLookAndFeel lookAndFeel) { ShowPreviewDialog(); }
+
+    public void ShowPreviewDialog()
+    {
+      _link.CreateDocument();
+      _document = new TablePrintDocument(_link.PrintingSystem.Document);
+      _preview.Document = _document;
+      PreviewRibbonForm.ShowDialog();
+    }
+
+    public void Dispose()
+    {
+      PreviewRibbonForm.Dispose();
+      _document?.Dispose();
+    }
+  }
+}
