@@ -96,16 +96,16 @@ namespace TrueLastLogon.CommandLine
 
         private static ObjectClass ParseObjects(string input)
         {
-            ObjectClass oc = ObjectClass.None;
+            ObjectClass oc = 0;
             foreach (string part in input.Split(','))
             {
                 switch (part.Trim().ToUpper())
                 {
                     case "USERS":
-                        oc |= ObjectClass.User;
+                        oc |= ObjectClass.Users;
                         break;
                     case "COMPUTERS":
-                        oc |= ObjectClass.Computer;
+                        oc |= ObjectClass.Computers;
                         break;
                 }
             }
@@ -118,7 +118,7 @@ namespace TrueLastLogon.CommandLine
             switch (value.ToUpper())
             {
                 case "ASCII":
-                    return FileEncoding.Ascii;
+                    return FileEncoding.ASCII;
                 case "UNICODE":
                     return FileEncoding.Unicode;
                 case "UTF8":
@@ -133,13 +133,13 @@ namespace TrueLastLogon.CommandLine
             switch (value.ToUpper())
             {
                 case "NONE":
-                    return DBTableAction.NONE;
+                    return DBTableAction.None;
                 case "CREATE":
-                    return DBTableAction.CREATE_IfNotExists;
+                    return DBTableAction.Create;
                 case "TRUNCATE":
-                    return DBTableAction.DELETE_IfExists;
+                    return DBTableAction.Truncate;
                 case "DROP":
-                    return DBTableAction.DROP_IfExists;
+                    return DBTableAction.DropAndRecreate;
                 default:
                     return null;
             }

@@ -129,11 +129,11 @@ namespace TrueLastLogon.Dialogs
                     case ADRetrievalStatus.RetrievingDomainControllers:
                         lblStatus.Caption = Resources.StatusRetrievingDomainControllers;
                         break;
-                    case ADRetrievalStatus.Retrieving:
+                    case ADRetrievalStatus.RetrievingObjects:
                         lblStatus.Caption = string.Format(Resources.StatusRetrieving, progress.CurrentDC,
                             progress.ObjectsRetrieved);
                         break;
-                    case ADRetrievalStatus.Marking:
+                    case ADRetrievalStatus.UpdatingNonReplicatedAttributes:
                         var progressPercentage = 100;
                         // With no objects retrieved, the percentage stays 100 and no division by
                         // zero happens. Otherwise the decimal division keeps the fraction: 30

@@ -17,7 +17,6 @@ using System.Windows.Forms;
 using TrueLastLogon.ActiveDirectory;
 using TrueLastLogon.Properties;
 using TrueLastLogon.Tracing;
-using TrueLastLogon.Utils;
 
 namespace TrueLastLogon.Dialogs
 {

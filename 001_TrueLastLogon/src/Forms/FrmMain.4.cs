@@ -160,7 +160,7 @@ namespace TrueLastLogon.Forms
                     lblExportToDBStatus.Caption = Resources.DBExportStatusTruncatingTable;
                     break;
 
-                case DBExportStatus.InsertingRows:
+                case DBExportStatus.InsertingRecords:
                     lblExportToDBStatus.Caption = string.Format(Resources.DBExportStatusInsertingRecords, progress.CurrentRecord, progress.TotalRecords);
                     break;
 

@@ -128,21 +128,21 @@ namespace TrueLastLogon.Forms
 
         private void SetSelectedObjectClasses(ObjectClass objectClass)
         {
-            btnObjectsUsers.Down = Convert.ToBoolean(ObjectClass.User & objectClass);
-            btnObjectsComputers.Down = Convert.ToBoolean(ObjectClass.Computer & objectClass);
+            btnObjectsUsers.Down = Convert.ToBoolean(ObjectClass.Users & objectClass);
+            btnObjectsComputers.Down = Convert.ToBoolean(ObjectClass.Computers & objectClass);
         }
 
         private ObjectClass GetSelecetedObjectClasses()
         {
-            ObjectClass selectedObjects = ObjectClass.None;
+            ObjectClass selectedObjects = 0;
             if (btnObjectsUsers.Down)
             {
-                selectedObjects |= ObjectClass.User;
+                selectedObjects |= ObjectClass.Users;
             }
 
             if (btnObjectsComputers.Down)
             {
-                selectedObjects |= ObjectClass.Computer;
+                selectedObjects |= ObjectClass.Computers;
             }
 
             return selectedObjects;
@@ -224,13 +224,13 @@ namespace TrueLastLogon.Forms
             BarCheckItem fileEncodingBarButtonItem = null;
             switch (fileEncoding)
             {
-                case FileEncoding.Ascii:
+                case FileEncoding.ASCII:
                     fileEncodingBarButtonItem = cbEncodingASCII;
                     break;
                 case FileEncoding.Unicode:
                     fileEncodingBarButtonItem = cbEncodingUnicode;
                     break;
-                case FileEncoding.Utf8:
+                case FileEncoding.UTF8:
                     fileEncodingBarButtonItem = cbEncodingUTF8;
                     break;
             }
@@ -240,10 +240,10 @@ namespace TrueLastLogon.Forms
 
         private FileEncoding GetFileEncoding()
         {
-            FileEncoding fileEncoding = FileEncoding.Utf8;
+            FileEncoding fileEncoding = FileEncoding.UTF8;
             if (cbEncodingASCII.Checked)
             {
-                fileEncoding = FileEncoding.Ascii;
+                fileEncoding = FileEncoding.ASCII;
             }
             else if (cbEncodingUnicode.Checked)
             {
@@ -251,7 +251,7 @@ namespace TrueLastLogon.Forms
             }
             else if (cbEncodingUTF8.Checked)
             {
-                fileEncoding = FileEncoding.Utf8;
+                fileEncoding = FileEncoding.UTF8;
             }
 
             return fileEncoding;
@@ -261,13 +261,13 @@ namespace TrueLastLogon.Forms
         {
             switch (fileEncoding)
             {
-                case FileEncoding.Ascii:
+                case FileEncoding.ASCII:
                     return Encoding.ASCII;
 
                 case FileEncoding.Unicode:
                     return Encoding.Unicode;
 
-                case FileEncoding.Utf8:
+                case FileEncoding.UTF8:
                     return Encoding.UTF8;
 
                 default:

@@ -46,11 +46,11 @@ namespace TrueLastLogon.Forms
 
 				switch (selectedItem.FilterType)
 				{
-					case QuickFilterType.LastLoginOlderThanNDays:
-					case QuickFilterType.LastSetPasswordOlderThanNDays:
-					case QuickFilterType.LastLogonTimestampOlderThanNDays:
-					case QuickFilterType.WhenCreatedOlderThanNDays:
-					case QuickFilterType.WhenChangedOlderThanNDays:
+					case QuickFilterType.NotLoggedOnInXDays:
+					case QuickFilterType.LoggedOnInXDays:
+					case QuickFilterType.PasswordExpiresInLessThanXDays:
+					case QuickFilterType.PasswordExpiresInMoreThanXDays:
+					case QuickFilterType.AccountExpiresInTheNextXDays:
 
 						var days = Convert.ToInt32(beiQuickFilterDays.EditValue);
 						object[] additionalArguments = { days };
@@ -62,13 +62,13 @@ namespace TrueLastLogon.Forms
 																				, additionalArguments);
 						break;
 
-					case QuickFilterType.AccountIsPasswordNonExpiring:
-					case QuickFilterType.AccountIsExpired:
-					case QuickFilterType.AccountIsLockedOut:
-					case QuickFilterType.AccountIsDisabled:
-					case QuickFilterType.NoLastLoginDate:
-					case QuickFilterType.NoLastSetPasswordDate:
-					case QuickFilterType.NoLastLogonTimestampDate:
+					case QuickFilterType.NonExpiringPassword:
+					case QuickFilterType.AccountExpired:
+					case QuickFilterType.LockedAccount:
+					case QuickFilterType.DisabledAccount:
+					case QuickFilterType.NeverLoggedOn:
+					case QuickFilterType.UnlockedAccount:
+					case QuickFilterType.EnabledAccount:
 					
 						filter = QuickFilterGenerator.GetQuickFilterString(_lastSuccessfullDomainName
 																						 , _lastSuccessfullUsername

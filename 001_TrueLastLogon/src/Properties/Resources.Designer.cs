@@ -532,6 +532,12 @@ namespace TrueLastLogon.Properties {
             }
         }
 
+        internal static string ErrorInvalidLicense {
+            get {
+                return ResourceManager.GetString("ErrorInvalidLicense", resourceCulture);
+            }
+        }
+
         internal static string ErrorInvalidEmailAddress {
             get {
                 return ResourceManager.GetString("ErrorInvalidEmailAddress", resourceCulture);
@@ -933,6 +939,12 @@ namespace TrueLastLogon.Properties {
         internal static string Information {
             get {
                 return ResourceManager.GetString("Information", resourceCulture);
+            }
+        }
+
+        internal static string LicenseActivated {
+            get {
+                return ResourceManager.GetString("LicenseActivated", resourceCulture);
             }
         }
 
