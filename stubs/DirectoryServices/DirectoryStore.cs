@@ -528,7 +528,7 @@ namespace System.DirectoryServices
             if (bytes == null && (s.StartsWith(" ") || s.StartsWith(":") || s.StartsWith("<") || s.Any(c => c < 32 || c > 126)))
                 bytes = Encoding.UTF8.GetBytes(s);
             if (bytes != null) sb.Append(name).Append(":: ").Append(Convert.ToBase64String(bytes)).Append('\n');
-            else sb.Append(name).Append(": ").Append(s).Append('\n');
+            else sb.Append(name).Append(s.Length > 0 ? ": " : ":").Append(s).Append('\n');
         }
         #endregion
     }
