@@ -77,7 +77,7 @@ namespace TrueLastLogon.Tests
       Exporter.Export(query, new CSVExportInfo { FilePath = file, ExportOptions = FileExportOption.SaveToFile, Encoding = FileEncoding.ASCII }, _columnsSettings);
 
       // maxPwdAge 42 days: passwords set before now-12d that may expire (dave's never does, erin has none set).
-      Assert.Equal(new[] { "bob", "frank", "heidi", "ivan", "judy" }, File.ReadAllLines(file).Skip(1));
+      Assert.Equal(new[] { "bob", "frank", "grace", "heidi", "ivan", "judy" }, File.ReadAllLines(file).Skip(1));
     }
 
     [Fact]
