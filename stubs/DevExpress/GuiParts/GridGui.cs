@@ -588,11 +588,11 @@ namespace DevExpress.XtraGrid.Views.Grid
       if (_filteredView.RowFilter != _appliedFilter) _filteredView.RowFilter = _appliedFilter;
     }
 
-    /// <summary>Shows the filter text under the grid with Edit and Clear buttons.</summary>
+    /// <summary>Shows the filter text under the grid (a panel docked below it in its parent) with Edit and Clear buttons.</summary>
     internal void UpdateFilterPanel()
     {
       var grid = GridControl;
-      if (grid == null) return;
+      if (grid == null || grid.Parent == null) return;
       var show = OptionsView.ShowFilterPanelMode == ShowFilterPanelMode.ShowAlways
         || (OptionsView.ShowFilterPanelMode == ShowFilterPanelMode.Default && !string.IsNullOrEmpty(_activeFilter));
       if (_filterPanel == null && show)
@@ -606,10 +606,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         _filterPanel.Controls.Add(label);
         _filterPanel.Controls.Add(clear);
         _filterPanel.Controls.Add(edit);
-        grid.Controls.Add(_filterPanel);
       }
       if (_filterPanel == null) return;
-      _filterPanel.Visible = show;
+      if (_filterPanel.Parent != grid.Parent)
+      {
+        _filterPanel.Parent?.Controls.Remove(_filterPanel);
+        grid.Parent.Controls.Add(_filterPanel);
+      }
+      _filterPanel.Visible = show && grid.Visible;
       _filterPanel.Controls[0].Text = _activeFilter;
       _filterPanel.Controls[1].Enabled = !string.IsNullOrEmpty(_activeFilter);
     }

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
   /// <summary>Base of the editors: hosts an inner control filling it.</summary>
-  public class BaseEdit : Control
+  public class BaseEdit : Panel
   {
     private RepositoryItem _properties;
     private object _editValue;
@@ -154,7 +154,7 @@ namespace DevExpress.XtraEditors
 
   public class MemoEdit : TextEdit
   {
-    public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true }) { }
+    public MemoEdit() : base(new TextBox { Multiline = true, AutoSize = false, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true }) { }
 
     protected override RepositoryItem CreateProperties() { return new RepositoryItemMemoEdit(); }
 
@@ -189,14 +189,31 @@ namespace DevExpress.XtraEditors
       base.ApplyProperties();
       if (TextBox == null) return;
       if (Properties.TextEditStyle != TextEditStyles.Standard) TextBox.ReadOnly = true;
-      foreach (var old in Controls.OfType<Button>().ToList()) { Controls.Remove(old); old.Dispose(); }
+      foreach (var old in Controls.OfType<EditButtonControl>().ToList()) { Controls.Remove(old); old.Dispose(); }
       foreach (var editorButton in Properties.Buttons.Where(b => b.Visible))
       {
-        var button = new Button { Text = editorButton.Text, Dock = DockStyle.Right, Width = 22, TabStop = false, Enabled = editorButton.Enabled, Tag = editorButton };
-        button.MouseDown += (s, e) => ButtonPressed?.Invoke(this, new ButtonPressedEventArgs((EditorButton)((Button)s).Tag));
-        button.Click += (s, e) => { if (!Properties.ReadOnly) ButtonClick?.Invoke(this, new ButtonPressedEventArgs((EditorButton)((Button)s).Tag)); };
+        var button = new EditButtonControl { Text = editorButton.Text, Dock = DockStyle.Right, Width = 22, Enabled = editorButton.Enabled, Tag = editorButton };
+        button.MouseDown += (s, e) => ButtonPressed?.Invoke(this, new ButtonPressedEventArgs((EditorButton)((Control)s).Tag));
+        button.Click += (s, e) => { if (!Properties.ReadOnly) ButtonClick?.Invoke(this, new ButtonPressedEventArgs((EditorButton)((Control)s).Tag)); };
         Controls.Add(button);
       }
+    }
+  }
+
+  /// <summary>A small push button drawn by hand (Mono's Button hides text in so small a button).</summary>
+  internal class EditButtonControl : Control
+  {
+    private bool _pressed;
+
+    public EditButtonControl() { SetStyle(ControlStyles.Selectable, false); SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true); }
+
+    protected override void OnMouseDown(MouseEventArgs e) { _pressed = true; Invalidate(); base.OnMouseDown(e); }
+    protected override void OnMouseUp(MouseEventArgs e) { _pressed = false; Invalidate(); base.OnMouseUp(e); }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+      ControlPaint.DrawButton(e.Graphics, ClientRectangle, !Enabled ? ButtonState.Inactive : _pressed ? ButtonState.Pushed : ButtonState.Normal);
+      TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? SystemColors.ControlText : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
     }
   }
 

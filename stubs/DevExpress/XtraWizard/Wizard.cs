@@ -63,7 +63,7 @@ namespace DevExpress.XtraWizard
     protected override void InsertItem(int index, BaseWizardPage item) { base.InsertItem(index, item); _owner.OnPageAdded(item); }
   }
 
-  public class WizardControl : Control, ISupportInitialize
+  public class WizardControl : Panel, ISupportInitialize
   {
     private readonly Panel _pageHost = new Panel { Dock = DockStyle.Fill };
     private readonly Label _title = new Label { Dock = DockStyle.Top, Height = 44, Font = new Font(Control.DefaultFont.FontFamily, 11f), Padding = new Padding(12, 12, 0, 0), BackColor = SystemColors.Window };
