@@ -9,6 +9,7 @@ using System.Data;
 using System.DirectoryServices;
 using System.Linq;
 using TrueLastLogon.ActiveDirectory;
+using TrueLastLogon.ActiveDirectory.Columns;
 
 namespace TrueLastLogon.Reporting
 {
@@ -110,9 +111,16 @@ namespace TrueLastLogon.Reporting
             return GetFlags(user, "userAccountControl").Contains(UserFlags.DONT_EXPIRE_PASSWD);
         }
 
+        /// <summary>
+        /// Reads the security descriptor as the columns do: the change password right denied to Everyone and SELF
+        /// </summary>
         public static bool IsPasswordCannotBeChanged(DirectoryEntry user)
         {
-            return GetFlags(user, "userAccountControl").Contains(UserFlags.PASSWD_CANT_CHANGE);
+            using (DirectorySearcher searcher = new DirectorySearcher(user, "(objectClass=*)", new[] { "nTSecurityDescriptor" }, SearchScope.Base))
+            {
+                var column = new SecurityDescriptorColumn { Calculate = SecurityDescriptorCalculation.UserCannotChangePassword };
+                return Equals(column.GetValue(searcher.FindOne().Properties["nTSecurityDescriptor"]), true);
+            }
         }
         #endregion
 

@@ -1,0 +1,61 @@
+/*
+ * Predefined reports as a report schedule runs them (Reporter.Export, no worker), one of each family,
+ * over a temporary copy of the sample forest (TLL_DIRECTORY_PATH).
+ */
+using System;
+using System.IO;
+using System.Linq;
+using TrueLastLogon.ActiveDirectory;
+using TrueLastLogon.Exporting;
+using TrueLastLogon.Reporting;
+using Xunit;
+
+namespace TrueLastLogon.Tests
+{
+  public class ReportTests : IDisposable
+  {
+    private static readonly string Bin = Path.GetDirectoryName(typeof(ReportTests).Assembly.Location);
+    private readonly string _folder = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid());
+
+    public ReportTests()
+    {
+      Directory.CreateDirectory(_folder);
+      foreach (var file in Directory.GetFiles(Path.Combine(Bin, "directory"), "*.ldif"))
+        File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
+      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", _folder);
+    }
+
+    public void Dispose()
+    {
+      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", null);
+      Directory.Delete(_folder, true);
+    }
+
+    /// <summary>The report's CSV lines after the header, sorted.</summary>
+    private string[] Export(ReportType type, string ou)
+    {
+      var report = ReportsSetting.Load(Path.Combine(Bin, "ReportsSettings.xml")).Reports.Single(r => r.Type == type);
+      var file = Path.Combine(_folder, type + ".csv");
+      Reporter.Export(new QueryInfo { OUs = new[] { ou }, Report = report },
+        new CSVExportInfo { FilePath = file, ExportOptions = FileExportOption.SaveToFile, Encoding = FileEncoding.ASCII }, null, null, null, null, null);
+      return File.ReadAllLines(file).Skip(1).OrderBy(l => l).ToArray();
+    }
+
+    [Fact]
+    public void EachReportFamilyGivesItsObjects()
+    {
+      // Users: bob is the one disabled account of the Staff OU.
+      Assert.Equal("bob", Export(ReportType.DisabledUsers, "OU=Staff,DC=corp,DC=local").Single().Split(',')[0]);
+
+      // Passwords: 42-day domain policy; dave's never expires, ivan's PSO allows 90 days.
+      Assert.Equal(new[] { "bob", "heidi", "judy" },
+        Export(ReportType.UsersWithExpiredPass, "OU=Staff,DC=corp,DC=local").Select(l => l.Split(',')[0]));
+
+      // Computers: WS002 last logged on 150 days ago; WS003 never did.
+      Assert.Equal("WS002", Export(ReportType.ComputersNotLoggedInLast3Months, "OU=Workstations,DC=corp,DC=local").Single().Split(',')[0]);
+
+      // An OU without computers gives an empty report.
+      Assert.Empty(Export(ReportType.AllComputers, "OU=Groups,DC=corp,DC=local"));
+    }
+  }
+}
