@@ -138,8 +138,9 @@ namespace TrueLastLogon.Reporting
         public static void ReportProgress(BackgroundWorker bgWorker, DataTable dataTable, int totalRecords)
         {
             // The percentage is always 0; only the message changes, carrying the current row count
-            // and the total through the ObjectsProcessed format.
-            bgWorker.ReportProgress(0, string.Format(LibResources.ObjectsProcessed, dataTable.Rows.Count, totalRecords));
+            // and the total through the ObjectsProcessed format. A scheduled report runs with no worker.
+            if (bgWorker != null)
+                bgWorker.ReportProgress(0, string.Format(LibResources.ObjectsProcessed, dataTable.Rows.Count, totalRecords));
         }
 
         /// <summary>
