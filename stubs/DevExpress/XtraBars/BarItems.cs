@@ -385,7 +385,8 @@ namespace DevExpress.XtraBars
       else editor = new TextEdit();
       if (Edit != null) editor.UseProperties(Edit);
       editor.Width = Width;
-      editor.EditValue = _editValue;
+      _setting = true;
+      try { editor.EditValue = _editValue; } finally { _setting = false; }
       editor.EditValueChanged += (s, e) => { if (!_setting) EditValue = ((BaseEdit)s).EditValue; };
       _editors.Add(editor);
       var label = new Label { AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(0, 4, 2, 0) };

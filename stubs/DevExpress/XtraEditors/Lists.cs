@@ -53,6 +53,23 @@ namespace DevExpress.XtraEditors
     public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
     public new CheckedListBoxItemCollection Items { get; }
+
+    private object _dataSource;
+
+    /// <summary>Any list or enumerable (a Dictionary shows its KeyValuePairs); enumerables are copied into a typed list.</summary>
+    public new object DataSource
+    {
+      get => _dataSource;
+      set
+      {
+        _dataSource = value;
+        if (value == null || value is IList || value is System.ComponentModel.IListSource) { base.DataSource = value; return; }
+        var enumerable = value.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>));
+        base.DataSource = enumerable != null
+          ? Activator.CreateInstance(typeof(List<>).MakeGenericType(enumerable.GetGenericArguments()[0]), value)
+          : ((IEnumerable)value).Cast<object>().ToList();
+      }
+    }
     public int ItemCount => base.Items.Count;
     public AppearanceObject Appearance { get; } = new AppearanceObject();
 
