@@ -540,6 +540,7 @@ namespace TrueLastLogon.Dialogs
                 cbQuickFilters.Properties.Items.Add(new QuickFiltersComboBoxItem(filterType));
             }
             cbQuickFilters.EditValue = Properties.Resources.QuickFilterNone;
+            cbQuickFilters_SelectedIndexChanged(this, EventArgs.Empty);
 
             rbgExportFormat.Properties.Items.AddRange(new[]
             {
