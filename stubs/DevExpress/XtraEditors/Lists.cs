@@ -56,6 +56,9 @@ namespace DevExpress.XtraEditors
 
     private object _dataSource;
 
+    /// <summary>Kept for the designer only: the list always lets the user pick an item, so checking by click works.</summary>
+    public new SelectionMode SelectionMode { get; set; } = SelectionMode.One;
+
     /// <summary>Any list or enumerable (a Dictionary shows its KeyValuePairs); enumerables are copied into a typed list.</summary>
     public new object DataSource
     {
