@@ -1,0 +1,67 @@
+/*
+ * The schedule wizard as the scheduler page uses it: a schedule filled in on the wizard's pages,
+ * read back through CurrentSchedule (GetScheduleFromControls), saved to a schedule store and
+ * loaded again.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using TrueLastLogon.Configuration;
+using TrueLastLogon.Dialogs;
+using TrueLastLogon.Exporting;
+using TrueLastLogon.Helpers;
+using TrueLastLogon.Reporting;
+using TrueLastLogon.Scheduling;
+using TrueLastLogon.Scheduling.Triggers;
+using Xunit;
+
+namespace TrueLastLogon.Tests
+{
+    public class ScheduleWizardTests
+    {
+        private static T Control<T>(ScheduleWizard wizard, string name)
+        {
+            return (T)typeof(ScheduleWizard).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+        }
+
+        [Fact]
+        public void WeeklyCsvExportMadeInTheWizardIsSavedToTheStore()
+        {
+            var columnsSettings = ColumnsSettings.Load(Utilities.GetFullPathRelativeToAssembly("ColumnsSettings.xml"));
+            var store = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            Schedule made;
+            using (var wizard = new ScheduleWizard(ScheduleWizard.ScheduleWizardMode.AddNew, columnsSettings, new List<Report>()))
+            {
+                Control<TextEdit>(wizard, "txtScheduleName").Text = "Weekly logons";
+                Control<ComboBoxEdit>(wizard, "cbDomains").EditValue = "a.test";
+                Control<ComboBoxEdit>(wizard, "cbOUs").EditValue = "OU=Staff,DC=a,DC=test";
+                Control<RadioGroup>(wizard, "rbgTriggerType").EditValue = typeof(WeeklyTrigger);
+                Control<CheckedListBoxControl>(wizard, "clsWeeklyDaysOfTheWeek").Items[1].CheckState = System.Windows.Forms.CheckState.Checked;
+                Control<ButtonEdit>(wizard, "txtFile").Text = "/tmp/logons.csv";
+                made = wizard.CurrentSchedule;
+            }
+
+            var settings = new SchedulerSettings();
+            settings.Schedules.Add(made);
+            settings.Save(store);
+            var saved = (ExportSchedule)SchedulerSettings.Load(store).Schedules.Find(s => s.ID == made.ID);
+            File.Delete(store);
+
+            Assert.NotEqual(Guid.Empty, made.ID);
+            Assert.Equal("Weekly logons", saved.Name);
+            Assert.True(saved.Enabled);
+            Assert.Equal("a.test", saved.Query.DomainName);
+            Assert.Equal(new[] { "OU=Staff,DC=a,DC=test" }, saved.Query.OUs);
+            var trigger = Assert.IsType<WeeklyTrigger>(saved.Trigger);
+            Assert.Equal(DaysOfTheWeek.Monday, trigger.DaysOfTheWeek);
+            Assert.Equal(DayOfWeek.Monday, trigger.FirstRunDate.DayOfWeek);
+            Assert.True(trigger.FirstRunDate > DateTime.Now);
+            var file = Assert.IsType<CSVExportInfo>(saved.ExportInfo);
+            Assert.Equal(FileExportOption.SaveToFile, file.ExportOptions);
+            Assert.Equal("/tmp/logons.csv", file.FilePath);
+        }
+    }
+}
