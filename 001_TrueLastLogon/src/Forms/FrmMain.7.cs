@@ -513,6 +513,7 @@ namespace TrueLastLogon.Forms
             SaveDomainToHistory(_lastSuccessfullDomainName);
 
             gcResults.DataSource = table;
+            btnFilter.Enabled = beiQuickFilters.Enabled = true;
             btnClearQuickFilter.Enabled = false;
             GridRowCountChanged(gvResults);
 
