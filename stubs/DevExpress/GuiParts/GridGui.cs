@@ -158,7 +158,7 @@ namespace DevExpress.XtraGrid
       var column = Columns[e.ColumnIndex].Tag as GridColumn;
       if (view == null || column == null) return;
       view.FocusedColumn = column;
-      if (view.HasPopupEditor(e.RowIndex, column)) view.ShowEditor();
+      if (view.HasPopupEditor(e.RowIndex, column)) view.ShowPopupEditor();
     }
 
     protected override void OnMouseDown(MouseEventArgs e)
@@ -507,16 +507,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     internal bool HasPopupEditor(int rowHandle, GridColumn column) { return GetCellEdit(rowHandle, column) is RepositoryItemPopupContainerEdit; }
 
-    /// <summary>Opens the focused cell's editor: a pop-up container editor shows its control under the cell.</summary>
-    public void ShowEditor()
+    /// <summary>Activates the focused cell's editor (asking ShowingEditor); cells are read-only, so nothing more shows.</summary>
+    public void ShowEditor() { CanShowEditor(); }
+
+    private bool CanShowEditor()
     {
+      if (GridControl == null || FocusedColumn == null || FocusedRowHandle < 0 || !OptionsBehavior.Editable) return false;
+      var e = new CancelEventArgs();
+      ShowingEditor?.Invoke(this, e);
+      return !e.Cancel;
+    }
+
+    /// <summary>Opens a clicked cell's pop-up container editor: its control shows under the cell.</summary>
+    internal void ShowPopupEditor()
+    {
+      if (!CanShowEditor()) return;
       var grid = GridControl;
       var column = FocusedColumn;
       var row = FocusedRowHandle;
-      if (grid == null || column == null || row < 0 || !OptionsBehavior.Editable) return;
-      var e = new CancelEventArgs();
-      ShowingEditor?.Invoke(this, e);
-      if (e.Cancel) return;
       var popupEdit = GetCellEdit(row, column) as RepositoryItemPopupContainerEdit;
       var control = popupEdit?.PopupControl;
       if (control == null) return;

@@ -126,6 +126,8 @@ namespace DevExpress.XtraBars
 
     public void PerformClick() { OnClick(null); }
 
+    internal bool HasItemClickHandlers => ItemClick != null;
+
     internal virtual void OnClick(BarItemLink link) { ItemClick?.Invoke(this, new ItemClickEventArgs(this, link)); }
 
     /// <summary>Makes the views of a link; most items have one.</summary>
@@ -202,7 +204,8 @@ namespace DevExpress.XtraBars
       if (hasDropDown)
       {
         var split = new ToolStripSplitButton { DropDown = _dropDownControl.CreateDropDown(link, manager) };
-        split.ButtonClick += (s, e) => ClickFrom(s);
+        // Mono draws a narrow arrow: a button nobody handles clicks of opens its drop-down from the button part too.
+        split.ButtonClick += (s, e) => { if (HasItemClickHandlers) ClickFrom(s); else if (Enabled) ((ToolStripSplitButton)s).ShowDropDown(); };
         return split;
       }
       var button = new ToolStripButton();
