@@ -554,9 +554,10 @@ namespace DevExpress.XtraGrid.Views.Grid
       get => _activeFilter;
       set
       {
+        var previous = _activeFilter;
         _activeFilter = value ?? string.Empty;
         HookFilter();
-        ApplyFilter();
+        if (!ApplyFilter()) { _activeFilter = previous; ApplyFilter(); }
         UpdateFilterPanel();
       }
     }
@@ -581,9 +582,10 @@ namespace DevExpress.XtraGrid.Views.Grid
       ApplyFilter();
     }
 
-    private void ApplyFilter()
+    /// <summary>Puts the filter on the bound view; false when the filter text is not a valid filter.</summary>
+    private bool ApplyFilter()
     {
-      if (_filteredView == null) return;
+      if (_filteredView == null) return true;
       string active = null;
       if (!string.IsNullOrEmpty(_activeFilter))
       {
@@ -593,7 +595,15 @@ namespace DevExpress.XtraGrid.Views.Grid
       var combined = string.IsNullOrEmpty(active) ? _presetFilter
         : string.IsNullOrEmpty(_presetFilter) ? active : string.Format("({0}) AND ({1})", _presetFilter, active);
       _appliedFilter = combined ?? string.Empty;
-      if (_filteredView.RowFilter != _appliedFilter) _filteredView.RowFilter = _appliedFilter;
+      try
+      {
+        if (_filteredView.RowFilter != _appliedFilter) _filteredView.RowFilter = _appliedFilter;
+        return true;
+      }
+      catch (Exception e) when (e is EvaluateException || e is SyntaxErrorException)
+      {
+        return false;
+      }
     }
 
     /// <summary>Shows the filter text under the grid (a panel docked below it in its parent) with Edit and Clear buttons.</summary>
@@ -647,7 +657,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         var created = new FilterControlEventArgs(text);
         FilterEditorCreated?.Invoke(this, created);
         if (!created.ShowFilterEditor) return;
-        if (form.ShowDialog(GridControl?.FindForm()) == DialogResult.OK) ActiveFilterString = text.Text.Trim();
+        while (form.ShowDialog(GridControl?.FindForm()) == DialogResult.OK)
+        {
+          ActiveFilterString = text.Text.Trim();
+          if (_activeFilter == text.Text.Trim()) break;
+          MessageBox.Show(form, "The filter is not valid: " + text.Text.Trim(), "Filter Editor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
       }
     }
 
