@@ -33,9 +33,16 @@ namespace DevExpress.XtraPrinting
     public void PrintDlg()
     {
       CreateDocument();
-      using (var document = new TablePrintDocument(PrintingSystem.Document))
-      using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
-        if (dialog.ShowDialog() == DialogResult.OK) document.Print();
+      try
+      {
+        using (var document = new TablePrintDocument(PrintingSystem.Document))
+        using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
+          if (dialog.ShowDialog() == DialogResult.OK) document.Print();
+      }
+      catch (Exception e) when (e is InvalidPrinterException || e is InvalidOperationException || e is System.ComponentModel.Win32Exception)
+      {
+        MessageBox.Show(e.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
     }
 
     public void ShowPreviewDialog() { new LinkPrintTool(this).ShowPreviewDialog(); }
@@ -46,6 +53,7 @@ namespace DevExpress.XtraPrinting
   {
     private readonly PrintedTable _table;
     private int _nextRow;
+
 
     public TablePrintDocument(PrintedTable table)
     {
@@ -59,25 +67,29 @@ namespace DevExpress.XtraPrinting
     protected override void OnPrintPage(PrintPageEventArgs e)
     {
       base.OnPrintPage(e);
-      var g = e.Graphics;
-      var bounds = e.MarginBounds;
+      e.HasMorePages = DrawPage(e.Graphics, e.MarginBounds, _table, ref _nextRow);
+    }
+
+    /// <summary>Draws one page from row nextRow on; true while rows are left for further pages.</summary>
+    internal static bool DrawPage(Graphics g, Rectangle bounds, PrintedTable table, ref int nextRow)
+    {
       using (var font = new Font("Arial", 8f))
       using (var bold = new Font("Arial", 8f, FontStyle.Bold))
       {
-        var widths = _table.Widths.Count == _table.Captions.Count && _table.Widths.Sum() > 0 ? _table.Widths : _table.Captions.Select(c => 100).ToList();
+        var widths = table.Widths.Count == table.Captions.Count && table.Widths.Sum() > 0 ? table.Widths : table.Captions.Select(c => 100).ToList();
         var scale = (float)bounds.Width / Math.Max(1, widths.Sum());
         var lineHeight = (int)Math.Ceiling(font.GetHeight(g)) + 4;
         var y = bounds.Top;
-        DrawRow(g, bold, _table.Captions.ToArray(), widths, scale, bounds.Left, y, lineHeight, true);
+        DrawRow(g, bold, table.Captions.ToArray(), widths, scale, bounds.Left, y, lineHeight, true);
         y += lineHeight;
-        while (_nextRow < _table.Texts.Count && y + lineHeight <= bounds.Bottom)
+        while (nextRow < table.Texts.Count && y + lineHeight <= bounds.Bottom)
         {
-          DrawRow(g, font, _table.Texts[_nextRow], widths, scale, bounds.Left, y, lineHeight, false);
+          DrawRow(g, font, table.Texts[nextRow], widths, scale, bounds.Left, y, lineHeight, false);
           y += lineHeight;
-          _nextRow++;
+          nextRow++;
         }
       }
-      e.HasMorePages = _nextRow < _table.Texts.Count;
+      return nextRow < table.Texts.Count;
     }
 
     private static void DrawRow(Graphics g, Font font, string[] texts, IList<int> widths, float scale, int left, int top, int height, bool header)
@@ -95,45 +107,67 @@ namespace DevExpress.XtraPrinting
     }
   }
 
-  /// <summary>The print preview of a link.</summary>
+  /// <summary>The print preview of a link: the pages drawn on A4 bitmaps (so it works without a printer), with Print and Close.</summary>
   public class LinkPrintTool : IDisposable
   {
     private readonly PrintableComponentLink _link;
-    private readonly PrintPreviewControl _preview = new PrintPreviewControl { Dock = DockStyle.Fill, Zoom = 1.0 };
-    private TablePrintDocument _document;
+    private readonly FlowLayoutPanel _pages = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.AppWorkspace };
 
     public LinkPrintTool(PrintableComponentLink link)
     {
       _link = link;
       var form = new Form { Text = "Print Preview", Size = new Size(900, 700), StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false };
       var strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-      strip.Items.Add("Print...", null, (s, e) => { using (var dialog = new PrintDialog { Document = _document, UseEXDialog = true }) if (dialog.ShowDialog(form) == DialogResult.OK) _document.Print(); });
-      strip.Items.Add("Zoom In", null, (s, e) => _preview.Zoom *= 1.25);
-      strip.Items.Add("Zoom Out", null, (s, e) => _preview.Zoom /= 1.25);
+      strip.Items.Add("Print...", null, (s, e) => Print(form));
       strip.Items.Add("Close", null, (s, e) => form.Close());
-      form.Controls.Add(_preview);
+      form.Controls.Add(_pages);
       form.Controls.Add(strip);
       PreviewRibbonForm = form;
-      PreviewForm = form;
     }
 
     public Form PreviewRibbonForm { get; }
-    public Form PreviewForm { get; }
+    public Form PreviewForm => PreviewRibbonForm;
 
     public void ShowRibbonPreviewDialog(UserLookAndFeel lookAndFeel) { ShowPreviewDialog(); }
 
     public void ShowPreviewDialog()
     {
       _link.CreateDocument();
-      _document = new TablePrintDocument(_link.PrintingSystem.Document);
-      _preview.Document = _document;
+      var table = _link.PrintingSystem.Document;
+      var size = table.Landscape ? new Size(1169, 827) : new Size(827, 1169);
+      var next = 0;
+      bool more;
+      do
+      {
+        var page = new Bitmap(size.Width, size.Height);
+        using (var g = Graphics.FromImage(page))
+        {
+          g.Clear(Color.White);
+          more = TablePrintDocument.DrawPage(g, new Rectangle(50, 50, size.Width - 100, size.Height - 100), table, ref next);
+        }
+        _pages.Controls.Add(new PictureBox { Image = page, Size = size, Margin = new Padding(12) });
+      } while (more);
       PreviewRibbonForm.ShowDialog();
+    }
+
+    private void Print(IWin32Window owner)
+    {
+      try
+      {
+        using (var document = new TablePrintDocument(_link.PrintingSystem.Document))
+        using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
+          if (dialog.ShowDialog(owner) == DialogResult.OK) document.Print();
+      }
+      catch (Exception e) when (e is InvalidPrinterException || e is InvalidOperationException || e is System.ComponentModel.Win32Exception)
+      {
+        MessageBox.Show(owner, e.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
     }
 
     public void Dispose()
     {
+      foreach (PictureBox box in _pages.Controls) box.Image?.Dispose();
       PreviewRibbonForm.Dispose();
-      _document?.Dispose();
     }
   }
 }
