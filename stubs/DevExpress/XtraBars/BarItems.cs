@@ -392,20 +392,31 @@ namespace DevExpress.XtraBars
       try { editor.EditValue = _editValue; } finally { _setting = false; }
       editor.EditValueChanged += (s, e) => { if (!_setting) EditValue = ((BaseEdit)s).EditValue; };
       _editors.Add(editor);
-      var label = new Label { AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(0, 4, 2, 0) };
-      var panel = new FlowLayoutPanel { AutoSize = true, WrapContents = false, BackColor = Color.Transparent, Margin = Padding.Empty };
+      var label = new Label { AutoSize = true, Location = new Point(0, 4) };
+      var panel = new Panel { BackColor = Color.Transparent, Margin = Padding.Empty };
       panel.Controls.Add(label);
       panel.Controls.Add(editor);
-      return new ToolStripControlHost(panel);
+      var host = new ToolStripControlHost(panel) { AutoSize = false };
+      // The editor follows the caption, whose size is known once it is shown in the bar's font.
+      panel.Layout += (s, e) =>
+      {
+        editor.Location = new Point(label.Visible ? label.Right + 4 : 0, 1);
+        var size = new Size(editor.Right + 2, Math.Max(editor.Height, 20) + 2);
+        if (host.Size != size) host.Size = size;
+      };
+      return host;
     }
 
     protected internal override void UpdateView(ToolStripItem view)
     {
       base.UpdateView(view);
-      var panel = (FlowLayoutPanel)((ToolStripControlHost)view).Control;
-      panel.Controls[0].Text = DisplayCaption;
-      panel.Controls[0].Visible = !string.IsNullOrEmpty(Caption);
+      var panel = ((ToolStripControlHost)view).Control;
+      var label = panel.Controls[0];
+      var editor = panel.Controls[1];
+      label.Text = DisplayCaption;
+      label.Visible = !string.IsNullOrEmpty(Caption);
       panel.Enabled = Enabled;
+      panel.PerformLayout();
     }
   }
 }

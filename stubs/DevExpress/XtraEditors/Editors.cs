@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Popup;
@@ -226,11 +227,14 @@ namespace DevExpress.XtraEditors
     private PopupBaseForm _popupForm;
     private int _lastIndex = -1;
 
-    public ComboBoxEdit() : this(new ComboBox { DrawMode = DrawMode.OwnerDrawFixed, DropDownStyle = ComboBoxStyle.DropDown }) { }
+    public ComboBoxEdit() : this(new ComboBox { DropDownStyle = ComboBoxStyle.DropDown }) { }
 
     private ComboBoxEdit(ComboBox combo) : base(combo)
     {
       _combo = combo;
+      // Items are drawn through the popup form only where an editor gives its own (Mono hides the button of drawn lists).
+      if (GetType().GetMethod(nameof(CreatePopupForm), BindingFlags.NonPublic | BindingFlags.Instance).DeclaringType != typeof(ComboBoxEdit))
+        combo.DrawMode = DrawMode.OwnerDrawFixed;
       combo.DrawItem += Combo_DrawItem;
       combo.SelectedIndexChanged += Combo_SelectedIndexChanged;
       combo.TextChanged += (s, e) => { if (!_showing && combo.SelectedIndex < 0 && combo.DropDownStyle == ComboBoxStyle.DropDown) base.EditValue = combo.Text; };
@@ -283,6 +287,13 @@ namespace DevExpress.XtraEditors
       SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
     }
 
+    /// <summary>Grows to the combo box's own height (as the editor's AutoHeight does), so its button shows whole.</summary>
+    protected override void OnLayout(LayoutEventArgs levent)
+    {
+      base.OnLayout(levent);
+      if (_combo != null && Properties.AutoHeight && Height < _combo.PreferredHeight) Height = _combo.PreferredHeight;
+    }
+
     private void Combo_DrawItem(object sender, DrawItemEventArgs e)
     {
       if (e.Index < 0) return;
@@ -306,6 +317,8 @@ namespace DevExpress.XtraEditors
         _combo.Items.Clear();
         _combo.Items.AddRange(items);
         _combo.EndUpdate();
+        var widest = items.Select(i => TextRenderer.MeasureText(Convert.ToString(i) ?? string.Empty, _combo.Font).Width).DefaultIfEmpty(0).Max();
+        _combo.DropDownWidth = Math.Max(Math.Max(1, _combo.Width), widest + SystemInformation.VerticalScrollBarWidth + 24);
       }
       _showing = false;
       ShowValue();
