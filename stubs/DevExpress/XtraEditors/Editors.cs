@@ -122,9 +122,11 @@ namespace DevExpress.XtraEditors
     {
       TextBox = box;
       box.TextChanged += (s, e) => { if (!_showing) base.EditValue = box.Text; };
-      box.Enter += (s, e) => ShowValue();
-      box.Leave += (s, e) => ShowValue();
+      box.Enter += (s, e) => { _editing = true; ShowValue(); };
+      box.Leave += (s, e) => { _editing = false; ShowValue(); };
     }
+
+    private bool _editing;
 
     protected TextBox TextBox { get; }
 
@@ -136,7 +138,7 @@ namespace DevExpress.XtraEditors
     protected override void ShowValue()
     {
       if (TextBox == null) return;
-      var text = !TextBox.Focused && HasCustomDisplayText ? GetDisplayText(EditValue) : Convert.ToString(EditValue);
+      var text = !_editing && HasCustomDisplayText ? GetDisplayText(EditValue) : Convert.ToString(EditValue);
       if (TextBox.Text == text) return;
       _showing = true;
       TextBox.Text = text;
