@@ -144,6 +144,11 @@ namespace DevExpress.XtraGrid
       GuiView?.RaiseFocusedRowChanged(previous, row);
     }
 
+    protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); GuiView?.PlaceAutoFilterBoxes(); }
+    protected override void OnColumnDisplayIndexChanged(DataGridViewColumnEventArgs e) { base.OnColumnDisplayIndexChanged(e); GuiView?.PlaceAutoFilterBoxes(); }
+    protected override void OnScroll(ScrollEventArgs e) { base.OnScroll(e); GuiView?.PlaceAutoFilterBoxes(); }
+    protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); GuiView?.PlaceAutoFilterBoxes(); }
+
     protected override void OnSorted(EventArgs e)
     {
       base.OnSorted(e);
@@ -421,7 +426,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     private string _activeFilter = string.Empty, _presetFilter, _appliedFilter;
     private DataView _filteredView;
     private GridColumnSortInfoCollection _sortInfo;
-    private Panel _filterPanel;
+    private Panel _filterPanel, _autoFilterRow;
     private ToolStripDropDown _popup;
 
     public event EventHandler DataSourceChanged;
@@ -556,6 +561,12 @@ namespace DevExpress.XtraGrid.Views.Grid
       {
         var previous = _activeFilter;
         _activeFilter = value ?? string.Empty;
+        if (!_applyingAutoFilter && _autoFilterRow != null)
+        {
+          _applyingAutoFilter = true;
+          foreach (Control box in _autoFilterRow.Controls) box.Text = string.Empty;
+          _applyingAutoFilter = false;
+        }
         HookFilter();
         if (!ApplyFilter()) { _activeFilter = previous; ApplyFilter(); }
         UpdateFilterPanel();
@@ -611,6 +622,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
       var grid = GridControl;
       if (grid == null || grid.Parent == null) return;
+      UpdateAutoFilterRow();
       var show = OptionsView.ShowFilterPanelMode == ShowFilterPanelMode.ShowAlways
         || (OptionsView.ShowFilterPanelMode == ShowFilterPanelMode.Default && !string.IsNullOrEmpty(_activeFilter));
       if (_filterPanel == null && show)
@@ -634,6 +646,77 @@ namespace DevExpress.XtraGrid.Views.Grid
       _filterPanel.Visible = show && grid.Visible;
       _filterPanel.Controls[0].Text = _activeFilter;
       _filterPanel.Controls[1].Enabled = !string.IsNullOrEmpty(_activeFilter);
+    }
+
+    /// <summary>The auto filter row: a text box above each shown column; what the user types there filters the rows
+    /// (text columns by the column's AutoFilterCondition, begins-with by default; numbers and true/false by equality).</summary>
+    internal void UpdateAutoFilterRow()
+    {
+      var grid = GridControl;
+      if (!OptionsView.ShowAutoFilterRow || grid?.Parent == null) return;
+      if (_autoFilterRow == null) _autoFilterRow = new Panel { Dock = DockStyle.Top, Height = 22 };
+      if (_autoFilterRow.Parent != grid.Parent)
+      {
+        _autoFilterRow.Parent?.Controls.Remove(_autoFilterRow);
+        grid.Parent.Controls.Add(_autoFilterRow);
+      }
+      _autoFilterRow.Visible = grid.Visible;
+      foreach (DataGridViewColumn gridColumn in grid.Columns)
+      {
+        var column = gridColumn.Tag as GridColumn;
+        if (column == null || _autoFilterRow.Controls.Cast<Control>().Any(c => c.Tag == column)) continue;
+        var box = new TextBox { Tag = column, BorderStyle = BorderStyle.FixedSingle };
+        box.TextChanged += (s, e) => ApplyAutoFilter();
+        _autoFilterRow.Controls.Add(box);
+      }
+      foreach (var box in _autoFilterRow.Controls.Cast<Control>().ToList())
+        if (!grid.Columns.Cast<DataGridViewColumn>().Any(c => c.Tag == box.Tag)) { _autoFilterRow.Controls.Remove(box); box.Dispose(); }
+      PlaceAutoFilterBoxes();
+    }
+
+    /// <summary>Puts each filter box over its column.</summary>
+    internal void PlaceAutoFilterBoxes()
+    {
+      var grid = GridControl;
+      if (_autoFilterRow == null || grid == null) return;
+      foreach (Control box in _autoFilterRow.Controls)
+      {
+        var gridColumn = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == box.Tag);
+        var rect = gridColumn == null ? Rectangle.Empty : grid.GetColumnDisplayRectangle(gridColumn.Index, false);
+        box.Visible = rect.Width > 0;
+        box.Bounds = new Rectangle(grid.Left + rect.Left, 0, rect.Width, _autoFilterRow.Height);
+      }
+    }
+
+    private bool _applyingAutoFilter;
+
+    private void ApplyAutoFilter()
+    {
+      if (_applyingAutoFilter) return;
+      var parts = new List<string>();
+      foreach (Control box in _autoFilterRow.Controls)
+      {
+        var text = box.Text.Trim();
+        var column = (GridColumn)box.Tag;
+        if (text.Length == 0 || column.FieldName == null) continue;
+        var field = "[" + column.FieldName + "]";
+        var type = Nullable.GetUnderlyingType(column.ColumnType) ?? column.ColumnType;
+        decimal number;
+        bool flag;
+        if (type == typeof(string) || type == typeof(object))
+        {
+          var quoted = "'" + text.Replace("'", "''") + "'";
+          parts.Add(column.OptionsFilter.AutoFilterCondition == AutoFilterCondition.Contains ? "Contains(" + field + ", " + quoted + ")"
+            : column.OptionsFilter.AutoFilterCondition == AutoFilterCondition.Equals ? field + " = " + quoted
+            : column.OptionsFilter.AutoFilterCondition == AutoFilterCondition.EndsWith ? "EndsWith(" + field + ", " + quoted + ")"
+            : "StartsWith(" + field + ", " + quoted + ")");
+        }
+        else if (type == typeof(bool) && bool.TryParse(text, out flag)) parts.Add(field + " = " + (flag ? "True" : "False"));
+        else if (type != typeof(DateTime) && decimal.TryParse(text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out number))
+          parts.Add(field + " = " + number.ToString(System.Globalization.CultureInfo.InvariantCulture));
+      }
+      _applyingAutoFilter = true;
+      try { ActiveFilterString = string.Join(" And ", parts); } finally { _applyingAutoFilter = false; }
     }
 
     /// <summary>Lets the user edit the filter text (the filter language, columns in brackets).</summary>
