@@ -15,9 +15,11 @@ namespace DevExpress.XtraWizard
 
   public class BaseWizardPage : Panel
   {
+    private string _descriptionText;
+
     public BaseWizardPage() { Dock = DockStyle.Fill; Visible = false; }
 
-    public string DescriptionText { get; set; }
+    public string DescriptionText { get => _descriptionText; set { _descriptionText = value; OnTextChanged(EventArgs.Empty); } }
     public bool AllowNext { get; set; } = true;
     public bool AllowBack { get; set; } = true;
   }
@@ -66,7 +68,8 @@ namespace DevExpress.XtraWizard
   public class WizardControl : Panel, ISupportInitialize
   {
     private readonly Panel _pageHost = new Panel { Dock = DockStyle.Fill };
-    private readonly Label _title = new Label { Dock = DockStyle.Top, Height = 44, Font = new Font(Control.DefaultFont.FontFamily, 11f), Padding = new Padding(12, 12, 0, 0), BackColor = SystemColors.Window };
+    private readonly Label _title = new Label { Dock = DockStyle.Top, Height = 28, Font = new Font(Control.DefaultFont.FontFamily, 11f, FontStyle.Bold), Padding = new Padding(12, 8, 0, 0), BackColor = SystemColors.Window };
+    private readonly Label _description = new Label { Dock = DockStyle.Top, Height = 26, Padding = new Padding(24, 2, 0, 0), BackColor = SystemColors.Window };
     private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(6) };
     private readonly Button _back = new Button { Text = "< Back", AutoSize = true };
     private readonly Button _next = new Button { Text = "Next >", AutoSize = true };
@@ -81,6 +84,7 @@ namespace DevExpress.XtraWizard
       _buttons.Controls.Add(_next);
       _buttons.Controls.Add(_back);
       Controls.Add(_pageHost);
+      Controls.Add(_description);
       Controls.Add(_title);
       Controls.Add(_buttons);
       _back.Click += (s, e) => GoTo(Direction.Backward);
@@ -115,6 +119,7 @@ namespace DevExpress.XtraWizard
     {
       page.Visible = false;
       _pageHost.Controls.Add(page);
+      page.TextChanged += (s, e) => { if (page == _selectedPage) ShowTitle(); };
       if (_selectedPage == null) Show(page);
     }
 
@@ -124,9 +129,15 @@ namespace DevExpress.XtraWizard
       _selectedPage = page;
       page.Visible = true;
       page.BringToFront();
-      _title.Text = page.Text;
+      ShowTitle();
       _back.Enabled = Pages.IndexOf(page) > 0;
       _next.Text = page is CompletionWizardPage ? FinishText : "Next >";
+    }
+
+    private void ShowTitle()
+    {
+      _title.Text = _selectedPage.Text;
+      _description.Text = _selectedPage.DescriptionText;
     }
 
     private void GoTo(Direction direction)
