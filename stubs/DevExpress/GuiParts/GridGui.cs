@@ -221,7 +221,6 @@ namespace DevExpress.XtraGrid.Columns
     public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
     public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
     public UnboundColumnType UnboundType { get; set; }
-    public ColumnSortOrder SortOrder { get; set; }
   }
 
   public class GridColumnSortInfo
@@ -257,7 +256,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public int ListSourceRowIndex { get; }
     public object Row { get; }
     public bool IsGetData { get; }
-    public bool IsSetData => !IsGetData;
     public object Value { get; set; }
   }
 
@@ -324,14 +322,7 @@ namespace DevExpress.XtraGrid.Views.Base
       if (grid != null && rowHandle >= 0 && rowHandle < grid.Rows.Count) grid.Rows[rowHandle].Selected = true;
     }
 
-    public void UnselectRow(int rowHandle)
-    {
-      var grid = GridControl;
-      if (grid != null && rowHandle >= 0 && rowHandle < grid.Rows.Count) grid.Rows[rowHandle].Selected = false;
-    }
-
     public void ClearSelection() { GridControl?.ClearSelection(); }
-    public void SelectAll() { GridControl?.SelectAll(); }
 
     public void BeginDataUpdate() { _dataUpdates++; }
 
@@ -541,12 +532,8 @@ namespace DevExpress.XtraGrid.Views.Grid
       control.Visible = true;
       _popup = new ToolStripDropDown { Padding = Padding.Empty };
       _popup.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size, Margin = Padding.Empty });
-      _popup.Closed += (s, a) => { ((ToolStripControlHost)_popup.Items[0]).Control.Visible = true; };
       _popup.Show(grid, new Point(cell.Left, cell.Bottom));
     }
-
-    public void HideEditor() { _popup?.Close(); }
-    public void CloseEditor() { HideEditor(); }
 
     #endregion
 
@@ -572,8 +559,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         UpdateFilterPanel();
       }
     }
-
-    public void ClearColumnsFilter() { ActiveFilterString = string.Empty; }
 
     private void HookFilter()
     {

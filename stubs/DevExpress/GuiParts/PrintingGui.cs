@@ -19,12 +19,6 @@ namespace DevExpress.XtraPrinting
     private readonly Dictionary<PrintingSystemCommand, CommandVisibility> _commands = new Dictionary<PrintingSystemCommand, CommandVisibility>();
 
     public void SetCommandVisibility(PrintingSystemCommand command, CommandVisibility visibility) { _commands[command] = visibility; }
-
-    public CommandVisibility GetCommandVisibility(PrintingSystemCommand command)
-    {
-      CommandVisibility visibility;
-      return _commands.TryGetValue(command, out visibility) ? visibility : CommandVisibility.All;
-    }
   }
 
   public partial class PrintableComponentLink
@@ -44,8 +38,6 @@ namespace DevExpress.XtraPrinting
         MessageBox.Show(e.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
     }
-
-    public void ShowPreviewDialog() { new LinkPrintTool(this).ShowPreviewDialog(); }
   }
 
   /// <summary>Draws a printed table: a header row repeated on each page, then the rows, columns scaled to the page width.</summary>
@@ -126,7 +118,6 @@ namespace DevExpress.XtraPrinting
     }
 
     public Form PreviewRibbonForm { get; }
-    public Form PreviewForm => PreviewRibbonForm;
 
     public void ShowRibbonPreviewDialog(UserLookAndFeel lookAndFeel) { ShowPreviewDialog(); }
 

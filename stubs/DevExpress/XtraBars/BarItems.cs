@@ -112,8 +112,6 @@ namespace DevExpress.XtraBars
     public object Tag { get; set; }
     public int ImageIndex { get; set; } = -1;
     public int LargeImageIndex { get; set; } = -1;
-    public Image Glyph { get; set; }
-    public Image LargeGlyph { get; set; }
     public BarShortcut ItemShortcut { get; set; }
     public Guid CategoryGuid { get; set; }
     public string Hint { get; set; }
@@ -151,6 +149,7 @@ namespace DevExpress.XtraBars
     protected internal virtual void UpdateView(ToolStripItem view)
     {
       view.Text = DisplayCaption;
+      view.AutoToolTip = false;
       view.ToolTipText = Hint;
       view.Enabled = _enabled;
       var link = view.Tag as BarItemLink;
@@ -175,14 +174,10 @@ namespace DevExpress.XtraBars
     private bool _down;
     private PopupMenu _dropDownControl;
 
-    public BarButtonItem() { }
-    public BarButtonItem(BarManager manager, string caption) { Manager = manager; Caption = caption; }
-
     public BarButtonStyle ButtonStyle { get; set; }
     public bool ActAsDropDown { get; set; }
     public PopupMenu DropDownControl { get => _dropDownControl; set => _dropDownControl = value; }
     public bool Down { get => _down; set { _down = value; Sync(); } }
-    public bool AllowAllUp { get; set; }
 
     internal override void OnClick(BarItemLink link)
     {
@@ -227,14 +222,11 @@ namespace DevExpress.XtraBars
   {
     private bool _checked;
 
-    public event ItemClickEventHandler CheckedChanged;
-
     public bool Checked { get => _checked; set { _checked = value; Sync(); } }
 
     internal override void OnClick(BarItemLink link)
     {
       Checked = !Checked;
-      CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, link));
       base.OnClick(link);
     }
 
@@ -312,8 +304,6 @@ namespace DevExpress.XtraBars
     public DefaultBoolean AllowHtmlText { get; set; }
     public BorderStyles Border { get; set; }
     public StringAlignment TextAlignment { get; set; }
-    public bool AutoSize { get; set; } = true;
-    public int Width { get; set; }
 
     private string Link
     {
@@ -365,7 +355,6 @@ namespace DevExpress.XtraBars
     public RepositoryItem Edit { get; set; }
     public HorzAlignment CaptionAlignment { get; set; }
     public int Width { get; set; } = 120;
-    public int EditWidth { get => Width; set => Width = value; }
 
     public object EditValue
     {

@@ -16,18 +16,14 @@ namespace DevExpress.XtraBars
   {
     public PopupMenu() { ItemLinks = new BarItemLinkCollection(null); LinksPersistInfo = new LinksInfo(ItemLinks); }
     public PopupMenu(IContainer container) : this() { container?.Add(this); }
-    public PopupMenu(BarManager manager) : this() { Manager = manager; }
 
     public event CancelEventHandler BeforePopup;
-    public event EventHandler CloseUp;
 
     public BarItemLinkCollection ItemLinks { get; }
     public LinksInfo LinksPersistInfo { get; }
     public BarManager Manager { get; set; }
     public RibbonControl Ribbon { get; set; }
     public string Name { get; set; }
-    public MenuDrawMode MenuDrawMode { get; set; }
-
     private BarManager ActiveManager => Manager ?? Ribbon?.Manager;
 
     /// <summary>A drop-down showing the links; owner is the link that opens it (null for a context menu).</summary>
@@ -46,7 +42,6 @@ namespace DevExpress.XtraBars
         menu.Items.AddRange(ItemLinks.CreateViews(true, barManager).ToArray());
         e.Cancel = menu.Items.Count == 0;
       };
-      menu.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
       return menu;
     }
 
@@ -56,8 +51,6 @@ namespace DevExpress.XtraBars
       menu.Closed += (s, e) => menu.BeginInvoke((MethodInvoker)menu.Dispose);
       menu.Show(screenPoint);
     }
-
-    public void HidePopup() { }
 
     public void BeginInit() { }
     public void EndInit() { }
@@ -80,7 +73,6 @@ namespace DevExpress.XtraBars
     public bool DrawDragBorder { get; set; } = true;
     public bool DrawSizeGrip { get; set; }
     public bool UseWholeRow { get; set; }
-    public bool MultiLine { get; set; }
   }
 
   /// <summary>A toolbar or status bar of a BarManager.</summary>
@@ -97,8 +89,6 @@ namespace DevExpress.XtraBars
     public BarOptionsBar OptionsBar { get; } = new BarOptionsBar();
     public BarItemLinkCollection ItemLinks { get; }
     public LinksInfo LinksPersistInfo { get; }
-    public bool Visible { get; set; } = true;
-
     internal BarManager Manager { get; set; }
     internal ToolStrip Strip { get; set; }
   }
@@ -134,9 +124,6 @@ namespace DevExpress.XtraBars
     public Control Form { get; set; }
     public int MaxItemId { get; set; }
     public Bar StatusBar { get; set; }
-    public Bar MainMenu { get; set; }
-    public object Images { get; set; }
-    public object LargeImages { get; set; }
 
     /// <summary>The link under the mouse (or whose drop-down opened last).</summary>
     public BarItemLink HighlightedLink { get; set; }

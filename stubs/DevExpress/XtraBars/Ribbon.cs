@@ -17,7 +17,6 @@ namespace DevExpress.XtraBars.Ribbon
   public class RibbonPageGroup : Component
   {
     public RibbonPageGroup() { ItemLinks = new BarItemLinkCollection(() => Page?.Ribbon?.RebuildLater()); }
-    public RibbonPageGroup(string text) : this() { Text = text; }
 
     public string Text { get; set; }
     public string Name { get; set; }
@@ -47,7 +46,6 @@ namespace DevExpress.XtraBars.Ribbon
     private bool _visible = true;
 
     public RibbonPage() { Groups = new RibbonPageGroupCollection(this); }
-    public RibbonPage(string text) : this() { Text = text; }
 
     public string Text { get => _text; set { _text = value; Ribbon?.RebuildLater(); } }
     public string Name { get; set; }
@@ -117,8 +115,6 @@ namespace DevExpress.XtraBars.Ribbon
     public int MaxItemId { get; set; }
     public bool AutoSizeItems { get; set; }
     public RibbonControlStyle RibbonStyle { get; set; }
-    public bool ShowApplicationButton { get; set; } = true;
-    public bool Minimized { get; set; }
 
     public object ApplicationButtonDropDownControl
     {
@@ -203,8 +199,6 @@ namespace DevExpress.XtraBars.Ribbon
     public ApplicationMenu(IContainer container) : this() { container?.Add(this); }
 
     internal PopupMenu PopupMenu { get; }
-
-    public event CancelEventHandler BeforePopup { add => PopupMenu.BeforePopup += value; remove => PopupMenu.BeforePopup -= value; }
 
     public BarItemLinkCollection ItemLinks => PopupMenu.ItemLinks;
     public MenuDrawMode MenuDrawMode { get; set; }

@@ -82,26 +82,6 @@ namespace DevExpress.XtraEditors
     {
       return MessageBox.Show(text, caption, buttons, icon);
     }
-
-    public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
-    {
-      return MessageBox.Show(owner, text, caption, buttons);
-    }
-
-    public static DialogResult Show(IWin32Window owner, string text, string caption)
-    {
-      return MessageBox.Show(owner, text, caption);
-    }
-
-    public static DialogResult Show(string text, string caption)
-    {
-      return MessageBox.Show(text, caption);
-    }
-
-    public static DialogResult Show(string text)
-    {
-      return MessageBox.Show(text);
-    }
   }
 }
 

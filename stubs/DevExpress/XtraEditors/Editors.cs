@@ -150,7 +150,6 @@ namespace DevExpress.XtraEditors
       if (TextBox == null) return;
       TextBox.ReadOnly = Properties.ReadOnly;
       TextBox.PasswordChar = Properties.PasswordChar;
-      if (Properties.MaxLength > 0) TextBox.MaxLength = Properties.MaxLength;
       if (Properties.BorderStyle == BorderStyles.NoBorder) TextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
     }
   }

@@ -44,7 +44,6 @@ namespace DevExpress.XtraEditors.Repository
   public class MaskProperties
   {
     public string EditMask { get; set; }
-    public bool UseMaskAsDisplayFormat { get; set; }
   }
 
   public class RepositoryItemTextEdit : RepositoryItem
@@ -55,10 +54,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public MaskProperties Mask { get; } = new MaskProperties();
     public FormatInfo EditFormat { get; } = new FormatInfo();
-    public FormatInfo DisplayFormat { get; } = new FormatInfo();
     public char PasswordChar { get => _passwordChar; set { _passwordChar = value; OnPropertiesChanged(); } }
     public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
-    public int MaxLength { get; set; }
 
     internal bool HasCustomDisplayText => CustomDisplayText != null;
 
@@ -101,7 +98,6 @@ namespace DevExpress.XtraEditors.Repository
     public ComboBoxItemCollection Items { get; }
     public bool Sorted { get => _sorted; set { _sorted = value; OnPropertiesChanged(); } }
     public bool ImmediatePopup { get; set; }
-    public int DropDownRows { get; set; } = 7;
   }
 
   public class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
@@ -139,7 +135,6 @@ namespace DevExpress.XtraEditors.Repository
     public RepositoryItemRadioGroup() { Items = new RadioGroupItemCollection(OnPropertiesChanged); }
 
     public RadioGroupItemCollection Items { get; }
-    public int Columns { get; set; }
   }
 
   /// <summary>Items of a combo box: any objects, shown by ToString().</summary>

@@ -49,11 +49,8 @@ namespace DevExpress.XtraTab
     public int Count => _pages.Count;
     public XtraTabPage this[int index] => _pages[index];
 
-    public XtraTabPage Add(string text) { var page = new XtraTabPage { Text = text }; Add(page); return page; }
     public void Add(XtraTabPage page) { page.TabControl = _owner; _pages.Add(page); _owner.UpdatePages(); }
     public void AddRange(XtraTabPage[] pages) { foreach (var page in pages) { page.TabControl = _owner; _pages.Add(page); } _owner.UpdatePages(); }
-    public void Remove(XtraTabPage page) { _pages.Remove(page); page.TabControl = null; _owner.UpdatePages(); }
-    public bool Contains(XtraTabPage page) { return _pages.Contains(page); }
     public int IndexOf(XtraTabPage page) { return _pages.IndexOf(page); }
 
     public IEnumerator<XtraTabPage> GetEnumerator() { return _pages.GetEnumerator(); }
@@ -84,8 +81,6 @@ namespace DevExpress.XtraTab
       get => base.SelectedTab as XtraTabPage;
       set { if (value != null && base.TabPages.Contains(value)) base.SelectedTab = value; }
     }
-
-    public int SelectedTabPageIndex { get => TabPages.IndexOf(SelectedTabPage); set => SelectedTabPage = TabPages[value]; }
 
     /// <summary>Shows the visible pages, in their order.</summary>
     internal void UpdatePages()

@@ -16,7 +16,7 @@ using DevExpress.XtraTreeList.Nodes;
 namespace DevExpress.XtraTreeList
 {
   public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; }
-  public class TreeListOptionsSelection { public bool InvertSelection { get; set; } public bool MultiSelect { get; set; } }
+  public class TreeListOptionsSelection { public bool InvertSelection { get; set; } }
 
   public class TreeListOptionsView
   {
@@ -93,7 +93,6 @@ namespace DevExpress.XtraTreeList
     public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
     public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
     public new object StateImageList { get; set; }
-    public object SelectImageList { get; set; }
 
     public new TreeListNodes Nodes => new TreeListNodes(base.Nodes);
     public TreeListNode FocusedNode { get => SelectedNode as TreeListNode; set => SelectedNode = value; }
@@ -105,8 +104,6 @@ namespace DevExpress.XtraTreeList
       RefreshLater();
       return node;
     }
-
-    public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, (TreeListNode)null); }
 
     public void ClearNodes() { base.Nodes.Clear(); }
 
@@ -224,12 +221,8 @@ namespace DevExpress.XtraTreeList.Nodes
 
     public bool Expanded { get => IsExpanded; set { if (value) Expand(); else Collapse(); } }
 
-    public bool HasChildren => base.Nodes.Count > 0;
-
     /// <summary>Sets a column's value; the tree shows the value of the node's (first) column.</summary>
     public void SetValue(object columnId, object value) { Text = Convert.ToString(value); }
-
-    public object GetValue(object columnId) { return Text; }
   }
 
   public class TreeListNodes : IEnumerable
@@ -240,11 +233,9 @@ namespace DevExpress.XtraTreeList.Nodes
 
     public int Count => _nodes.Count;
     public TreeListNode this[int index] => (TreeListNode)_nodes[index];
-    public TreeListNode FirstNode => Count > 0 ? this[0] : null;
 
     internal void Add(TreeListNode node) { _nodes.Add(node); }
     public void Clear() { _nodes.Clear(); }
-    public void Remove(TreeListNode node) { _nodes.Remove(node); }
 
     public IEnumerator GetEnumerator() { return _nodes.GetEnumerator(); }
   }

@@ -20,8 +20,6 @@ namespace DevExpress.XtraWizard
     public BaseWizardPage() { Dock = DockStyle.Fill; Visible = false; }
 
     public string DescriptionText { get => _descriptionText; set { _descriptionText = value; OnTextChanged(EventArgs.Empty); } }
-    public bool AllowNext { get; set; } = true;
-    public bool AllowBack { get; set; } = true;
   }
 
   public class WizardPage : BaseWizardPage
@@ -31,7 +29,6 @@ namespace DevExpress.XtraWizard
   public class CompletionWizardPage : BaseWizardPage
   {
     public string FinishText { get; set; }
-    public string ProceedText { get; set; }
   }
 
   public class WizardPageChangingEventArgs : CancelEventArgs
@@ -96,14 +93,9 @@ namespace DevExpress.XtraWizard
     public event WizardPageChangedEventHandler SelectedPageChanged;
     public event CancelEventHandler FinishClick;
     public event CancelEventHandler CancelClick;
-    public event CancelEventHandler NextClick;
-    public event CancelEventHandler PrevClick;
 
     public WizardPageCollection Pages { get; }
     public WizardStyle WizardStyle { get; set; }
-    public string NextText { get => _next.Text; set => _next.Text = value; }
-    public string PreviousText { get => _back.Text; set => _back.Text = value; }
-    public string CancelText { get => _cancel.Text; set => _cancel.Text = value; }
     public string FinishText { get; set; } = "Finish";
 
     /// <summary>The page shown; setting it raises no changing event.</summary>
@@ -112,8 +104,6 @@ namespace DevExpress.XtraWizard
       get => _selectedPage;
       set { if (value != null && Pages.Contains(value)) Show(value); }
     }
-
-    public int SelectedPageIndex => Pages.IndexOf(_selectedPage);
 
     internal void OnPageAdded(BaseWizardPage page)
     {
@@ -143,9 +133,6 @@ namespace DevExpress.XtraWizard
     private void GoTo(Direction direction)
     {
       if (_selectedPage == null) return;
-      var click = new CancelEventArgs();
-      (direction == Direction.Forward ? NextClick : PrevClick)?.Invoke(this, click);
-      if (click.Cancel) return;
       var index = Pages.IndexOf(_selectedPage) + (direction == Direction.Forward ? 1 : -1);
       if (index < 0 || index >= Pages.Count) return;
       var previous = _selectedPage;
