@@ -153,7 +153,9 @@ namespace DevExpress.XtraBars
       view.ToolTipText = Hint;
       view.Enabled = _enabled;
       var link = view.Tag as BarItemLink;
-      view.Available = IsVisible && (link?.Group == null || link.Group.IsVisible);
+      var available = IsVisible && (link?.Group == null || link.Group.IsVisible);
+      // Mono lays a strip out again only when told: an item shown later would stay in the overflow
+      if (view.Available != available) { view.Available = available; view.Owner?.PerformLayout(); }
       var menuItem = view as ToolStripMenuItem;
       if (menuItem != null && ItemShortcut != null) menuItem.ShortcutKeyDisplayString = TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString(ItemShortcut.Key);
     }
