@@ -345,7 +345,7 @@ namespace TrueLastLogon.Forms
                 ps.SetCommandVisibility(PrintingSystemCommand.Watermark, CommandVisibility.None);
 
                 PrintableComponentLink link = new PrintableComponentLink(ps);
-                link.Component = gcResults;
+                link.Component = _activeTabGrid.GridControl;
 
                 // Show the end-user the created report.
                 LinkPrintTool tool = new LinkPrintTool(link);
