@@ -110,6 +110,7 @@ namespace DevExpress.XtraGrid
       if (!ReferenceEquals(_lastDataSource, DataSource))
       {
         _lastDataSource = DataSource;
+        _lastRowCount = -1; // a new source tells its row count even when it has as many rows
         GuiView?.OnGuiDataSourceChanged();
       }
       CheckRowCount();
