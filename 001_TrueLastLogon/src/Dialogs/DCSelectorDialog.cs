@@ -114,6 +114,7 @@ namespace TrueLastLogon.Dialogs
                 clbDomainControllers.ValueMember = "Value";
 
                 CheckDomains(Settings.Default.SelectedDomains);
+                CheckDCs(Settings.Default.SelectedDCs);
             }
         }
 
@@ -297,7 +298,7 @@ namespace TrueLastLogon.Dialogs
             for (int i = 0; i < clbDomainControllers.ItemCount; i++)
             {
                 int foundIndex = clbDomainControllers.FindItem(i, true,
-                        (le) => le.IsFound = le.ItemValue.ToString().ToLower().EndsWith(domain));
+                        (le) => le.IsFound = string.Equals(Convert.ToString(_htDCsWithDomain[le.ItemValue]), domain, StringComparison.OrdinalIgnoreCase));
 
                 if (foundIndex > -1)
                     clbDomainControllers.SetItemCheckState(foundIndex, state);

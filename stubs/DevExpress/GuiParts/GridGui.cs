@@ -531,6 +531,7 @@ namespace DevExpress.XtraGrid.Views.Grid
       _popup?.Close();
       control.Parent?.Controls.Remove(control);
       control.Visible = true;
+      control.Location = Point.Empty;
       _popup = new ToolStripDropDown { Padding = Padding.Empty };
       _popup.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size, Margin = Padding.Empty });
       _popup.Show(grid, new Point(cell.Left, cell.Bottom));
