@@ -339,6 +339,8 @@ namespace DevExpress.XtraEditors
       _spin = spin;
       base.EditValue = 0m;
       spin.ValueChanged += (s, e) => { if (!_showing) base.EditValue = spin.Value; };
+      // typed digits count at once, as a bar editor's value is posted when another bar item is clicked
+      spin.TextChanged += (s, e) => { decimal typed; if (!_showing && decimal.TryParse(spin.Text, out typed)) base.EditValue = Math.Min(spin.Maximum, Math.Max(spin.Minimum, typed)); };
     }
 
     protected override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
