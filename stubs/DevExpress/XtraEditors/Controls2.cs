@@ -93,7 +93,18 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public DXErrorProvider() { }
     public DXErrorProvider(IContainer container) : base(container) { }
 
-    public new void SetError(Control control, string text) { base.SetError(control, text ?? string.Empty); }
+    /// <summary>The icon sits inside the editor at its right end, left of its buttons (as DevExpress draws it),
+    /// so an editor at the edge of its group keeps its icon in view.</summary>
+    public new void SetError(Control control, string text)
+    {
+      int buttons = control is BaseEdit && !(control is TextEdit) ? SystemInformation.VerticalScrollBarWidth : 0;
+      foreach (Control child in control.Controls) if (child.Dock == DockStyle.Right) buttons += child.Width;
+      SetIconPadding(control, -(18 + buttons));
+      base.SetError(control, text ?? string.Empty);
+      if (control.Parent != null)
+        foreach (Control icon in new System.Collections.ArrayList(control.Parent.Controls))
+          if (icon.GetType().DeclaringType == typeof(ErrorProvider)) icon.BringToFront();
+    }
     public void ClearErrors() { Clear(); }
   }
 }
