@@ -165,6 +165,7 @@ namespace DevExpress.XtraBars
       foreach (ToolStripItem old in bar.Strip.Items) (old.Tag as BarItemLink)?.Item.ReleaseView(old);
       bar.Strip.Items.Clear();
       bar.Strip.Items.AddRange(bar.ItemLinks.CreateViews(false, this).ToArray());
+      if (bar.Strip.Parent is BarDockControl) bar.Strip.Parent.Height = bar.Strip.PreferredSize.Height;
       var status = bar.Strip as StatusStrip;
       if (status != null && bar.OptionsBar.UseWholeRow && status.Items.Count > 0) ((ToolStripStatusLabel)status.Items.OfType<ToolStripStatusLabel>().FirstOrDefault() ?? new ToolStripStatusLabel()).Spring = true;
     }
