@@ -1,0 +1,103 @@
+/*
+ * The query page of the main window over a temporary copy of the sample forest (TLL_DIRECTORY_PATH): the query
+ * filled from the command line and run through FrmMain's worker as the Start button starts it, then a quick filter
+ * applied to the grid and cleared.
+ */
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using TrueLastLogon.CommandLine;
+using TrueLastLogon.Configuration;
+using TrueLastLogon.Data.Filtering;
+using TrueLastLogon.Forms;
+using TrueLastLogon.Helpers;
+using Xunit;
+
+namespace TrueLastLogon.Tests
+{
+  public class GuiQueryTests : IDisposable
+  {
+    private static readonly string Bin = Path.GetDirectoryName(typeof(GuiQueryTests).Assembly.Location);
+    private readonly string _folder = Path.Combine(Path.GetTempPath(), "gui-query-" + Guid.NewGuid());
+    private readonly FrmMain _form;
+
+    public GuiQueryTests()
+    {
+      Directory.CreateDirectory(_folder);
+      foreach (var file in Directory.GetFiles(Path.Combine(Bin, "directory"), "*.ldif"))
+        File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
+      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", _folder);
+
+      var columnsSettings = ColumnsSettings.Load(Utilities.GetFullPathRelativeToAssembly("ColumnsSettings.xml"));
+      var args = CommandLineArgs.Parse(new[] { "TrueLastLogon.exe", "/DOMAIN:corp.local", "/DC:dc1.corp.local,dc2.corp.local", "/OU:OU=Staff,DC=corp,DC=local", "/PRESET:LastLogon" });
+      _form = new FrmMain(args, columnsSettings);
+      _form.Show();
+      Application.DoEvents();
+    }
+
+    public void Dispose()
+    {
+      _form.Close();
+      _form.Dispose();
+      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", null);
+      Directory.Delete(_folder, true);
+    }
+
+    private T Field<T>(string name)
+    {
+      return (T)typeof(FrmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_form);
+    }
+
+    /// <summary>Clicks Start and waits, pumping messages, until the worker has filled the grid.</summary>
+    private DataTable RunQuery()
+    {
+      var worker = Field<BackgroundWorker>("bgwRetrieveData");
+      Field<BarButtonItem>("btnStart").PerformClick();
+      var deadline = DateTime.Now.AddSeconds(60);
+      while ((worker.IsBusy || Field<BarButtonItem>("btnStop").Enabled) && DateTime.Now < deadline) Application.DoEvents();
+      return (DataTable)Field<GridControl>("gcResults").DataSource;
+    }
+
+    [Fact]
+    public void StartRunsTheQueryOverTheChosenDCsIntoTheGrid()
+    {
+      DataTable table = RunQuery();
+
+      Assert.Equal(10, table.Rows.Count);
+      Assert.Equal(10, Field<GridView>("gvResults").DataRowCount);
+      // alice: dc1 lastLogon now-1d, dc2 now-2h: the newer one and its DC are shown
+      var alice = table.Select("sAMAccountName = 'alice'").Single();
+      Assert.InRange((DateTime)alice["lastLogon"], DateTime.Now.AddHours(-2).AddMinutes(-5), DateTime.Now.AddHours(-2));
+      Assert.Equal("dc2.corp.local", alice["lastAuthenticatedDC"]);
+      Assert.Equal("dc1.corp.local", table.Select("sAMAccountName = 'dave'").Single()["lastAuthenticatedDC"]);
+    }
+
+    [Fact]
+    public void QuickFilterNarrowsTheGridAndClearRestoresIt()
+    {
+      RunQuery();
+      var grid = Field<GridView>("gvResults");
+      var filters = Field<RepositoryItemComboBox>("ddlQuickFilters");
+      var notLoggedOn = filters.Items.Cast<object>().Single(item => Equals(item.GetType().GetProperty("FilterType").GetValue(item), QuickFilterType.NotLoggedOnInXDays));
+
+      Field<BarEditItem>("beiQuickFilters").EditValue = notLoggedOn;
+      Field<BarEditItem>("beiQuickFilterDays").EditValue = 30;
+      Field<BarButtonItem>("btnApplyQuickFilter").PerformClick();
+
+      // no logon for 30 days: bob (200 days), heidi (50), judy (100)
+      var shown = Enumerable.Range(0, grid.DataRowCount).Select(i => grid.GetRowCellValue(i, "sAMAccountName")).ToArray();
+      Assert.Equal(new object[] { "bob", "heidi", "judy" }, shown);
+
+      Field<BarButtonItem>("btnClearQuickFilter").PerformClick();
+      Assert.Equal(10, grid.DataRowCount);
+    }
+  }
+}
