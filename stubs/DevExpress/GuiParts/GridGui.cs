@@ -444,6 +444,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
       _sortInfo = null;
       HookFilter();
+      ApplyFilter(); // the view's filter stays on a new source
       DataSourceChanged?.Invoke(this, EventArgs.Empty);
     }
 
