@@ -3,7 +3,6 @@
  * file and the schedule store go into one file through the save dialog, and a restore through the open
  * dialog puts both back. The dialogs and the message boxes are accepted as a user would.
  */
-using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -32,15 +31,14 @@ namespace TrueLastLogon.Tests
             string storePath = Utilities.GetFullPathRelativeToAssembly("SchedulerSettings.xml");
             string columnsText = File.ReadAllText(columnsPath), storeText = File.ReadAllText(storePath);
             int columnCount = ColumnsSettings.Load(columnsPath).Columns.Count;
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            string currentDirectory = Environment.CurrentDirectory;
+            // The file dialogs remember their last folder, so this one stays (only the backup goes).
+            string folder = Path.Combine(Path.GetTempPath(), "tll-gui-backup");
             Directory.CreateDirectory(folder);
             try
             {
                 var store = new SchedulerSettings();
                 store.Schedules.Add(new ExportSchedule { Name = "Backed up", Trigger = new DailyTrigger() });
                 store.Save(storePath);
-                Environment.CurrentDirectory = folder;
 
                 using (var form = new FrmMain(CommandLineArgs.Parse(new[] { "TrueLastLogon.exe" }), ColumnsSettings.Load(columnsPath)))
                 using (var timer = new Timer { Interval = 300 })
@@ -57,12 +55,14 @@ namespace TrueLastLogon.Tests
                     };
                     form.Show();
                     timer.Start();
+                    Field<SaveFileDialog>(form, "saveFileDialog").InitialDirectory = folder;
 
                     Field<BarButtonItem>(form, "btnBackup").PerformClick();
                     string backup = Directory.GetFiles(folder)[0];
 
                     new SchedulerSettings().Save(storePath);
                     File.WriteAllText(columnsPath, "<ColumnsSettings />");
+                    Field<OpenFileDialog>(form, "openFileDialog").InitialDirectory = folder;
                     Field<OpenFileDialog>(form, "openFileDialog").FileName = backup;
                     Field<BarButtonItem>(form, "btnRestore").PerformClick();
                     timer.Stop();
@@ -74,10 +74,9 @@ namespace TrueLastLogon.Tests
             }
             finally
             {
-                Environment.CurrentDirectory = currentDirectory;
                 File.WriteAllText(columnsPath, columnsText);
                 File.WriteAllText(storePath, storeText);
-                Directory.Delete(folder, true);
+                foreach (string file in Directory.GetFiles(folder)) File.Delete(file);
             }
         }
     }
