@@ -180,6 +180,17 @@ namespace DevExpress.XtraGrid
           Rows[hit.RowIndex].Selected = true;
         }
       }
+      // Mono's grid drops the selection on a Ctrl+click: the other rows stay selected and the clicked one toggles, as in the grid.
+      var clicked = HitTest(e.X, e.Y);
+      if (e.Button == MouseButtons.Left && ModifierKeys == Keys.Control && MultiSelect && clicked.RowIndex >= 0 && clicked.ColumnIndex >= 0)
+      {
+        var others = SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index != clicked.RowIndex).ToList();
+        var wasSelected = Rows[clicked.RowIndex].Selected;
+        base.OnMouseDown(e);
+        foreach (var row in others) row.Selected = true;
+        Rows[clicked.RowIndex].Selected = !wasSelected;
+        return;
+      }
       base.OnMouseDown(e);
     }
 
