@@ -1,9 +1,10 @@
 /*
  * The query page of the main window over a temporary copy of the sample forest (TLL_DIRECTORY_PATH): the query
  * filled from the command line and run through FrmMain's worker as the Start button starts it, then a quick filter
- * applied to the grid and cleared.
+ * applied to the grid and cleared, and a data filter saved, renamed and applied from the Filter button.
  */
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -17,6 +18,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using TrueLastLogon.CommandLine;
 using TrueLastLogon.Configuration;
 using TrueLastLogon.Data.Filtering;
+using TrueLastLogon.Dialogs;
 using TrueLastLogon.Forms;
 using TrueLastLogon.Helpers;
 using Xunit;
@@ -98,6 +100,57 @@ namespace TrueLastLogon.Tests
 
       Field<BarButtonItem>("btnClearQuickFilter").PerformClick();
       Assert.Equal(10, grid.DataRowCount);
+    }
+
+    [Fact]
+    public void FilterButtonSavesRenamesAndAppliesADataFilter()
+    {
+      RunQuery();
+      string columnsFile = Utilities.GetFullPathRelativeToAssembly("ColumnsSettings.xml");
+      string columnsXml = File.ReadAllText(columnsFile);
+      // each step acts on the topmost dialog once it is of the step's type, as a user types and clicks
+      var steps = new Queue<Tuple<Type, string, string, string>>(new[]
+      {
+        Tuple.Create(typeof(GridFilterEditorDialog), "memoFilter", "[logonCount] > 20", "btnSaveFilter"),
+        // a blank description keeps the dialog open
+        Tuple.Create(typeof(RenameDataFilterDialog), "txtDescription", "", "btnOK"),
+        Tuple.Create(typeof(RenameDataFilterDialog), "txtDescription", "Busy", "btnOK"),
+        Tuple.Create(typeof(GridFilterEditorDialog), "memoFilter", "[logonCount] > 20", "btnRenameFilter"),
+        Tuple.Create(typeof(RenameDataFilterDialog), "txtDescription", "Active accounts", "btnOK"),
+        Tuple.Create(typeof(GridFilterEditorDialog), "memoFilter", "[logonCount] > 20", "btnOK"),
+      });
+      var clock = System.Diagnostics.Stopwatch.StartNew();
+      using (var timer = new Timer { Interval = 200 })
+      {
+        timer.Tick += (s, e) =>
+        {
+          Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _form && f.Visible);
+          if (dialog != null && clock.Elapsed > TimeSpan.FromSeconds(60)) dialog.Close();
+          if (dialog == null || steps.Count == 0 || dialog.GetType() != steps.Peek().Item1) return;
+          var step = steps.Dequeue();
+          Func<string, Control> control = name => (Control)dialog.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+          control(step.Item2).Text = step.Item3;
+          dialog.BeginInvoke((MethodInvoker)((Button)control(step.Item4)).PerformClick);
+        };
+        timer.Start();
+        try
+        {
+          Field<BarButtonItem>("btnFilter").PerformClick();
+        }
+        finally
+        {
+          File.WriteAllText(columnsFile, columnsXml);
+        }
+      }
+
+      Assert.Empty(steps);
+      // logonCount above 20: alice 65, dave 41, grace 21, ivan 80
+      var grid = Field<GridView>("gvResults");
+      Assert.Equal("[logonCount] > 20", grid.ActiveFilterString);
+      Assert.Equal(4, grid.DataRowCount);
+      var dataFilter = Field<ColumnsSettings>("_columnsSettings").DataFilters.Single();
+      Assert.Equal("Active accounts", dataFilter.Description);
+      Assert.Equal("[logonCount] > 20", dataFilter.FilterString);
     }
   }
 }

@@ -1,9 +1,10 @@
 /*
  * Edits a data filter in the filter language that DataFilterParser reads ("[ColumnID] = 'x' And
  * ..."). In Unbound mode the column list comes from UboundColumns; double-clicking a column adds
- * its [ID] to the text, and picking a saved filter of ColumnsSettings copies its text in. OK
- * parses the text and only closes when it parses (blank text means no filter), leaving the result
- * in FilterString.
+ * its [ID] to the text, and picking a saved filter of ColumnsSettings copies its text in. Save As
+ * keeps the text as a new saved filter named in RenameDataFilterDialog; Rename and Delete change the
+ * picked one; each writes the columns file. OK parses the text and only closes when it parses
+ * (blank text means no filter), leaving the result in FilterString.
  */
 using System;
 using System.Collections.Generic;
@@ -15,6 +16,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using TrueLastLogon.ActiveDirectory.Columns;
 using TrueLastLogon.Configuration;
 using TrueLastLogon.Data.Filtering;
+using TrueLastLogon.Helpers;
 using TrueLastLogon.Properties;
 
 namespace TrueLastLogon.Dialogs
@@ -35,6 +37,9 @@ namespace TrueLastLogon.Dialogs
         private MemoEdit memoFilter;
         private SimpleButton btnOK;
         private SimpleButton btnCancel;
+        private SimpleButton btnSaveFilter;
+        private SimpleButton btnRenameFilter;
+        private SimpleButton btnDeleteFilter;
         private DXErrorProvider errorProvider;
 
         #region Properties
@@ -85,7 +90,7 @@ namespace TrueLastLogon.Dialogs
             }
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        private bool IsFilterValid()
         {
             errorProvider.ClearErrors();
 
@@ -98,8 +103,81 @@ namespace TrueLastLogon.Dialogs
                 catch (Exception)
                 {
                     errorProvider.SetError(memoFilter, Resources.ErrorInvalidDataFilter);
-                    return;
+                    return false;
                 }
+            }
+            return true;
+        }
+
+        private bool RenameFilter(DataFilter dataFilter)
+        {
+            RenameDataFilterDialog renameDialog = new RenameDataFilterDialog(ColumnsSettings)
+            {
+                FilterID = dataFilter.ID,
+                FilterDescription = dataFilter.Description
+            };
+            if (renameDialog.ShowDialog(this) != DialogResult.OK)
+            {
+                return false;
+            }
+            dataFilter.Description = renameDialog.FilterDescription;
+            return true;
+        }
+
+        private void SaveDataFilters()
+        {
+            try
+            {
+                ColumnsSettings.Save(Utilities.GetFullPathRelativeToAssembly(Settings.Default.ColumnsSettingsFilePath));
+            }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(this, ex.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnSaveFilter_Click(object sender, EventArgs e)
+        {
+            DataFilter dataFilter = new DataFilter { FilterString = memoFilter.Text.Trim() };
+            if (IsFilterValid() && RenameFilter(dataFilter))
+            {
+                ColumnsSettings.DataFilters.Add(dataFilter);
+                SaveDataFilters();
+                cbSavedFilters.Properties.Items.Add(dataFilter);
+                cbSavedFilters.EditValue = dataFilter;
+            }
+        }
+
+        private void btnRenameFilter_Click(object sender, EventArgs e)
+        {
+            DataFilter dataFilter = cbSavedFilters.EditValue as DataFilter;
+            if (dataFilter != null && RenameFilter(dataFilter))
+            {
+                SaveDataFilters();
+                int index = cbSavedFilters.Properties.Items.IndexOf(dataFilter);
+                cbSavedFilters.Properties.Items.RemoveAt(index);
+                cbSavedFilters.Properties.Items.Insert(index, dataFilter);
+                cbSavedFilters.EditValue = dataFilter;
+            }
+        }
+
+        private void btnDeleteFilter_Click(object sender, EventArgs e)
+        {
+            DataFilter dataFilter = cbSavedFilters.EditValue as DataFilter;
+            if (dataFilter != null && XtraMessageBox.Show(this, Resources.ConfirmDeleteFilter, Resources.Confirmation, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                ColumnsSettings.DataFilters.Remove(dataFilter);
+                SaveDataFilters();
+                cbSavedFilters.Properties.Items.Remove(dataFilter);
+                cbSavedFilters.EditValue = null;
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (!IsFilterValid())
+            {
+                return;
             }
 
             FilterString = memoFilter.Text.Trim();
@@ -128,6 +206,9 @@ namespace TrueLastLogon.Dialogs
             memoFilter = new MemoEdit();
             btnOK = new SimpleButton();
             btnCancel = new SimpleButton();
+            btnSaveFilter = new SimpleButton();
+            btnRenameFilter = new SimpleButton();
+            btnDeleteFilter = new SimpleButton();
             errorProvider = new DXErrorProvider(components);
             ((ISupportInitialize)(lbColumns)).BeginInit();
             ((ISupportInitialize)(cbSavedFilters.Properties)).BeginInit();
@@ -180,6 +261,24 @@ namespace TrueLastLogon.Dialogs
             btnCancel.DialogResult = DialogResult.Cancel;
             btnCancel.Name = "btnCancel";
             // 
+            // btnSaveFilter
+            // 
+            resources.ApplyResources(btnSaveFilter, "btnSaveFilter");
+            btnSaveFilter.Name = "btnSaveFilter";
+            btnSaveFilter.Click += new EventHandler(btnSaveFilter_Click);
+            // 
+            // btnRenameFilter
+            // 
+            resources.ApplyResources(btnRenameFilter, "btnRenameFilter");
+            btnRenameFilter.Name = "btnRenameFilter";
+            btnRenameFilter.Click += new EventHandler(btnRenameFilter_Click);
+            // 
+            // btnDeleteFilter
+            // 
+            resources.ApplyResources(btnDeleteFilter, "btnDeleteFilter");
+            btnDeleteFilter.Name = "btnDeleteFilter";
+            btnDeleteFilter.Click += new EventHandler(btnDeleteFilter_Click);
+            // 
             // errorProvider
             // 
             errorProvider.ContainerControl = this;
@@ -189,6 +288,9 @@ namespace TrueLastLogon.Dialogs
             resources.ApplyResources(this, "$this");
             AutoScaleMode = AutoScaleMode.Font;
             CancelButton = btnCancel;
+            Controls.Add(btnDeleteFilter);
+            Controls.Add(btnRenameFilter);
+            Controls.Add(btnSaveFilter);
             Controls.Add(btnCancel);
             Controls.Add(btnOK);
             Controls.Add(memoFilter);

@@ -556,6 +556,19 @@ namespace TrueLastLogon.Forms
 
         private void gvResults_FilterEditorCreated(object sender, FilterControlEventArgs e)
         {
+            e.ShowFilterEditor = false;
+            GridFilterEditorDialog filterEditorDialog = new GridFilterEditorDialog
+            {
+                Mode = GridFilterEditorDialog.GridFilterEditorMode.Unbound,
+                UboundColumns = _selectedColumns,
+                FilterString = gvResults.ActiveFilterString,
+                ColumnsSettings = _columnsSettings
+            };
+
+            if (filterEditorDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                gvResults.ActiveFilterString = filterEditorDialog.FilterString;
+            }
         }
 
         private void gvResults_RowCountChanged(object sender, EventArgs e)
