@@ -22,27 +22,18 @@ namespace TrueLastLogon.Tests
   {
     private const string Staff = "OU=Staff,DC=corp,DC=local";
     private static readonly string Bin = Path.GetDirectoryName(typeof(DirectoryTests).Assembly.Location);
-    private readonly string _folder = Path.Combine(Path.GetTempPath(), "directory-" + Guid.NewGuid());
+    private readonly SampleForest _forest = new SampleForest();
     private readonly ColumnsSettings _columnsSettings = ColumnsSettings.Load(Path.Combine(Bin, "ColumnsSettings.xml"));
-
-    public DirectoryTests()
-    {
-      Directory.CreateDirectory(_folder);
-      foreach (var file in Directory.GetFiles(Path.Combine(Bin, "directory"), "*.ldif"))
-        File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", _folder);
-    }
 
     public void Dispose()
     {
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", null);
-      Directory.Delete(_folder, true);
+      _forest.Dispose();
     }
 
     /// <summary>The lines of the object's record in the DC's file, or null when the DC has no such object.</summary>
     private string[] Record(string dc, string dn)
     {
-      var records = File.ReadAllText(Path.Combine(_folder, dc + ".ldif")).Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries);
+      var records = File.ReadAllText(Path.Combine(_forest.Folder, dc + ".ldif")).Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries);
       return records.Select(r => r.Split('\n')).FirstOrDefault(r => r[0] == "dn: " + dn);
     }
 
@@ -68,7 +59,7 @@ namespace TrueLastLogon.Tests
     [Fact]
     public void PasswordExpiresQuickFilterFollowsTheDomainPolicy()
     {
-      var file = Path.Combine(_folder, "expiring.csv");
+      var file = Path.Combine(_forest.Folder, "expiring.csv");
       var query = new QueryInfo
       {
         DomainName = "corp.local", OUs = new[] { Staff }, ObjectClasses = ObjectClass.Users, ColumnsIDs = "sAMAccountName",
@@ -112,7 +103,7 @@ namespace TrueLastLogon.Tests
       Assert.Contains("member: " + judy, Record("dc1.corp.local", "CN=VPN Users,OU=Groups,DC=corp,DC=local"));
       Assert.DoesNotContain("member: " + judy, Record("dc1.corp.local", "CN=Sales Team,OU=Groups,DC=corp,DC=local"));
       Assert.Contains("userAccountControl: 512", Record("dc1.corp.local", "CN=Bob Jones," + Staff));
-      Assert.DoesNotContain("member: CN=Bob Jones," + Staff, File.ReadAllText(Path.Combine(_folder, "dc1.corp.local.ldif")));
+      Assert.DoesNotContain("member: CN=Bob Jones," + Staff, File.ReadAllText(Path.Combine(_forest.Folder, "dc1.corp.local.ldif")));
       Assert.Null(Record("dc1.corp.local", "CN=Frank Black," + Staff));
     }
   }

@@ -27,8 +27,7 @@ namespace TrueLastLogon.Tests
   public class GuiActionsTests : IDisposable
   {
     private const string AliceDN = "CN=Alice Smith,OU=Staff,DC=corp,DC=local";
-    private static readonly string Bin = Path.GetDirectoryName(typeof(GuiActionsTests).Assembly.Location);
-    private readonly string _folder = Path.Combine(Path.GetTempPath(), "gui-directory-" + Guid.NewGuid());
+    private readonly SampleForest _forest = new SampleForest();
     private readonly List<string> _messageCaptions = new List<string>();
     private readonly System.Windows.Forms.Timer _answerer = new System.Windows.Forms.Timer { Interval = 100 };
     private readonly FrmMain _form;
@@ -37,11 +36,6 @@ namespace TrueLastLogon.Tests
 
     public GuiActionsTests()
     {
-      Directory.CreateDirectory(_folder);
-      foreach (var file in Directory.GetFiles(Path.Combine(Bin, "directory"), "*.ldif"))
-        File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", _folder);
-
       var columnsSettings = ColumnsSettings.Load(Utilities.GetFullPathRelativeToAssembly("ColumnsSettings.xml"));
       var args = CommandLineArgs.Parse(new[] { "TrueLastLogon.exe", "/DOMAIN:corp.local", "/DC:dc1.corp.local,dc2.corp.local", "/OU:OU=Staff,DC=corp,DC=local" });
       _form = new FrmMain(args, columnsSettings);
@@ -56,8 +50,7 @@ namespace TrueLastLogon.Tests
       _answerer.Dispose();
       _form.Close();
       _form.Dispose();
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", null);
-      Directory.Delete(_folder, true);
+      _forest.Dispose();
     }
 
     /// <summary>Answers the topmost dialog: a message box with its Yes or OK button, a save dialog with the file name to
@@ -140,7 +133,7 @@ namespace TrueLastLogon.Tests
       WaitFor(() => _messageCaptions.Count == 2 && Item("btnDisable").Enabled);
 
       Assert.Equal(new[] { "Confirmation", "Information" }, _messageCaptions);
-      var record = File.ReadAllText(Path.Combine(_folder, "dc1.corp.local.ldif")).Split(new[] { "\n\n" }, StringSplitOptions.None)
+      var record = File.ReadAllText(Path.Combine(_forest.Folder, "dc1.corp.local.ldif")).Split(new[] { "\n\n" }, StringSplitOptions.None)
         .Select(r => r.Split('\n')).First(r => r[0] == "dn: " + AliceDN);
       Assert.Contains("userAccountControl: 514", record);
       Assert.Equal(true, row["disabled"]);
@@ -161,10 +154,10 @@ namespace TrueLastLogon.Tests
       try
       {
         csvButton.ShowDropDown();
-        _saveAs = Path.Combine(_folder, "results.csv");
+        _saveAs = Path.Combine(_forest.Folder, "results.csv");
         csvButton.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Export All Rows").PerformClick();
         csvButton.HideDropDown();
-        WaitFor(() => File.Exists(Path.Combine(_folder, "results.csv")));
+        WaitFor(() => File.Exists(Path.Combine(_forest.Folder, "results.csv")));
       }
       finally
       {
@@ -172,7 +165,7 @@ namespace TrueLastLogon.Tests
         else dialogConfig.GetMethod("RemoveClassValue").Invoke(null, new object[] { "FileDialog", "LastFolder" });
       }
 
-      string[] lines = File.ReadAllLines(Path.Combine(_folder, "results.csv"));
+      string[] lines = File.ReadAllLines(Path.Combine(_forest.Folder, "results.csv"));
       Assert.Equal("Account Name,Name,Last Logon,Last Authenticated DC,Logon Count,Disabled,Locked Out,Password Expires In", lines[0]);
       Assert.Equal(11, lines.Length);
       Assert.StartsWith("alice,Alice Smith,", lines[1]);

@@ -27,17 +27,11 @@ namespace TrueLastLogon.Tests
 {
   public class GuiQueryTests : IDisposable
   {
-    private static readonly string Bin = Path.GetDirectoryName(typeof(GuiQueryTests).Assembly.Location);
-    private readonly string _folder = Path.Combine(Path.GetTempPath(), "gui-query-" + Guid.NewGuid());
+    private readonly SampleForest _forest = new SampleForest();
     private readonly FrmMain _form;
 
     public GuiQueryTests()
     {
-      Directory.CreateDirectory(_folder);
-      foreach (var file in Directory.GetFiles(Path.Combine(Bin, "directory"), "*.ldif"))
-        File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", _folder);
-
       var columnsSettings = ColumnsSettings.Load(Utilities.GetFullPathRelativeToAssembly("ColumnsSettings.xml"));
       var args = CommandLineArgs.Parse(new[] { "TrueLastLogon.exe", "/DOMAIN:corp.local", "/DC:dc1.corp.local,dc2.corp.local", "/OU:OU=Staff,DC=corp,DC=local", "/PRESET:LastLogon" });
       _form = new FrmMain(args, columnsSettings);
@@ -49,8 +43,7 @@ namespace TrueLastLogon.Tests
     {
       _form.Close();
       _form.Dispose();
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", null);
-      Directory.Delete(_folder, true);
+      _forest.Dispose();
     }
 
     private T Field<T>(string name)

@@ -15,27 +15,18 @@ namespace TrueLastLogon.Tests
   public class ReportTests : IDisposable
   {
     private static readonly string Bin = Path.GetDirectoryName(typeof(ReportTests).Assembly.Location);
-    private readonly string _folder = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid());
-
-    public ReportTests()
-    {
-      Directory.CreateDirectory(_folder);
-      foreach (var file in Directory.GetFiles(Path.Combine(Bin, "directory"), "*.ldif"))
-        File.Copy(file, Path.Combine(_folder, Path.GetFileName(file)));
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", _folder);
-    }
+    private readonly SampleForest _forest = new SampleForest();
 
     public void Dispose()
     {
-      Environment.SetEnvironmentVariable("TLL_DIRECTORY_PATH", null);
-      Directory.Delete(_folder, true);
+      _forest.Dispose();
     }
 
     /// <summary>The report's CSV lines after the header, sorted.</summary>
     private string[] Export(ReportType type, string ou)
     {
       var report = ReportsSetting.Load(Path.Combine(Bin, "ReportsSettings.xml")).Reports.Single(r => r.Type == type);
-      var file = Path.Combine(_folder, type + ".csv");
+      var file = Path.Combine(_forest.Folder, type + ".csv");
       Reporter.Export(new QueryInfo { OUs = new[] { ou }, Report = report },
         new CSVExportInfo { FilePath = file, ExportOptions = FileExportOption.SaveToFile, Encoding = FileEncoding.ASCII }, null, null, null, null, null);
       return File.ReadAllLines(file).Skip(1).OrderBy(l => l).ToArray();
