@@ -1,6 +1,6 @@
 /*
  * The main window's jobs on the rows of a query over a temporary copy of the sample forest (TLL_DIRECTORY_PATH),
- * driven through its ribbon items as a user clicks them; message boxes are answered Yes/OK and the save dialog
+ * its reports and a failed query, driven through its ribbon items as a user clicks them; message boxes are answered Yes/OK and the save dialog
  * is given a file name, as a user would.
  */
 using System;
@@ -13,6 +13,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
@@ -140,32 +141,65 @@ namespace TrueLastLogon.Tests
     }
 
     [Fact]
-    public void CsvExportOfAllRowsFromTheExportMenu()
+    public void EnableRefreshesEachRowWithTheDCOfItsOwnLogon()
+    {
+      GridView view = Query();
+      view.ClearSelection();
+      view.SelectRow(RowOf(view, "alice")); // last logon on dc2
+      view.SelectRow(RowOf(view, "bob")); // on dc1 only
+      Item("btnEnable").PerformClick();
+      WaitFor(() => _messageCaptions.Count == 2 && Item("btnEnable").Enabled);
+
+      Assert.Equal(false, view.GetDataRow(RowOf(view, "bob"))["disabled"]);
+      Assert.Equal("dc1.corp.local", view.GetDataRow(RowOf(view, "bob"))["lastAuthenticatedDC"]);
+    }
+
+    [Fact]
+    public void AFailedQueryLeavesErrorInTheStatusBar()
     {
       Query();
-      _form.Ribbon.SelectedPage = _form.Ribbon.Pages.Cast<RibbonPage>().First(p => p.Text == "Export");
-      Application.DoEvents();
+      AllControls(_form).OfType<ComboBoxEdit>().Single(c => c.Name == "cbOUs").EditValue = "OU=Nowhere,DC=corp,DC=local";
+      Item("btnStart").PerformClick();
+      WaitFor(() => _messageCaptions.Count == 1 && Item("btnStart").Enabled);
 
-      var csvButton = AllControls(_form).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripSplitButton>())
-        .First(b => b.Text == "CSV" && b.Visible);
+      Assert.Equal("Error", _messageCaptions.Single());
+      Assert.Equal("Error", Item("lblStatus").Caption);
+    }
+
+    private ToolStripDropDownItem ShownMenuButton(string text)
+    {
+      return AllControls(_form).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripDropDownItem>()).First(b => b.Text == text && b.Visible);
+    }
+
+    /// <summary>Clicks an item of a CSV menu, saving to the file name given.</summary>
+    private string[] ExportCsv(ToolStripDropDownItem csvButton, string item, string fileName)
+    {
       // Mono's file dialogs open where the last one saved: put that back for the tests after this one
       var dialogConfig = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
       object lastFolder = dialogConfig.GetMethod("GetValue").Invoke(null, new object[] { "FileDialog", "LastFolder" });
       try
       {
         csvButton.ShowDropDown();
-        _saveAs = Path.Combine(_forest.Folder, "results.csv");
-        csvButton.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Export All Rows").PerformClick();
+        _saveAs = Path.Combine(_forest.Folder, fileName);
+        csvButton.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
         csvButton.HideDropDown();
-        WaitFor(() => File.Exists(Path.Combine(_forest.Folder, "results.csv")));
+        WaitFor(() => File.Exists(Path.Combine(_forest.Folder, fileName)));
       }
       finally
       {
         if (lastFolder != null) dialogConfig.GetMethod("SetValue").Invoke(null, new[] { "FileDialog", "LastFolder", lastFolder });
         else dialogConfig.GetMethod("RemoveClassValue").Invoke(null, new object[] { "FileDialog", "LastFolder" });
       }
+      return File.ReadAllLines(Path.Combine(_forest.Folder, fileName));
+    }
 
-      string[] lines = File.ReadAllLines(Path.Combine(_forest.Folder, "results.csv"));
+    [Fact]
+    public void CsvExportOfAllRowsFromTheExportMenu()
+    {
+      Query();
+      _form.Ribbon.SelectedPage = _form.Ribbon.Pages.Cast<RibbonPage>().First(p => p.Text == "Export");
+      Application.DoEvents();
+      string[] lines = ExportCsv(ShownMenuButton("CSV"), "Export All Rows", "results.csv");
       Assert.Equal("Account Name,Name,Last Logon,Last Authenticated DC,Logon Count,Disabled,Locked Out,Password Expires In", lines[0]);
       Assert.Equal(11, lines.Length);
       Assert.StartsWith("alice,Alice Smith,", lines[1]);
@@ -174,6 +208,7 @@ namespace TrueLastLogon.Tests
     [Fact]
     public void AllUsersReportFillsATabOfItsOwn()
     {
+      Query(); // its selected row enables Export Selected Rows
       Thread.Sleep(1000); // the reports file is read on a worker at load
       Application.DoEvents();
       Item("biAllUsers").PerformClick();
@@ -188,6 +223,32 @@ namespace TrueLastLogon.Tests
       Assert.Equal(10, view.DataRowCount);
       Assert.Equal(AliceDN, view.GetDataRow(RowOf(view, "alice"))["distinguishedName"]);
       Assert.False(view.Columns.ColumnByFieldName("distinguishedName").Visible);
+
+      view.ClearSelection();
+      view.SelectRow(RowOf(view, "carol"));
+      ToolStripDropDownItem export = ShownMenuButton("Export"); // the Query page's menu, which keeps the report's tab
+      export.ShowDropDown();
+      string[] lines = ExportCsv(export.DropDownItems.OfType<ToolStripDropDownItem>().First(i => i.Text == "CSV"), "Export Selected Rows", "selected.csv");
+      export.HideDropDown();
+      Assert.Equal(2, lines.Length);
+      Assert.Contains(",carol,Carol White,", lines[1]);
+    }
+
+    [Fact]
+    public void PasswordExpiringIn14DaysReportKeepsOnlyItsUsers()
+    {
+      Thread.Sleep(1000);
+      Application.DoEvents();
+      Item("biUsersWithPassExpireIn14Days").PerformClick();
+
+      var tabControl = AllControls(_form).OfType<XtraTabControl>().First();
+      Func<XtraTabPage> page = () => tabControl.TabPages.Cast<XtraTabPage>().SingleOrDefault(p => p.Name == "tabPageUsersWithPassExpireIn14Days");
+      WaitFor(() => page() != null && Item("btnStart").Enabled);
+
+      // grace's password expires within 4 days; the others' in 26 days or more, or never, or it has expired
+      var view = (GridView)page().Controls.OfType<GridControl>().Single().MainView;
+      Assert.Equal("grace", view.GetDataRow(0)["sAMAccountName"]);
+      Assert.Equal(1, view.DataRowCount);
     }
   }
 }

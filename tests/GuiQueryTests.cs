@@ -1,7 +1,8 @@
 /*
  * The query page of the main window over a temporary copy of the sample forest (TLL_DIRECTORY_PATH): the query
  * filled from the command line and run through FrmMain's worker as the Start button starts it, then a quick filter
- * applied to the grid and cleared, and a data filter saved, renamed and applied from the Filter button.
+ * applied to the grid and cleared, a data filter saved, renamed and applied from the Filter button, a preset chosen
+ * with the grid scrolled right, and the Select DCs dialog opened again and again.
  */
 using System;
 using System.Collections.Generic;
@@ -11,6 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using TrueLastLogon.ActiveDirectory;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
@@ -73,6 +75,74 @@ namespace TrueLastLogon.Tests
       Assert.InRange((DateTime)alice["lastLogon"], DateTime.Now.AddHours(-2).AddMinutes(-5), DateTime.Now.AddHours(-2));
       Assert.Equal("dc2.corp.local", alice["lastAuthenticatedDC"]);
       Assert.Equal("dc1.corp.local", table.Select("sAMAccountName = 'dave'").Single()["lastAuthenticatedDC"]);
+    }
+
+    [Fact]
+    public void EachRunListsEachDCOnceInTheLastLogonPopupData()
+    {
+      RunQuery();
+      RunQuery();
+
+      // grace: dc1 now-1d, dc2 now-3h, read anew on each run
+      Assert.Equal(new[] { "dc1.corp.local", "dc2.corp.local" }, ADUtilities.UserLogonData["grace"].Select(kv => kv.Key).OrderBy(dc => dc));
+    }
+
+    [Fact]
+    public void PresetWithOtherColumnsAfterScrollingRightRepaintsTheGrid()
+    {
+      var errors = new List<Exception>();
+      System.Threading.ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+      Application.ThreadException += record;
+      try
+      {
+        _form.Width = 500;
+        RunQuery();
+        var grid = Field<GridControl>("gcResults");
+        grid.CurrentCell = grid[grid.ColumnCount - 1, 0]; // the End key scrolls to the last column
+        Application.DoEvents();
+
+        Field<BarEditItem>("beiPresets").EditValue = Field<ColumnsSettings>("_columnsSettings").PresetColumnLists.Single(p => p.ID == "Accounts");
+        grid.Refresh();
+        Application.DoEvents();
+
+        Assert.Empty(errors);
+        Assert.Equal("distinguishedName", grid.Columns[1].DataPropertyName);
+      }
+      finally
+      {
+        Application.ThreadException -= record;
+      }
+    }
+
+    [Fact]
+    public void SelectDCsKeepsItsListOnEachOKAndStaysOpenOnAMistake()
+    {
+      var seen = new List<string>();
+      var clock = System.Diagnostics.Stopwatch.StartNew();
+      using (var timer = new Timer { Interval = 200 })
+      {
+        timer.Tick += (s, e) =>
+        {
+          var dialog = Application.OpenForms.OfType<DCSelectorDialog>().SingleOrDefault(f => f.Visible);
+          Func<string, Control> control = name => (Control)typeof(DCSelectorDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+          if (dialog == null || !control("btnCancel").Enabled) return;
+          if (clock.Elapsed > TimeSpan.FromSeconds(60)) dialog.Close();
+          var specifyDomain = (CheckBox)control("cbSpecifyDomain");
+          seen.Add(((ListBox)control("clbDomainControllers")).Items.Count + (specifyDomain.Checked ? " still open" : ""));
+          if (seen.Count < 3) ((Button)control("btnOK")).PerformClick();
+          else if (!specifyDomain.Checked)
+          {
+            specifyDomain.Checked = true; // and no domain typed
+            ((Button)control("btnOK")).PerformClick();
+          }
+          else ((Button)control("btnCancel")).PerformClick();
+        };
+        timer.Start();
+        for (int i = 0; i < 3; i++) Field<BarButtonItem>("btnSelectDCs").PerformClick();
+      }
+
+      // the forest's four DCs each time
+      Assert.Equal(new[] { "4", "4", "4", "4 still open" }, seen);
     }
 
     [Fact]

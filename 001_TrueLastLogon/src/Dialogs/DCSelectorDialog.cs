@@ -108,7 +108,7 @@ namespace TrueLastLogon.Dialogs
             }
             else if (Settings.Default.DcsWithStatus != null)
             {
-                dcList = Settings.Default.DcsWithStatus;
+                dcList = new Dictionary<string, string>(Settings.Default.DcsWithStatus);
                 clbDomainControllers.DataSource = dcList;
                 clbDomainControllers.DisplayMember = "Key";
                 clbDomainControllers.ValueMember = "Value";

@@ -391,7 +391,7 @@ namespace TrueLastLogon.Forms
         /// <param name="exportSelectedOnly"></param>
         private void Export(bool exportSelectedOnly)
         {
-            gvResults.OptionsPrint.PrintSelectedRowsOnly = exportSelectedOnly;
+            _activeTabGrid.OptionsPrint.PrintSelectedRowsOnly = exportSelectedOnly;
 
             if (_ownerItem != null)
             {

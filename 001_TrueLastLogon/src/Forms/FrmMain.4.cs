@@ -432,7 +432,7 @@ namespace TrueLastLogon.Forms
             string searchQuery = (string)args[2];
 
             List<string> reportDefaultColumns = report.DefaultColumnsIDs.Split(',').ToList();
-            reportDefaultColumns.AddRange(new[] { "distinguishedName", "sAMAccountName" }.Except(reportDefaultColumns).ToList()); // read by the actions; the grid hides distinguishedName
+            reportDefaultColumns.InsertRange(0, new[] { "distinguishedName", "sAMAccountName" }.Except(reportDefaultColumns).ToList()); // read by the actions; the grid hides distinguishedName; first, as the last column decides a password report's rows
             string[] OUPaths = Convert.ToString(cbOUs.EditValue).Split(Settings.Default.OUsSplitCharacter);
 
             _dataTable = ADUtility.RetrieveADRecords(report.Type, reportDefaultColumns, OUPaths, report.Filter,

@@ -431,6 +431,7 @@ namespace TrueLastLogon.Forms
         private void bgWorkerRetrieveData_DoWork(object sender, DoWorkEventArgs e)
         {
             var args = (object[])e.Argument;
+            ADUtilities.UserLogonData = null; // the per-DC lastLogon pop-up shows this run only
 
             List<string> successfullDCs;
             List<DCRetrievalError> dcErrors;
@@ -480,15 +481,15 @@ namespace TrueLastLogon.Forms
             {
                 Logger.Write(e.Error);
                 XtraMessageBox.Show(this, e.Error.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                lblStatus.Caption = Resources.Error;
                 GridRowCountChanged(gvResults);
+                lblStatus.Caption = Resources.Error;
                 return;
             }
 
             if (e.Cancelled)
             {
-                lblStatus.Caption = Resources.StatusCancelled;
                 GridRowCountChanged(gvResults);
+                lblStatus.Caption = Resources.StatusCancelled;
                 return;
             }
 

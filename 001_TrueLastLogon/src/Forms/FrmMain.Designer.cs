@@ -1367,12 +1367,14 @@ namespace TrueLastLogon.Forms
             resources.ApplyResources(this.biUsersWithPassExpireIn14Days, "biUsersWithPassExpireIn14Days");
             this.biUsersWithPassExpireIn14Days.Id = 139;
             this.biUsersWithPassExpireIn14Days.Name = "biUsersWithPassExpireIn14Days";
+            this.biUsersWithPassExpireIn14Days.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.biReport_ItemClick);
             // 
             // biUsersWithPassExpireIn21Days
             // 
             resources.ApplyResources(this.biUsersWithPassExpireIn21Days, "biUsersWithPassExpireIn21Days");
             this.biUsersWithPassExpireIn21Days.Id = 140;
             this.biUsersWithPassExpireIn21Days.Name = "biUsersWithPassExpireIn21Days";
+            this.biUsersWithPassExpireIn21Days.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.biReport_ItemClick);
             // 
             // biUsersWithPassNeverExpire
             // 

@@ -140,7 +140,7 @@ namespace TrueLastLogon.ActiveDirectory
         /// <summary>
         /// Scratch state for the logon comparison in SetLastAuthenticatedDC. The fill and update
         /// loops reset these three before each search result, and the multi-domain RetrieveData
-        /// resets them per domain.
+        /// resets them per domain, RefreshDataRow before its row.
         /// </summary>
         public static string LastAuthenticatedDC { get; set; }
         /// <summary>
@@ -155,8 +155,8 @@ namespace TrueLastLogon.ActiveDirectory
         public static DateTime? RealLastLogon { get; set; }
         /// <summary>
         /// Maps sAMAccountName to the set of (DC, logon time) pairs seen for it. It is created
-        /// lazily in MaintainLogonRecord and is not cleared anywhere in this class, so it keeps
-        /// growing across retrievals.
+        /// lazily in MaintainLogonRecord and is not cleared in this class; the main window clears
+        /// it when a query starts.
         /// </summary>
         public static Dictionary<string, HashSet<KeyValuePair<string, DateTime?>>> UserLogonData { get; set; }
 
@@ -973,6 +973,8 @@ namespace TrueLastLogon.ActiveDirectory
             List<string> propertiesToLoad = ADUtilities.GetPropertiesToLoad(allColumns, false);
 
             bool fullColumnsRetrieved = false;
+            RealLastLogon = PrevDCLastLogon = null;
+            LastAuthenticatedDC = null;
             // Unlike RetrieveData, DCs are not recorded as successful or failed here.
             foreach (string dc in DCs)
             {

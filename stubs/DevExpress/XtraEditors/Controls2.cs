@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -29,6 +30,21 @@ namespace DevExpress.XtraEditors
     /// <summary>The image list (an ImageCollection); images are placeholders, so buttons show their text.</summary>
     public new object ImageList { get; set; }
     public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+    /// <summary>As on Windows: the form takes the button's DialogResult before the Click handlers and closes after them,
+    /// so a handler that sets it back to None keeps the form open. Mono's Button closes the form before the handlers;
+    /// its Form holds the result in the field dialog_result, set here without closing.</summary>
+    protected override void OnClick(EventArgs e)
+    {
+      var form = FindForm();
+      var result = DialogResult;
+      if (form == null || result == DialogResult.None) { base.OnClick(e); return; }
+      typeof(Form).GetField("dialog_result", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, result);
+      DialogResult = DialogResult.None;
+      try { base.OnClick(e); }
+      finally { DialogResult = result; }
+      if (form.DialogResult != DialogResult.None) form.DialogResult = form.DialogResult;
+    }
   }
 
   public class GroupControl : GroupBox, ISupportInitialize

@@ -2,6 +2,7 @@
 // Views/GridView.cs).
 using System;
 using System.Collections.ObjectModel;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -59,11 +60,15 @@ namespace DevExpress.XtraGrid
     private void SyncColumns()
     {
       _columnsDirty = false;
+      // Mono's grid paints from the first column it was scrolled to, even when fewer columns follow: scroll back.
+      typeof(DataGridView).GetField("first_col_index", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, 0);
+      HorizontalScrollingOffset = 0;
       Columns.Clear();
       var view = _mainView as ColumnView;
       if (view == null) return;
       foreach (var column in view.VisibleColumns)
         Columns.Add(new DataGridViewTextBoxColumn { Name = column.Name ?? column.FieldName, DataPropertyName = column.FieldName, HeaderText = column.Caption, Width = column.Width, Tag = column });
+      GuiView?.UpdateAutoFilterRow();
     }
 
     protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
