@@ -132,17 +132,17 @@ namespace TrueLastLogon.Tests
         [Fact]
         public void CliRunsStoredScheduleAndReportsAnUnknownOne()
         {
-            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            var file = Guid.NewGuid() + ".csv"; // a bare name: written in the CLI's current folder, the tests' own
             var schedule = DueExportSchedule("Nightly", file);
             ((FileExportInfo)schedule.ExportInfo).ExportOptions = FileExportOption.SaveToFile;
             WithStore(25, () =>
             {
                 CliTests.RunCli("/schedule:nightly");
-                Assert.StartsWith("Account Name,Name,Last Logon\r\nalice,Alice Smith,", File.ReadAllText(file));
+                Assert.StartsWith("Account Name,Name,Last Logon\r\nalice,Alice Smith,", File.ReadAllText(Utilities.GetFullPathRelativeToAssembly(file)));
                 var notFound = new System.Resources.ResourceManager("TrueLastLogonCLI.Properties.Resources", Assembly.Load("TrueLastLogonCLI")).GetString("ErrorScheduleNotFound");
                 Assert.Contains(string.Format(notFound, "Missing"), CliTests.RunCli("/schedule:Missing"));
             }, schedule);
-            File.Delete(file);
+            File.Delete(Utilities.GetFullPathRelativeToAssembly(file));
         }
     }
 }

@@ -11,8 +11,13 @@ DBPASS=${TLL_DB_PASSWORD:-tll_pass}
 HERE=$(cd "$(dirname "$0")" && pwd)
 SOCK="$DIR/mysqld.sock"
 
-# The export's connection strings name Driver={SQL Server}.
-odbcinst -q -d -n "SQL Server" >/dev/null 2>&1 || odbcinst -i -d -f "$HERE/odbcinst.ini"
+# The export's connection strings name Driver={SQL Server}: the MariaDB driver, from where odbc-mariadb put it here.
+if ! odbcinst -q -d -n "SQL Server" >/dev/null 2>&1; then
+  mkdir -p "$DIR"
+  DRIVER=$(dpkg -L odbc-mariadb | grep '/libmaodbc\.so$' | head -n 1)
+  sed "s|^Driver .*|Driver      = $DRIVER|" "$HERE/odbcinst.ini" >"$DIR/odbcinst.ini"
+  odbcinst -i -d -f "$DIR/odbcinst.ini"
+fi
 
 if ! mariadb-admin --no-defaults --socket="$SOCK" -uroot ping >/dev/null 2>&1; then
   mkdir -p "$DIR"

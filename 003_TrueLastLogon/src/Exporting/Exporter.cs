@@ -164,7 +164,7 @@ namespace TrueLastLogon.Exporting
                 {
                     // The parent folder is created if missing so the copy below can succeed.
                     string directory = Path.GetDirectoryName(fileExportInfo.FilePath);
-                    if (directory != null && !Directory.Exists(directory))
+                    if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                     {
                         Directory.CreateDirectory(directory);
                     }
