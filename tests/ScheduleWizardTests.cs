@@ -1,7 +1,7 @@
 /*
  * The schedule wizard as the scheduler page uses it: a schedule filled in on the wizard's pages,
  * read back through CurrentSchedule (GetScheduleFromControls), saved to a schedule store and
- * loaded again.
+ * loaded again, then edited, which keeps its run history.
  */
 using System;
 using System.Collections.Generic;
@@ -62,6 +62,18 @@ namespace TrueLastLogon.Tests
             var file = Assert.IsType<CSVExportInfo>(saved.ExportInfo);
             Assert.Equal(FileExportOption.SaveToFile, file.ExportOptions);
             Assert.Equal("/tmp/logons.csv", file.FilePath);
+
+            saved.Trigger.LastRunDate = DateTime.Now.AddHours(-1);
+            saved.LastMessage = "Export failed.";
+            saved.LastError = "The file could not be written.";
+            using (var wizard = new ScheduleWizard(ScheduleWizard.ScheduleWizardMode.EditExisting, columnsSettings, new List<Report>()) { CurrentSchedule = saved })
+            {
+                Control<ButtonEdit>(wizard, "txtFile").Text = "/tmp/other.csv";
+                Schedule edited = wizard.CurrentSchedule;
+                Assert.Equal(saved.Trigger.LastRunDate, edited.Trigger.LastRunDate);
+                Assert.Equal("Export failed.", edited.LastMessage);
+                Assert.Equal("The file could not be written.", edited.LastError);
+            }
         }
     }
 }

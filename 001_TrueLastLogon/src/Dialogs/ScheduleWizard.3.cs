@@ -652,6 +652,14 @@ namespace TrueLastLogon.Dialogs
             }
             schedule.Trigger.NextRunDate = schedule.Trigger.FirstRunDate;
 
+            if (_editedSchedule != null)
+            {
+                // an edited schedule keeps its run history
+                schedule.Trigger.LastRunDate = _editedSchedule.Trigger?.LastRunDate;
+                schedule.LastMessage = _editedSchedule.LastMessage;
+                schedule.LastError = _editedSchedule.LastError;
+            }
+
             return schedule;
         }
 
@@ -662,6 +670,7 @@ namespace TrueLastLogon.Dialogs
         private void UpdateControlsFromSchedule(Schedule schedule)
         {
             _currentScheduleEnabled = schedule.Enabled || schedule.ID == Guid.Empty;
+            _editedSchedule = schedule;
             txtScheduleName.Text = schedule.Name;
 
             if (schedule.Trigger != null)

@@ -33,6 +33,7 @@ namespace TrueLastLogon.Dialogs
 
         private Guid _currentScheduleID;
         private bool _currentScheduleEnabled;
+        private Schedule _editedSchedule;
 
         private List<Column> _selectedColumns;
 
@@ -413,7 +414,7 @@ namespace TrueLastLogon.Dialogs
             _ouBrowserForm.Password = password;
             _ouBrowserForm.DomainNames = Settings.Default.SelectedDomains;
 
-            if (Settings.Default.SelectedDomains == null)
+            if (Settings.Default.SelectedDomains == null || Settings.Default.SelectedDomains.Count == 0)
             {
                 btnSelectDCs.PerformClick();
                 if (Settings.Default.SelectedDomains != null && Settings.Default.SelectedDomains.Count > 0)

@@ -251,7 +251,7 @@ namespace TrueLastLogon.Forms
         #region Help
         private void barButtonItemCmdLine_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Process.Start("cmd.exe", @"C:\Program files\Dalterex Software\True Last Logon\");
+            Process.Start("cmd.exe", @"""C:\Program files\Dalterex Software\True Last Logon"""); // one quoted folder: Mono parses arguments as a shell does, where a trailing \ is an unfinished escape
         }
         private void barButtonItemHelp_ItemClick(object sender, ItemClickEventArgs e)
         {

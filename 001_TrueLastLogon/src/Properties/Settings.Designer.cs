@@ -145,7 +145,7 @@ namespace TrueLastLogon.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("^[\\w\\.\\-+]+@[\\w\\-]+(\\.[\\w\\-]+)*$")]
+        [global::System.Configuration.DefaultSettingValueAttribute("^[\\w\\.\\-+]+@[\\w\\-]+(\\.[\\w\\-]+)*(\\s*;\\s*[\\w\\.\\-+]+@[\\w\\-]+(\\.[\\w\\-]+)*)*$")]
         public string EmailAddressValidationExpression {
             get {
                 return ((string)(this["EmailAddressValidationExpression"]));

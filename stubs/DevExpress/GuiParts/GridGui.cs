@@ -179,6 +179,11 @@ namespace DevExpress.XtraGrid
           CurrentCell = Rows[hit.RowIndex].Cells[Math.Max(0, hit.ColumnIndex)];
           Rows[hit.RowIndex].Selected = true;
         }
+        // Mono's grid reselects the clicked row alone: the selected rows stay selected, as in the grid.
+        var selected = SelectedRows.Cast<DataGridViewRow>().ToList();
+        base.OnMouseDown(e);
+        foreach (var row in selected) row.Selected = true;
+        return;
       }
       // Mono's grid drops the selection on a Ctrl+click: the other rows stay selected and the clicked one toggles, as in the grid.
       var clicked = HitTest(e.X, e.Y);
