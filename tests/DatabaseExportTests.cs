@@ -1,6 +1,7 @@
 /*
  * The database export through Exporter into the SQL Server stand-in (stubs/sqlserver/start.sh, which CI starts; its
- * TLL_DB_* variables and defaults give the connection): every table action, the rows read back over ODBC.
+ * TLL_DB_* variables and defaults give the connection): every table action, the rows read back over ODBC. The
+ * connection and Scalar serve GuiActionsTests' export from the main window too.
  */
 using System;
 using System.Data.Odbc;
@@ -17,10 +18,10 @@ namespace TrueLastLogon.Tests
     {
         private static string Env(string name, string value) => Environment.GetEnvironmentVariable(name) ?? value;
 
-        private static readonly string ConnectionString = string.Format("Driver={{SQL Server}};Server=127.0.0.1;Port={0};Database={1};Uid={2};Pwd={3};",
+        internal static readonly string ConnectionString = string.Format("Driver={{SQL Server}};Server=127.0.0.1;Port={0};Database={1};Uid={2};Pwd={3};",
             Env("TLL_DB_PORT", "3306"), Env("TLL_DB_NAME", "truelastlogon"), Env("TLL_DB_USER", "tll"), Env("TLL_DB_PASSWORD", "tll_pass"));
 
-        private static object Scalar(string sql)
+        internal static object Scalar(string sql)
         {
             using (var cn = new OdbcConnection(ConnectionString))
             {

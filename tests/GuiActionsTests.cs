@@ -1,24 +1,33 @@
 /*
- * The main window's jobs on the rows of a query over a temporary copy of the sample forest (TLL_DIRECTORY_PATH),
- * its reports and a failed query, driven through its ribbon items as a user clicks them; message boxes are answered Yes/OK and the save dialog
- * is given a file name, as a user would.
+ * The main window's jobs on the rows of a query over a temporary copy of the sample forest (TLL_DIRECTORY_PATH):
+ * each account action through its worker (disable; enable, delete, move, add to and remove from a group, remove from
+ * all groups, set the expiry date, each seen in dc1's LDIF file and in the refreshed row), the CSV and database
+ * exports (into the SQL Server stand-in), the print preview of a report's tab, its reports and a failed query, driven
+ * through its ribbon items as a user clicks them; message boxes are answered Yes/OK, the save dialog is given a file
+ * name, and the action and export dialogs are filled and sent with OK, as a user would.
  */
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting;
 using DevExpress.XtraTab;
+using TrueLastLogon.ActiveDirectory.Columns;
 using TrueLastLogon.CommandLine;
 using TrueLastLogon.Configuration;
+using TrueLastLogon.Dialogs;
 using TrueLastLogon.Forms;
 using TrueLastLogon.Helpers;
 using Xunit;
@@ -34,6 +43,8 @@ namespace TrueLastLogon.Tests
     private readonly FrmMain _form;
     private string _saveAs;
     private Form _answered;
+    /// <summary>What the test types into a dialog of a type before Answer clicks its OK button.</summary>
+    private readonly Dictionary<Type, Action<Form>> _fills = new Dictionary<Type, Action<Form>>();
 
     public GuiActionsTests()
     {
@@ -55,15 +66,24 @@ namespace TrueLastLogon.Tests
     }
 
     /// <summary>Answers the topmost dialog: a message box with its Yes or OK button, a save dialog with the file name to
-    /// save as. The click is posted, so that dialogs its click opens are answered too.</summary>
+    /// save as, a dialog the test fills (_fills) with its OK button once filled. The click is posted, so that dialogs
+    /// its click opens are answered too.</summary>
     private void Answer()
     {
       Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _form && f.Visible);
       if (dialog == null || dialog == _answered) return;
       var buttons = AllControls(dialog).OfType<Button>().ToList();
       var fileName = AllControls(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+      Action<Form> fill;
       Button button;
-      if (fileName != null)
+      if (_fills.TryGetValue(dialog.GetType(), out fill))
+      {
+        fill(dialog);
+        button = buttons.FirstOrDefault(b => b.Name == "btnOK");
+        _answered = dialog;
+        if (button == null) return; // the fill closes its dialog itself
+      }
+      else if (fileName != null)
       {
         if (_saveAs == null) return;
         fileName.Text = _saveAs;
@@ -83,6 +103,11 @@ namespace TrueLastLogon.Tests
     private static IEnumerable<Control> AllControls(Control parent)
     {
       return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+    }
+
+    private static T Named<T>(Control parent, string name) where T : Control
+    {
+      return AllControls(parent).OfType<T>().First(c => c.Name == name);
     }
 
     private static void WaitFor(Func<bool> done)
@@ -134,10 +159,69 @@ namespace TrueLastLogon.Tests
       WaitFor(() => _messageCaptions.Count == 2 && Item("btnDisable").Enabled);
 
       Assert.Equal(new[] { "Confirmation", "Information" }, _messageCaptions);
-      var record = File.ReadAllText(Path.Combine(_forest.Folder, "dc1.corp.local.ldif")).Split(new[] { "\n\n" }, StringSplitOptions.None)
-        .Select(r => r.Split('\n')).First(r => r[0] == "dn: " + AliceDN);
-      Assert.Contains("userAccountControl: 514", record);
+      Assert.Contains("userAccountControl: 514", Record(AliceDN));
       Assert.Equal(true, row["disabled"]);
+    }
+
+    /// <summary>The lines of an object's record in the LDIF file of dc1, the DC the actions write to; null if it has none.</summary>
+    private string[] Record(string dn)
+    {
+      return File.ReadAllText(Path.Combine(_forest.Folder, "dc1.corp.local.ldif")).Split(new[] { "\n\n" }, StringSplitOptions.None)
+        .Select(r => r.Split('\n')).FirstOrDefault(r => r[0] == "dn: " + dn);
+    }
+
+    /// <summary>Runs an action on one row through its ribbon item, its dialog filled as _fills says, and returns the
+    /// row's DataRow, refreshed by the action's worker.</summary>
+    private DataRow Act(GridView view, string item, string samAccountName)
+    {
+      view.ClearSelection();
+      view.SelectRow(RowOf(view, samAccountName));
+      DataRow row = view.GetDataRow(RowOf(view, samAccountName));
+      int answered = _messageCaptions.Count;
+      Item(item).PerformClick();
+      WaitFor(() => _messageCaptions.Count == answered + 2 && Item(item).Enabled);
+      Assert.Equal(new[] { "Confirmation", "Information" }, _messageCaptions.Skip(answered));
+      return row;
+    }
+
+    [Fact]
+    public void EachOtherActionChangesTheDirectoryThroughItsWorkerAndRefreshesTheRow()
+    {
+      // the Account details preset shows each row's DN, expiry date and groups; Sales is queried too, to keep a moved row
+      var presets = (BarEditItem)Item("beiPresets");
+      presets.EditValue = ((RepositoryItemComboBox)presets.Edit).Items.OfType<PresetColumnList>().Single(p => p.ID == "Accounts");
+      AllControls(_form).OfType<ComboBoxEdit>().Single(c => c.Name == "cbOUs").EditValue = "OU=Staff,DC=corp,DC=local;OU=Sales,DC=corp,DC=local";
+      GridView view = Query();
+      DateTime expiry = DateTime.Today.AddDays(30);
+      _fills[typeof(MoveObjectsDialog)] = d => Named<TextEdit>(d, "txtDestinationOU").Text = "OU=Sales,DC=corp,DC=local";
+      _fills[typeof(AddToGroupDialog)] = d => Named<TextEdit>(d, "txtGroupDN").Text = "CN=VPN Users,OU=Groups,DC=corp,DC=local";
+      _fills[typeof(RemoveFromGroupDialog)] = d => Named<TextEdit>(d, "txtGroupDN").Text = "CN=IT Staff,OU=Groups,DC=corp,DC=local";
+      _fills[typeof(ExpiryDateSelectorDialog)] = d => Named<DateEdit>(d, "deExpiryDate").DateTime = expiry;
+
+      Assert.Equal(false, Act(view, "btnEnable", "bob")["$Disabled"]); // the row's hidden flag, beside the preset's columns
+      Assert.Contains("userAccountControl: 512", Record("CN=Bob Jones,OU=Staff,DC=corp,DC=local"));
+
+      Act(view, "btnDelete", "erin");
+      Assert.Null(Record("CN=Erin Green,OU=Staff,DC=corp,DC=local"));
+      Assert.Equal(9, view.DataRowCount);
+      Assert.DoesNotContain("erin", Enumerable.Range(0, view.DataRowCount).Select(h => view.GetDataRow(h)["sAMAccountName"]));
+
+      Assert.Equal("CN=Dave Brown,OU=Sales,DC=corp,DC=local", Act(view, "btnMove", "dave")["distinguishedName"]);
+      Assert.NotNull(Record("CN=Dave Brown,OU=Sales,DC=corp,DC=local"));
+      Assert.Null(Record("CN=Dave Brown,OU=Staff,DC=corp,DC=local"));
+
+      Assert.Equal("VPN Users", Act(view, "btnAddToGroup", "heidi")["memberOf"]);
+      Assert.Contains("member: CN=Heidi King,OU=Staff,DC=corp,DC=local", Record("CN=VPN Users,OU=Groups,DC=corp,DC=local"));
+
+      Assert.Equal("", Convert.ToString(Act(view, "btnRemoveFromGroup", "carol")["memberOf"]));
+      Assert.DoesNotContain("member: CN=Carol White,OU=Staff,DC=corp,DC=local", Record("CN=IT Staff,OU=Groups,DC=corp,DC=local"));
+
+      Assert.Equal("Sales Team; VPN Users", view.GetDataRow(RowOf(view, "alice"))["memberOf"]);
+      Assert.Equal("", Convert.ToString(Act(view, "btnRemoveFromAllGroups", "alice")["memberOf"]));
+      Assert.DoesNotContain("member: " + AliceDN, File.ReadAllText(Path.Combine(_forest.Folder, "dc1.corp.local.ldif")));
+
+      Assert.Equal(expiry, Act(view, "btnSetExpiryDate", "ivan")["accountExpires"]);
+      Assert.Contains("accountExpires: " + expiry.ToFileTime(), Record("CN=Ivan Petrov,OU=Staff,DC=corp,DC=local"));
     }
 
     [Fact]
@@ -203,6 +287,71 @@ namespace TrueLastLogon.Tests
       Assert.Equal("Account Name,Name,Last Logon,Last Authenticated DC,Logon Count,Disabled,Locked Out,Password Expires In", lines[0]);
       Assert.Equal(11, lines.Length);
       Assert.StartsWith("alice,Alice Smith,", lines[1]);
+    }
+
+    [Fact]
+    public void DatabaseExportOfAllRowsFromTheExportMenuFillsTheTable()
+    {
+      GridView view = Query();
+      string table = "GuiExport" + Guid.NewGuid().ToString("N").Substring(0, 8);
+      _fills[typeof(DBExportOptionsDialog)] = d =>
+      {
+        Named<MemoEdit>(d, "txtConnectionString").Text = DatabaseExportTests.ConnectionString;
+        Named<TextEdit>(d, "txtTableName").Text = table;
+        var action = Named<ComboBoxEdit>(d, "ddlTableAction");
+        action.SelectedItem = action.Properties.Items.Cast<object>().Single(i => i.ToString() == "Create");
+      };
+      _form.Ribbon.SelectedPage = _form.Ribbon.Pages.Cast<RibbonPage>().First(p => p.Text == "Export");
+      Application.DoEvents();
+      ToolStripDropDownItem database = ShownMenuButton("Database");
+      database.ShowDropDown();
+      database.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Export All Rows").PerformClick();
+      database.HideDropDown();
+      try
+      {
+        WaitFor(() => Item("btnExportDatabase").Enabled);
+        Assert.Equal(10, Convert.ToInt32(DatabaseExportTests.Scalar("SELECT COUNT(*) FROM [" + table + "]")));
+        Assert.Equal(41, Convert.ToInt32(DatabaseExportTests.Scalar("SELECT [LogonCount] FROM [" + table + "] WHERE [AccountName] = 'dave'")));
+      }
+      finally
+      {
+        DatabaseExportTests.Scalar("DROP TABLE IF EXISTS [" + table + "]");
+      }
+    }
+
+    [Fact]
+    public void PrintPreviewShowsTheActiveTabsGridRowsOnItsPages()
+    {
+      Query();
+      Thread.Sleep(1000); // the reports file is read on a worker at load
+      Application.DoEvents();
+      Item("biUsersWithPassExpireIn14Days").PerformClick();
+      var tabControl = AllControls(_form).OfType<XtraTabControl>().First();
+      WaitFor(() => tabControl.SelectedTabPage.Name == "tabPageUsersWithPassExpireIn14Days" && Item("btnStart").Enabled);
+      var report = (GridView)tabControl.SelectedTabPage.Controls.OfType<GridControl>().Single().MainView;
+
+      Form preview = null;
+      _fills[typeof(Form)] = f =>
+      {
+        preview = f;
+        f.BeginInvoke((MethodInvoker)AllControls(f).OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First(b => b.Text == "Close").PerformClick);
+      };
+      Item("bbiPrintAdvance").PerformClick();
+      Assert.NotNull(preview);
+
+      // the document its pages draw: the preview's buttons act on the print tool that shows it, which holds the link
+      ToolStripItem print = AllControls(preview).OfType<ToolStrip>().Single().Items[0];
+      var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(print);
+      Delegate click = events[typeof(ToolStripItem).GetField("ClickEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)];
+      object tool = click.Target.GetType().GetFields().Select(f => f.GetValue(click.Target)).OfType<LinkPrintTool>().Single();
+      var link = (PrintableComponentLink)typeof(LinkPrintTool).GetField("_link", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tool);
+      PrintedTable shown = link.PrintingSystem.Document;
+
+      // the report's one row, grace's, as its tab shows it, on one page
+      Assert.Single(AllControls(preview).OfType<PictureBox>());
+      Assert.Equal(report.VisibleColumns.Select(c => c.Caption), shown.Captions);
+      Assert.Equal(new[] { report.VisibleColumns.Select(c => report.GetRowCellDisplayText(0, c)).ToArray() }, shown.Texts);
+      Assert.Contains("grace", shown.Texts[0]);
     }
 
     [Fact]
