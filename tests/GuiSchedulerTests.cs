@@ -237,15 +237,10 @@ namespace TrueLastLogon.Tests
         public void SmtpSettingsSendATestMailAndOKSavesThemInTheStore()
         {
             var mail = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var script = Path.Combine(Path.GetDirectoryName(Store), "..", "..", "stubs", "smtp", "smtp_server.py");
-            var smtp = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" " + port + " \"" + mail + "\"") { UseShellExecute = false });
+            int port;
+            var smtp = SchedulingTests.StartSmtp(mail, out port);
             try
             {
-                for (var i = 0; i < 50 && !Directory.Exists(mail); i++) Thread.Sleep(100);
                 Restoring(Store, () =>
                 {
                     using (var form = ShowMainWindow())

@@ -53,21 +53,29 @@ namespace TrueLastLogon.Tests
             finally { File.WriteAllBytes(Store, original); }
         }
 
+        /// <summary>Starts the SMTP stand-in on a free port of this machine, saving mail to the folder given, and waits for it.</summary>
+        internal static Process StartSmtp(string mail, out int port)
+        {
+            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var script = Path.Combine(Path.GetDirectoryName(Store), "..", "..", "stubs", "smtp", "smtp_server.py");
+            var smtp = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" " + port + " \"" + mail + "\"") { UseShellExecute = false });
+            for (var i = 0; i < 50 && !Directory.Exists(mail); i++) Thread.Sleep(100);
+            return smtp;
+        }
+
         [Fact]
         public void ServicePassRunsDueExportScheduleAndMailsIt()
         {
             var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             var file = Path.Combine(dir, "users.csv");
             var mail = Path.Combine(dir, "mail");
-            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var script = Path.Combine(Path.GetDirectoryName(Store), "..", "..", "stubs", "smtp", "smtp_server.py");
-            var smtp = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" " + port + " \"" + mail + "\"") { UseShellExecute = false });
+            int port;
+            var smtp = SchedulingTests.StartSmtp(mail, out port);
             try
             {
-                for (var i = 0; i < 50 && !Directory.Exists(mail); i++) Thread.Sleep(100);
                 var schedule = DueExportSchedule("Users export", file);
                 WithStore(port, () =>
                 {
