@@ -430,42 +430,27 @@ namespace TrueLastLogon.Tests
       RunQuery();
       string columnsFile = Utilities.GetFullPathRelativeToAssembly("ColumnsSettings.xml");
       string columnsXml = File.ReadAllText(columnsFile);
-      // each step acts on the topmost dialog once it is of the step's type, as a user types and clicks
-      var steps = new Queue<Tuple<Type, string, string, string>>(new[]
+      // each step types into the topmost dialog, once it is of the step's type, and clicks
+      Func<string, string, string, string, Tuple<string, Func<Form, bool>>> type = (dialog, field, text, button) =>
+        On(dialog, d => { ControlOf(d, field).Text = text; Click(d, button); });
+      int left;
+      try
       {
-        Tuple.Create(typeof(GridFilterEditorDialog), "memoFilter", "[logonCount] > 20", "btnSaveFilter"),
-        // a blank description keeps the dialog open
-        Tuple.Create(typeof(RenameDataFilterDialog), "txtDescription", "", "btnOK"),
-        Tuple.Create(typeof(RenameDataFilterDialog), "txtDescription", "Busy", "btnOK"),
-        Tuple.Create(typeof(GridFilterEditorDialog), "memoFilter", "[logonCount] > 20", "btnRenameFilter"),
-        Tuple.Create(typeof(RenameDataFilterDialog), "txtDescription", "Active accounts", "btnOK"),
-        Tuple.Create(typeof(GridFilterEditorDialog), "memoFilter", "[logonCount] > 20", "btnOK"),
-      });
-      var clock = System.Diagnostics.Stopwatch.StartNew();
-      using (var timer = new Timer { Interval = 200 })
+        left = Answering(() => Field<BarButtonItem>("btnFilter").PerformClick(),
+          type("GridFilterEditorDialog", "memoFilter", "[logonCount] > 20", "btnSaveFilter"),
+          // a blank description keeps the dialog open
+          type("RenameDataFilterDialog", "txtDescription", "", "btnOK"),
+          type("RenameDataFilterDialog", "txtDescription", "Busy", "btnOK"),
+          type("GridFilterEditorDialog", "memoFilter", "[logonCount] > 20", "btnRenameFilter"),
+          type("RenameDataFilterDialog", "txtDescription", "Active accounts", "btnOK"),
+          type("GridFilterEditorDialog", "memoFilter", "[logonCount] > 20", "btnOK"));
+      }
+      finally
       {
-        timer.Tick += (s, e) =>
-        {
-          Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != _form && f.Visible);
-          if (dialog != null && clock.Elapsed > TimeSpan.FromSeconds(60)) dialog.Close();
-          if (dialog == null || steps.Count == 0 || dialog.GetType() != steps.Peek().Item1) return;
-          var step = steps.Dequeue();
-          Func<string, Control> control = name => (Control)dialog.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-          control(step.Item2).Text = step.Item3;
-          dialog.BeginInvoke((MethodInvoker)((Button)control(step.Item4)).PerformClick);
-        };
-        timer.Start();
-        try
-        {
-          Field<BarButtonItem>("btnFilter").PerformClick();
-        }
-        finally
-        {
-          File.WriteAllText(columnsFile, columnsXml);
-        }
+        File.WriteAllText(columnsFile, columnsXml);
       }
 
-      Assert.Empty(steps);
+      Assert.Equal(0, left);
       // logonCount above 20: alice 65, dave 41, grace 21, ivan 80
       var grid = Field<GridView>("gvResults");
       Assert.Equal("[logonCount] > 20", grid.ActiveFilterString);
