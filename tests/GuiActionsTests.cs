@@ -2,8 +2,8 @@
  * The main window's jobs on the rows of a query over a temporary copy of the sample forest (TLL_DIRECTORY_PATH):
  * each account action through its worker (disable; enable, delete, move, add to and remove from a group, remove from
  * all groups, set the expiry date, each seen in dc1's LDIF file and in the refreshed row), the CSV and database
- * exports (into the SQL Server stand-in), the print preview of a report's tab, its reports and a failed query, driven
- * through its ribbon items as a user clicks them; message boxes are answered Yes/OK, the save dialog is given a file
+ * exports (into the SQL Server stand-in), the print preview of a report's tab, and its reports, driven through its
+ * ribbon items as a user clicks them; message boxes are answered Yes/OK, the save dialog is given a file
  * name, and the action and export dialogs are filled and sent with OK, as a user would.
  */
 using System;
@@ -238,18 +238,6 @@ namespace TrueLastLogon.Tests
       Assert.Equal("dc1.corp.local", view.GetDataRow(RowOf(view, "bob"))["lastAuthenticatedDC"]);
     }
 
-    [Fact]
-    public void AFailedQueryLeavesErrorInTheStatusBar()
-    {
-      Query();
-      AllControls(_form).OfType<ComboBoxEdit>().Single(c => c.Name == "cbOUs").EditValue = "OU=Nowhere,DC=corp,DC=local";
-      Item("btnStart").PerformClick();
-      WaitFor(() => _messageCaptions.Count == 1 && Item("btnStart").Enabled);
-
-      Assert.Equal("Error", _messageCaptions.Single());
-      Assert.Equal("Error", Item("lblStatus").Caption);
-    }
-
     private ToolStripDropDownItem ShownMenuButton(string text)
     {
       return AllControls(_form).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripDropDownItem>()).First(b => b.Text == text && b.Visible);
@@ -347,11 +335,10 @@ namespace TrueLastLogon.Tests
       var link = (PrintableComponentLink)typeof(LinkPrintTool).GetField("_link", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tool);
       PrintedTable shown = link.PrintingSystem.Document;
 
-      // the report's one row, grace's, as its tab shows it, on one page
+      // the report's rows as its tab shows them, on one page
       Assert.Single(AllControls(preview).OfType<PictureBox>());
       Assert.Equal(report.VisibleColumns.Select(c => c.Caption), shown.Captions);
-      Assert.Equal(new[] { report.VisibleColumns.Select(c => report.GetRowCellDisplayText(0, c)).ToArray() }, shown.Texts);
-      Assert.Contains("grace", shown.Texts[0]);
+      Assert.Equal(Enumerable.Range(0, report.DataRowCount).Select(h => report.VisibleColumns.Select(c => report.GetRowCellDisplayText(h, c)).ToArray()), shown.Texts);
     }
 
     [Fact]

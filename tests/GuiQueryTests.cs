@@ -2,10 +2,10 @@
  * The query page of the main window over a temporary copy of the sample forest (TLL_DIRECTORY_PATH): the query
  * filled from the command line and run through FrmMain's worker as the Start button starts it, then a quick filter
  * applied to the grid and cleared, a data filter saved, renamed and applied from the Filter button, a preset chosen
- * with the grid scrolled right, the per-DC lastLogon pop-up of a cell after two runs, the Select DCs dialog saving
- * its checked DCs and opened again and again, a login remembered from Connect As and a wrong password's failed run,
- * the OUs checked in Browse OUs, and columns and presets added, edited, imported and deleted in Select Columns. The
- * dialogs are answered from a timer as a user types and clicks.
+ * with the grid scrolled right, the per-DC lastLogon pop-up of a cell after two runs, the Select DCs dialog cancelled
+ * first, then saving its checked DCs and opened again and again, a login remembered from Connect As and a wrong
+ * password's failed run, the OUs checked in Browse OUs, and columns and presets added, edited, imported and deleted in
+ * Select Columns. The dialogs are answered from a timer as a user types and clicks.
  */
 using System;
 using System.Collections.Generic;
@@ -191,7 +191,8 @@ namespace TrueLastLogon.Tests
     {
       var seen = new List<string>();
       var saved = new List<string>();
-      bool changed = false;
+      bool cancelled = false, changed = false;
+      MainSettings["DcsWithStatus"] = new SettingsPropertyValue(MainSettings.Properties["DcsWithStatus"]).PropertyValue; // as a fresh home folder has it
       var clock = System.Diagnostics.Stopwatch.StartNew();
       using (var timer = new Timer { Interval = 200 })
       {
@@ -204,7 +205,12 @@ namespace TrueLastLogon.Tests
           var dcs = (CheckedListBoxControl)ControlOf(dialog, "clbDomainControllers");
           var items = Enumerable.Range(0, dcs.ItemCount).Select(i => ((KeyValuePair<string, string>)dcs.GetItem(i)).Key).ToList();
           seen.Add(items.Count + " " + string.Join(",", dcs.CheckedItems.Cast<KeyValuePair<string, string>>().Select(p => p.Key)) + (specifyDomain.Checked ? " still open" : ""));
-          if (!changed)
+          if (!cancelled)
+          {
+            cancelled = true; // before any OK
+            ((Button)ControlOf(dialog, "btnCancel")).PerformClick();
+          }
+          else if (!changed && items.Contains("dc2.corp.local"))
           {
             // as clicks on their boxes: dc2 off, and the other domain on, whose DC follows it
             var domains = (CheckedListBoxControl)ControlOf(dialog, "clbDomains");
@@ -212,7 +218,7 @@ namespace TrueLastLogon.Tests
             ((CheckedListBox)domains).SetItemChecked(Enumerable.Range(0, domains.ItemCount).Single(i => Equals(domains.GetItemValue(i), "emea.corp.local")), true);
             changed = true;
           }
-          else if (seen.Count < 4) ((Button)ControlOf(dialog, "btnOK")).PerformClick();
+          else if (seen.Count < 5) ((Button)ControlOf(dialog, "btnOK")).PerformClick();
           else if (!specifyDomain.Checked)
           {
             specifyDomain.Checked = true; // and no domain typed
@@ -221,7 +227,7 @@ namespace TrueLastLogon.Tests
           else ((Button)ControlOf(dialog, "btnCancel")).PerformClick();
         };
         timer.Start();
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < 4; i++)
         {
           Field<BarButtonItem>("btnSelectDCs").PerformClick();
           saved.Add(string.Join(",", (SelectedDomains)MainSettings["SelectedDomains"]) + ": " + string.Join(",", (SelectedDCs)MainSettings["SelectedDCs"]));
@@ -230,9 +236,9 @@ namespace TrueLastLogon.Tests
 
       // the forest's four DCs each time, with the ones checked at the last OK
       const string checkedDCs = "dc1.corp.local,emeadc1.emea.corp.local";
-      Assert.Equal(new[] { "4 dc1.corp.local,dc2.corp.local", "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs + " still open" }, seen);
-      // after each OK (the third open ends in Cancel)
-      Assert.Equal(new[] { "corp.local,emea.corp.local: " + checkedDCs, "corp.local,emea.corp.local: " + checkedDCs }, saved.Take(2));
+      Assert.Equal(new[] { "4 dc1.corp.local,dc2.corp.local", "4 dc1.corp.local,dc2.corp.local", "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs + " still open" }, seen);
+      // after each OK (the first and the last open end in Cancel)
+      Assert.Equal(new[] { "corp.local,emea.corp.local: " + checkedDCs, "corp.local,emea.corp.local: " + checkedDCs }, saved.Skip(1).Take(2));
     }
 
     [Fact]

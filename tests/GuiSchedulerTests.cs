@@ -169,7 +169,7 @@ namespace TrueLastLogon.Tests
                 string file = Path.Combine(forest.Folder, "export-a.csv");
                 Func<string, ExportSchedule> schedule = name => new ExportSchedule
                 {
-                    ID = Guid.NewGuid(), Name = name, Enabled = true,
+                    ID = Guid.NewGuid(), Name = name, Enabled = name == "Export A",
                     Trigger = new MinuteTrigger { MinuteDuration = 10, FirstRunDate = DateTime.Now.AddMinutes(-1) },
                     Query = new QueryInfo { DomainName = "corp.local", OUs = new[] { "OU=Staff,DC=corp,DC=local" }, ObjectClasses = ObjectClass.Users, ColumnsIDs = "sAMAccountName,name,lastLogon" },
                     ExportInfo = new CSVExportInfo { ExportOptions = FileExportOption.SaveToFile, FilePath = file, Encoding = FileEncoding.UTF8 }
@@ -212,6 +212,9 @@ namespace TrueLastLogon.Tests
                         Item(form, "btnPauseSchedule").PerformClick();
                         Assert.True(saved("Export A (copy)").Enabled);
                         Assert.Equal("", saved("Export A (copy)").LastMessage);
+                        select("Export B"); // disabled, never run
+                        ClickAnswering(form, "btnPauseSchedule");
+                        Assert.True(saved("Export B").Enabled);
 
                         select("Export A (copy)");
                         ClickAnswering(form, "btnDeleteSchedule", MessageBoxButton("Confirmation", "Yes"));

@@ -211,7 +211,6 @@ namespace TrueLastLogon.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<DcsWithStatus />")]
         public global::TrueLastLogon.UserSettings.DCsWithStatus DcsWithStatus {
             get {
                 return ((global::TrueLastLogon.UserSettings.DCsWithStatus)(this["DcsWithStatus"]));

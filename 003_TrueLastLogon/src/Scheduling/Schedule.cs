@@ -30,6 +30,6 @@ namespace TrueLastLogon.Scheduling
 
         public string LastError { get; set; }
 
-        public string LastMessage { get; set; }
+        public string LastMessage { get; set; } = string.Empty;
     }
 }

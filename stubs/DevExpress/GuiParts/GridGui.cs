@@ -1,8 +1,8 @@
 // Stand-in for the GUI side of the DevExpress grid (on top of the data model in XtraGrid/): the events a user's
 // actions raise (focus, selection, right-click menu, editor showing, row count and data source changes), row
-// selection by row handle, unbound column values, sort info, style conditions, the filter (ActiveFilterString, applied
-// to a bound DataTable's DefaultView together with the filter the program sets there) with a filter panel and a
-// filter editor, and the pop-up cell editor (a PopupContainerControl shown under the cell).
+// selection by row handle, data updates, unbound column values, sort info, style conditions, the filter
+// (ActiveFilterString, applied to a bound DataTable's DefaultView together with the filter the program sets there)
+// with a filter panel and a filter editor, and the pop-up cell editor (a PopupContainerControl shown under the cell).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Data;
@@ -69,6 +70,7 @@ namespace DevExpress.XtraGrid
   {
     private object _lastDataSource;
     private int _lastRowCount = -1, _lastFocusedRow = -1;
+    private CurrencyManager _pausedBinding;
 
     public object MenuManager { get; set; }
     public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
@@ -127,7 +129,39 @@ namespace DevExpress.XtraGrid
     protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e) { base.OnRowsAdded(e); CheckRowCount(); }
     protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e) { base.OnRowsRemoved(e); CheckRowCount(); }
 
-    internal void EndDataUpdate() { CheckRowCount(); Invalidate(); }
+    /// <summary>From the view's BeginDataUpdate to its EndDataUpdate the grid neither paints nor follows the changes of
+    /// its source, as the grid does: Mono's grid stops listening to its binding, and reads the source anew at the end.</summary>
+    internal void BeginDataUpdate()
+    {
+      _pausedBinding = DataSource == null ? null : BindingContext?[DataSource, DataMember] as CurrencyManager;
+      if (_pausedBinding == null) return;
+      _pausedBinding.ListChanged -= GridHandler<ListChangedEventHandler>("OnListChanged");
+      _pausedBinding.PositionChanged -= GridHandler<EventHandler>("OnListPositionChanged");
+    }
+
+    internal void EndDataUpdate()
+    {
+      if (_pausedBinding != null)
+      {
+        _pausedBinding.ListChanged += GridHandler<ListChangedEventHandler>("OnListChanged");
+        _pausedBinding.PositionChanged += GridHandler<EventHandler>("OnListPositionChanged");
+        _pausedBinding.Refresh();
+        _pausedBinding = null;
+      }
+      CheckRowCount();
+      Invalidate();
+    }
+
+    /// <summary>The handler with which Mono's grid follows its binding.</summary>
+    private T GridHandler<T>(string method) where T : class
+    {
+      return Delegate.CreateDelegate(typeof(T), this, typeof(DataGridView).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)) as T;
+    }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+      if (GuiView?.InDataUpdate != true) base.OnPaint(e);
+    }
 
     protected override void OnSelectionChanged(EventArgs e)
     {
@@ -341,7 +375,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public void ClearSelection() { GridControl?.ClearSelection(); }
 
-    public void BeginDataUpdate() { _dataUpdates++; }
+    public void BeginDataUpdate()
+    {
+      if (_dataUpdates++ == 0) GridControl?.BeginDataUpdate();
+    }
 
     public void EndDataUpdate()
     {

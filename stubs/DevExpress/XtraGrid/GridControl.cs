@@ -39,6 +39,7 @@ namespace DevExpress.XtraGrid
 
     protected override void OnDataSourceChanged(EventArgs e)
     {
+      _pausedBinding = null; // Mono's grid binds the new source anew
       _mainView?.OnDataSourceChanged();
       base.OnDataSourceChanged(e);
     }
