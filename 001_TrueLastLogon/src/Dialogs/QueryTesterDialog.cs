@@ -213,7 +213,10 @@ namespace TrueLastLogon.Dialogs
                 gridColumn.VisibleIndex = i;
 
                 if (column.DataType == typeof(DateTime))
+                {
+                    gridColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
                     gridColumn.DisplayFormat.FormatString = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.LongDatePattern;
+                }
 
                 gvResults.Columns.Add(gridColumn);
             }

@@ -172,6 +172,7 @@ namespace TrueLastLogon.Forms
 
                 if (currentColumn.DataType == typeof(DateTime))
                 {
+                    gridColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
                     gridColumn.DisplayFormat.FormatString = System.Threading.Thread.CurrentThread.CurrentUICulture.DateTimeFormat.LongDatePattern;
                 }
 
@@ -181,7 +182,7 @@ namespace TrueLastLogon.Forms
 
         private static void SaveOUToHistory(string ou)
         {
-            Settings.Default.OUsHistory.RemoveAll(x => string.Equals(x, ou, StringComparison.CurrentCultureIgnoreCase));
+            Settings.Default.OUsHistory.RemoveAll(x => string.Equals(x, ou.Trim(), StringComparison.CurrentCultureIgnoreCase));
             Settings.Default.OUsHistory.Insert(0, ou.Trim());
             if (Settings.Default.OUsHistory.Count > Settings.Default.MaxDomainHistoryCount)
             {
