@@ -58,8 +58,7 @@ namespace TrueLastLogon.Dialogs
             get { return _password; }
             set
             {
-                if ((value == null ? null : value.Trim().ToLower())
-                    != (Password == null ? null : Password.Trim().ToLower()))
+                if (value != Password)
                 {
                     _mustRefresh = true;
                 }
@@ -172,7 +171,8 @@ namespace TrueLastLogon.Dialogs
         private void bgWorkerRetrieveChildContainers_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             var ctntParent = (ADContainer)e.Argument;
-            e.Result = ADUtilities.GetChildContainers(ctntParent.Path, Username, Password, cbShowGroups.Checked);
+            var hasUsername = Username != null && Username.Trim() != String.Empty;
+            e.Result = ADUtilities.GetChildContainers(ctntParent.Path, hasUsername ? Username.Trim() : null, hasUsername ? Password : null, cbShowGroups.Checked);
         }
 
         private void bgWorkerRetrieveChildContainers_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

@@ -88,6 +88,7 @@ namespace TrueLastLogon.Dialogs
             if (disposing && (components != null))
             {
                 components.Dispose();
+                _groupSelectorDialog.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -121,7 +121,7 @@ namespace TrueLastLogon.Dialogs
 
 
             // The properties change only after every check has passed.
-            this.PresetID = txtID.Text;
+            this.PresetID = txtID.Text.Trim();
             this.PresetName = txtName.Text.Trim();
             this.IsDefaultPreset = cbDefaultPreset.Checked;
 

@@ -60,8 +60,8 @@ namespace TrueLastLogon.Dialogs
             get { return _password; }
             set
             {
-                // Uses the same trimmed, lower-cased comparison as the other credential setters.
-                _mustRefresh = _mustRefresh || ((Password == null ? null : Password.Trim().ToLower()) != (value == null ? null : value.Trim().ToLower()));
+                // Compared exactly, since a password is case sensitive and sent untrimmed.
+                _mustRefresh = _mustRefresh || Password != value;
 
                 _password = value;
             }
@@ -251,8 +251,10 @@ namespace TrueLastLogon.Dialogs
 
             #region retrieve child OUs
 
-            // The container's Path and the current credentials select which children are listed.
-            e.Result = ADUtilities.GetChildContainers(container.Path, Username, Password, false);
+            // The container's Path and the current credentials select which children are listed;
+            // as for the root, a blank user name sends null for both.
+            bool hasUsername = (Username != null) && Username.Trim() != string.Empty;
+            e.Result = ADUtilities.GetChildContainers(container.Path, hasUsername ? Username.Trim() : null, hasUsername ? Password : null, false);
 
             #endregion
         }
