@@ -108,8 +108,8 @@ namespace TrueLastLogon.Forms
                 string progressMessage = string.Format(Resources.StatusMovingObject, i + 1, dataRows.Length, progress);
                 bgWorkerMoveObjects.ReportProgress(0, progressMessage);//normal method fails to update the view
 
-                string distinguishedName = (string)dataRows[i]["distinguishedName"];
-                string objectName = (string)dataRows[i]["sAMAccountName"];
+                string distinguishedName = Convert.ToString(dataRows[i]["distinguishedName"]);
+                string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
                 
                 if (_lastSuccessfullDCs == null)
                     _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
@@ -255,8 +255,8 @@ namespace TrueLastLogon.Forms
                 string progressMessage = string.Format(Resources.StatusAddingObjectToGroup, i + 1, dataRows.Length, progress);
                 bgwAddToGroup.ReportProgress(0, progressMessage);//normal method fails to update the view
 
-                string distinguishedName = (string)dataRows[i]["distinguishedName"];
-                string objectName = (string)dataRows[i]["sAMAccountName"];
+                string distinguishedName = Convert.ToString(dataRows[i]["distinguishedName"]);
+                string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
                 if (_lastSuccessfullDCs == null)
                     _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
@@ -402,8 +402,8 @@ namespace TrueLastLogon.Forms
                 string progressMessage = string.Format(Resources.StatusRemovingObjectFromGroup, i + 1, dataRows.Length, progress);
                 bgwRemoveFromGroup.ReportProgress(0, progressMessage);//normal method fails to update the view
 
-                string distinguishedName = (string)dataRows[i]["distinguishedName"];
-                string objectName = (string)dataRows[i]["sAMAccountName"];
+                string distinguishedName = Convert.ToString(dataRows[i]["distinguishedName"]);
+                string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
                 if (_lastSuccessfullDCs == null)
                     _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();

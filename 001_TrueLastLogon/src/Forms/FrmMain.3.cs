@@ -86,8 +86,8 @@ namespace TrueLastLogon.Forms
 				string msg = string.Format(Properties.Resources.StatusRemovingObjectFromAllGroups, i + 1, selectedRows.Length, percComplete);
 				bgwRemoveFromAllGroups.ReportProgress(0, msg);
 
-				string distinguishedName = (string)selectedRows[i]["distinguishedName"];
-				string samAccountName = (string)selectedRows[i]["sAMAccountName"];
+				string distinguishedName = Convert.ToString(selectedRows[i]["distinguishedName"]);
+				string samAccountName = Convert.ToString(selectedRows[i]["sAMAccountName"]);
 				if (_lastSuccessfullDCs == null)
 				{
 					// this means that the report was generated in unconnected mode, so it used the default DCs
@@ -224,8 +224,8 @@ namespace TrueLastLogon.Forms
 				string msg = string.Format(Properties.Resources.StatusSettingsExpiryDate, i + 1, selectedRows.Length, percComplete);
 				bgwSetExpiry.ReportProgress(0, msg);
 
-				string distinguishedName = (string)selectedRows[i]["distinguishedName"];
-				string samAccountName = (string)selectedRows[i]["sAMAccountName"];
+				string distinguishedName = Convert.ToString(selectedRows[i]["distinguishedName"]);
+				string samAccountName = Convert.ToString(selectedRows[i]["sAMAccountName"]);
 				if (_lastSuccessfullDCs == null)
 				{
 					// this means that the report was generated in unconnected mode, so it used the default DCs

@@ -516,12 +516,19 @@ namespace TrueLastLogon.Forms
 
                     // Update work progress //
 
-                    bgwScheduler.ReportProgress(0, string.Format("Schedule '{0}' ran successfully! ({1}/{2})", schedule.Name, i, count));
+                    bgwScheduler.ReportProgress(0, string.Format("Schedule '{0}' ran successfully! ({1}/{2})", schedule.Name, i + 1, count));
                 }
                 catch (Exception ex)
                 {
                     Logger.Write(ex);
-                    UpdateSchedule(schedule, ex, Resources.MessageError);
+                    try
+                    {
+                        UpdateSchedule(schedule, ex, Resources.MessageError);
+                    }
+                    catch (Exception updateEx)
+                    {
+                        Logger.Write(updateEx);
+                    }
                 }
             }
         }

@@ -648,7 +648,7 @@ namespace TrueLastLogon.Forms
             this.btnExportDatabase.Enabled = false;
             this.btnExportDatabase.Id = 43;
             this.btnExportDatabase.ImageIndex = 37;
-            this.btnExportDatabase.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D));
+            this.btnExportDatabase.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T));
             this.btnExportDatabase.LargeImageIndex = 31;
             this.btnExportDatabase.Name = "btnExportDatabase";
             // 

@@ -420,8 +420,8 @@ namespace TrueLastLogon.Forms
 
 				bgwEnableObjects.ReportProgress(0, statusText);
 
-				var dn = (string)dataRows[i]["distinguishedName"];
-				var samAccountName = (string)dataRows[i]["sAMAccountName"];
+				var dn = Convert.ToString(dataRows[i]["distinguishedName"]);
+				var samAccountName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
 				if (_lastSuccessfullDCs == null)
 				{
@@ -634,8 +634,8 @@ namespace TrueLastLogon.Forms
 
 				bgwDeleteObjects.ReportProgress(0, statusText);
 
-				var dn = (string)dataRows[i]["distinguishedName"];
-				var samAccountName = (string)dataRows[i]["sAMAccountName"];
+				var dn = Convert.ToString(dataRows[i]["distinguishedName"]);
+				var samAccountName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
 				if (_lastSuccessfullDCs == null)
 				{
