@@ -186,7 +186,14 @@ namespace TrueLastLogon
                         Logger.WriteToEventLog(exception);
                         // The exception's message is stored as LastError alongside the generic
                         // error message, and the run dates still advance.
-                        UpdateSchedule(schedule, exception, Resources.MessageError);
+                        try
+                        {
+                            UpdateSchedule(schedule, exception, Resources.MessageError);
+                        }
+                        catch (Exception updateException)
+                        {
+                            Logger.WriteToEventLog(updateException);
+                        }
                     }
                 }
             }
