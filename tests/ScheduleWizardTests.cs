@@ -1,11 +1,14 @@
 /*
  * The schedule wizard as the scheduler page uses it: a schedule filled in on the wizard's pages,
  * read back through CurrentSchedule (GetScheduleFromControls), saved to a schedule store and
- * loaded again, then edited, which keeps its run history.
+ * loaded again, then edited, which keeps its run history; and its reports drop-down's labels and
+ * group caption.
  */
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -33,8 +36,24 @@ namespace TrueLastLogon.Tests
             var columnsSettings = ColumnsSettings.Load(Utilities.GetFullPathRelativeToAssembly("ColumnsSettings.xml"));
             var store = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             Schedule made;
-            using (var wizard = new ScheduleWizard(ScheduleWizard.ScheduleWizardMode.AddNew, columnsSettings, new List<Report>()))
+            var reports = new List<Report> { new Report { Type = ReportType.UsersWithPassExpireIn14Days }, new Report { Type = ReportType.UsersWithPassExpireIn21Days } };
+            using (var wizard = new ScheduleWizard(ScheduleWizard.ScheduleWizardMode.AddNew, columnsSettings, reports))
             {
+                // the reports drop-down: a label of its own for each report, and the computers' group caption (4th row) drawn in its row
+                var reportsBox = Control<ComboBoxEdit>(wizard, "cbReports");
+                Assert.Equal(new[] { "Users whose password expires in 14 days", "Users whose password expires in 21 days" }, reportsBox.Properties.Items.Cast<object>().Skip(1).Take(2).Select(i => i.ToString()));
+                var list = (System.Windows.Forms.ComboBox)reportsBox.Controls[0];
+                using (var image = new Bitmap(200, 80))
+                using (var graphics = Graphics.FromImage(image))
+                {
+                    graphics.Clear(Color.White);
+                    typeof(System.Windows.Forms.ComboBox).GetMethod("OnDrawItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list,
+                        new object[] { new System.Windows.Forms.DrawItemEventArgs(graphics, list.Font, new Rectangle(0, 60, 200, 20), 3, System.Windows.Forms.DrawItemState.None) });
+                    Func<int, int, int> textPixels = (top, height) => Enumerable.Range(top, height).Sum(y => Enumerable.Range(0, 200).Count(x => image.GetPixel(x, y).R < 100));
+                    Assert.Equal(0, textPixels(0, 60));
+                    Assert.NotEqual(0, textPixels(60, 20));
+                }
+
                 Control<TextEdit>(wizard, "txtScheduleName").Text = "Weekly logons";
                 Control<ComboBoxEdit>(wizard, "cbDomains").EditValue = "a.test";
                 Control<ComboBoxEdit>(wizard, "cbOUs").EditValue = "OU=Staff,DC=a,DC=test";

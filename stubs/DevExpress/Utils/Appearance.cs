@@ -103,7 +103,7 @@ namespace DevExpress.Utils.Drawing
   {
     public AppearanceObject Appearance { get; } = new AppearanceObject();
     public string Caption { get; set; }
-    /// <summary>The caption's place, relative to Bounds.</summary>
+    /// <summary>The caption's place, in the same coordinates as Bounds.</summary>
     public Rectangle CaptionRect { get; set; }
   }
 }
@@ -121,7 +121,7 @@ namespace DevExpress.Skins
       var bounds = info.Bounds;
       g.FillRectangle(SystemBrushes.Control, bounds);
       g.DrawRectangle(SystemPens.ControlDark, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
-      var caption = info.CaptionRect.IsEmpty ? bounds : new Rectangle(bounds.X + info.CaptionRect.X, bounds.Y + info.CaptionRect.Y, info.CaptionRect.Width, info.CaptionRect.Height);
+      var caption = info.CaptionRect.IsEmpty ? bounds : info.CaptionRect;
       var font = info.Appearance.Font ?? Control.DefaultFont;
       using (var bold = new Font(font, FontStyle.Bold))
         TextRenderer.DrawText(g, info.Caption, bold, caption, SystemColors.ControlText,

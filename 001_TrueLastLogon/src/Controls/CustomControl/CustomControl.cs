@@ -55,7 +55,6 @@ namespace TrueLastLogon.Controls.CustomControl {
             groupItemInfo.Caption = ((GroupItem)e.Item).ItemCaption;
 
             Rectangle r = e.Bounds;
-            r.Offset(-r.X, -r.Y);
             r.Inflate(-1, -1);
 
             groupItemInfo.CaptionRect = r;
