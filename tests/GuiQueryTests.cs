@@ -3,9 +3,10 @@
  * filled from the command line and run through FrmMain's worker as the Start button starts it, then a quick filter
  * applied to the grid and cleared, a data filter saved, renamed and applied from the Filter button, a preset chosen
  * with the grid scrolled right, the per-DC lastLogon pop-up of a cell after two runs, the Select DCs dialog cancelled
- * first, then saving its checked DCs and opened again and again, a login remembered from Connect As and a wrong
- * password's failed run, the OUs checked in Browse OUs, and columns and presets added, edited, imported and deleted in
- * Select Columns. The dialogs are answered from a timer as a user types and clicks.
+ * first, then saving its checked DCs and opened again and again (last by a caller that gives no credentials), a login
+ * remembered from Connect As and a wrong password's failed run, the OUs checked in Browse OUs, and columns and presets
+ * added, edited, imported, reordered and deleted in Select Columns. The dialogs are answered from a timer as a user
+ * types and clicks.
  */
 using System;
 using System.Collections.Generic;
@@ -232,11 +233,12 @@ namespace TrueLastLogon.Tests
           Field<BarButtonItem>("btnSelectDCs").PerformClick();
           saved.Add(string.Join(",", (SelectedDomains)MainSettings["SelectedDomains"]) + ": " + string.Join(",", (SelectedDCs)MainSettings["SelectedDCs"]));
         }
+        using (var fresh = new DCSelectorDialog()) fresh.ShowDialog(); // from a caller that gives no credentials
       }
 
       // the forest's four DCs each time, with the ones checked at the last OK
       const string checkedDCs = "dc1.corp.local,emeadc1.emea.corp.local";
-      Assert.Equal(new[] { "4 dc1.corp.local,dc2.corp.local", "4 dc1.corp.local,dc2.corp.local", "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs + " still open" }, seen);
+      Assert.Equal(new[] { "4 dc1.corp.local,dc2.corp.local", "4 dc1.corp.local,dc2.corp.local", "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs, "4 " + checkedDCs + " still open", "4 " + checkedDCs, "4 " + checkedDCs + " still open" }, seen);
       // after each OK (the first and the last open end in Cancel)
       Assert.Equal(new[] { "corp.local,emea.corp.local: " + checkedDCs, "corp.local,emea.corp.local: " + checkedDCs }, saved.Skip(1).Take(2));
     }
@@ -374,7 +376,19 @@ namespace TrueLastLogon.Tests
             return true;
           }),
           // the imported column is selected: it joins the chosen columns, saved as a preset
-          On("ColumnSelectorDialog", d => { readFile(); ((Button)ControlOf(d, "btnSelect")).PerformClick(); Click(d, "btnSavePreset"); }),
+          On("ColumnSelectorDialog", d =>
+          {
+            readFile();
+            ((Button)ControlOf(d, "btnSelect")).PerformClick();
+            // two neighbouring chosen columns moved down and back up keep their order
+            var chosen = (ListBoxControl)ControlOf(d, "lbSelectedColumns");
+            chosen.UnSelectAll();
+            chosen.SetSelected(1, true);
+            chosen.SetSelected(2, true);
+            ((Button)ControlOf(d, "btnDown")).PerformClick();
+            ((Button)ControlOf(d, "btnUp")).PerformClick();
+            Click(d, "btnSavePreset");
+          }),
           On("SavePresetDialog", d => { type(d, "txtID", "Names"); type(d, "txtName", "Names"); Click(d, "btnOK"); }),
           On("ColumnSelectorDialog", d => { readFile(); Click(d, "btnRenamePreset"); }),
           On("RenamePresetDialog", d => { type(d, "txtName", "Logons and names"); Click(d, "btnOK"); }),

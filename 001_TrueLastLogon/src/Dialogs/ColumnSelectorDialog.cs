@@ -289,7 +289,7 @@ namespace TrueLastLogon.Dialogs
 
             for (int i = selectedColumns.Count - 1; i >= 0; i--)
             {
-                Column column = selectedColumns[i];
+                Column column = selectedColumns[up ? i : selectedColumns.Count - 1 - i];
                 lbSelectedColumns.Items.Remove(column);
                 int newIndex = 0;
                 if (up)
@@ -491,8 +491,9 @@ namespace TrueLastLogon.Dialogs
 
                     schedulerSettings.Save(Utilities.GetFullPathRelativeToAssembly(Settings.Default.SchedulerSettingsFilePath));
 
+                    int listIndex = list.Items.IndexOf(oldColumn);
                     list.Items.Remove(oldColumn);
-                    list.Items.Add(newColumn);
+                    list.Items.Insert(listIndex, newColumn);
                     list.SelectedIndex = list.Items.IndexOf(newColumn);
                     
                 }

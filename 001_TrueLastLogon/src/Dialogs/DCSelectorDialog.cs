@@ -101,8 +101,8 @@ namespace TrueLastLogon.Dialogs
 
         private void DCSelectorDialog_Load(object sender, EventArgs e)
         {
-            // If flag is set, refresh the domain list from AD.
-            if (_mustRefresh)
+            // If flag is set, or the DC-to-domain map was never filled, refresh the domain list from AD.
+            if (_mustRefresh || _htDCsWithDomain == null)
             {
                 RetrieveDomains();
             }
