@@ -242,6 +242,7 @@ namespace TrueLastLogon.Tests
             var mail = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             int port;
             var smtp = SchedulingTests.StartSmtp(mail, out port);
+            bool sendBeforeTyping = true;
             try
             {
                 Restoring(Store, () =>
@@ -259,6 +260,7 @@ namespace TrueLastLogon.Tests
                             }),
                             Dialog<TestEmailRecipientDialog>(d =>
                             {
+                                sendBeforeTyping = Field<SimpleButton>(d, "btnSend").Enabled;
                                 Field<TextEdit>(d, "txtEmailAddress").Text = "admin@example.com";
                                 return "btnSend";
                             }),
@@ -267,6 +269,7 @@ namespace TrueLastLogon.Tests
                         form.Close();
                     }
 
+                    Assert.False(sendBeforeTyping); // no address yet
                     var eml = File.ReadAllText(Directory.GetFiles(mail).Single());
                     Assert.Contains("Subject: True Last Logon test e-mail", eml);
                     Assert.Contains("admin@example.com", eml);

@@ -49,6 +49,7 @@ namespace TrueLastLogon.Dialogs
         private void TestEmailRecipientDialog_Load(object sender, EventArgs e)
         {
             txtEmailAddress.Text = this.EmailAddress;
+            btnSend.Enabled = this.validate();
         }
 
         private void btnSend_Click(object sender, EventArgs e)
@@ -57,7 +58,7 @@ namespace TrueLastLogon.Dialogs
         }
 
         /// <summary>
-        /// Validation runs only on edits, so the state of Send reflects the last change to the box.
+        /// Validation runs on load and on edits, so the state of Send reflects the text in the box.
         /// </summary>
         private void txtEmailAddress_EditValueChanged(object sender, EventArgs e)
         {
