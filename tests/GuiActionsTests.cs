@@ -282,12 +282,17 @@ namespace TrueLastLogon.Tests
     {
       GridView view = Query();
       string table = "GuiExport" + Guid.NewGuid().ToString("N").Substring(0, 8);
+      bool testWhileBusy = true;
       _fills[typeof(DBExportOptionsDialog)] = d =>
       {
         Named<MemoEdit>(d, "txtConnectionString").Text = DatabaseExportTests.ConnectionString;
         Named<TextEdit>(d, "txtTableName").Text = table;
         var action = Named<ComboBoxEdit>(d, "ddlTableAction");
         action.SelectedItem = action.Properties.Items.Cast<object>().Single(i => i.ToString() == "Create");
+        // an edit while the connection test runs leaves its button off
+        Named<SimpleButton>(d, "btnTestConnection").PerformClick();
+        Named<TextEdit>(d, "txtServer").Text += " ";
+        testWhileBusy = Named<SimpleButton>(d, "btnTestConnection").Enabled;
       };
       _form.Ribbon.SelectedPage = _form.Ribbon.Pages.Cast<RibbonPage>().First(p => p.Text == "Export");
       Application.DoEvents();
@@ -297,7 +302,8 @@ namespace TrueLastLogon.Tests
       database.HideDropDown();
       try
       {
-        WaitFor(() => Item("btnExportDatabase").Enabled);
+        WaitFor(() => Item("btnExportDatabase").Enabled && _messageCaptions.Contains("Info"));
+        Assert.False(testWhileBusy);
         Assert.Equal(10, Convert.ToInt32(DatabaseExportTests.Scalar("SELECT COUNT(*) FROM [" + table + "]")));
         Assert.Equal(41, Convert.ToInt32(DatabaseExportTests.Scalar("SELECT [LogonCount] FROM [" + table + "] WHERE [AccountName] = 'dave'")));
       }

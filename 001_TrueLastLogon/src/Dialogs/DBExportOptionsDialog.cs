@@ -175,7 +175,8 @@ namespace TrueLastLogon.Dialogs
             this.txtConnectionString.EditValue = conString.ConnectionString;
             this.txtConnectionString.EditValueChanged += new System.EventHandler(this.txtConnectionString_EditValueChanged);
 
-            btnTestConnection.Enabled = btnOK.Enabled = txtConnectionString.Text.Trim() != string.Empty;
+            btnOK.Enabled = txtConnectionString.Text.Trim() != string.Empty;
+            btnTestConnection.Enabled = btnOK.Enabled && !bgWorkerTestConnection.IsBusy;
         }
 
         private void txtConnectionString_EditValueChanged(object sender, EventArgs e)
@@ -260,7 +261,8 @@ namespace TrueLastLogon.Dialogs
                 this.txtConnectionString.EditValueChanged += new System.EventHandler(this.txtConnectionString_EditValueChanged);
 
                 this.txtConnectionString.ForeColor = Color.Black;
-                btnTestConnection.Enabled = btnOK.Enabled = txtConnectionString.Text.Trim() != string.Empty;
+                btnOK.Enabled = txtConnectionString.Text.Trim() != string.Empty;
+                btnTestConnection.Enabled = btnOK.Enabled && !bgWorkerTestConnection.IsBusy;
             }
             catch
             {
@@ -339,7 +341,7 @@ namespace TrueLastLogon.Dialogs
         private void bgWorkerTestConnection_DoWork(object sender, DoWorkEventArgs e)
         {
             string connectionString = (string)e.Argument;
-            DBUtilities.TestODBCConnection(this.txtConnectionString.EditValue.ToString());
+            DBUtilities.TestODBCConnection(connectionString);
         }
 
         private void bgWorkerTestConnection_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
