@@ -193,7 +193,6 @@ namespace TrueLastLogon.Dialogs
             _reports = reports;
             _columnsSettings = columnsSettings;
             _schedulerSettings = SchedulerSettings.Load(Utilities.GetFullPathRelativeToAssembly(Settings.Default.SchedulerSettingsFilePath));
-            _columnsSettings = ColumnsSettings.Load(Utilities.GetFullPathRelativeToAssembly(Settings.Default.ColumnsSettingsFilePath));
             _ouBrowserForm = new OUBrowserDialog();
             _columnSelectorDialog = new ColumnSelectorDialog(_columnsSettings);
             _dcSelectorDialog = new DCSelectorDialog(null);
