@@ -79,8 +79,7 @@ namespace TrueLastLogon.Dialogs
             get { return _password; }
             set
             {
-                string oldValue = Password?.Trim().ToLower();
-                if (value?.Trim().ToLower() != oldValue) _mustRefresh = true;
+                if (value != Password) _mustRefresh = true;
                 _password = value;
             }
         }
