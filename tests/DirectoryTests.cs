@@ -1,6 +1,7 @@
 /*
- * Directory jobs as the command-line program joins them, over a temporary copy of the sample forest
- * (TLL_DIRECTORY_PATH): the query over several DCs, a password-policy quick filter, the account actions.
+ * Directory jobs as the command-line program and the main window join them, over a temporary copy of the sample
+ * forest (TLL_DIRECTORY_PATH): the query over several DCs and over two domains with a row refreshed, a
+ * password-policy quick filter, the account actions.
  */
 using System;
 using System.Collections.Generic;
@@ -54,6 +55,35 @@ namespace TrueLastLogon.Tests
       Assert.Equal("dc2.corp.local", alice["lastAuthenticatedDC"]);
       Assert.Equal(65, alice["logonCount"]);
       Assert.Equal("dc1.corp.local", table.Select("sAMAccountName = 'dave'").Single()["lastAuthenticatedDC"]);
+
+      // a domain policy without a maximum password age: passwords never expire
+      var dc1 = Path.Combine(_forest.Folder, "dc1.corp.local.ldif");
+      File.WriteAllText(dc1, File.ReadAllText(dc1).Replace("maxPwdAge: -36288000000000", "maxPwdAge: 0"));
+      table = ADUtilities.RetrieveData("corp.local", new[] { "dc1.corp.local" }, new[] { Staff }, null, null, ObjectClass.Users, columns, -1, out successfulDCs, out dcErrors);
+      Assert.Equal("", table.Select("sAMAccountName = 'grace'").Single()["pwdExpiresIn"]);
+    }
+
+    [Fact]
+    public void QueryOverTwoDomainsKeepsEachDomainsRowsAndARefreshUsesItsRowsDomainPolicy()
+    {
+      // a group with a parenthesis in its name as corp's search base, on dc1
+      var dc1 = Path.Combine(_forest.Folder, "dc1.corp.local.ldif");
+      File.WriteAllText(dc1, File.ReadAllText(dc1).Replace("CN=Sales Team,", "CN=1) Sales Team,"));
+      const string paris = "OU=Paris,DC=emea,DC=corp,DC=local";
+      var columns = _columnsSettings.GetColumnsByIDs(_columnsSettings.GetPresetColumnListByID("LastLogon").ColumnIDs);
+      List<string> successfulDCs;
+      List<DCRetrievalError> dcErrors;
+      // emea first, then corp, whose first DC (dc3) is unreachable
+      DataTable table = ADUtilities.RetrieveData(new List<string> { "emea.corp.local", "corp.local" },
+        new Dictionary<string, string> { { "emeadc1.emea.corp.local", "emea.corp.local" }, { "dc3.corp.local", "corp.local" }, { "dc1.corp.local", "corp.local" } },
+        new Dictionary<string, string> { { paris, "emea.corp.local" }, { "CN=1) Sales Team,OU=Groups,DC=corp,DC=local", "corp.local" } },
+        null, null, ObjectClass.Users, columns, -1, null, null, out successfulDCs, out dcErrors);
+      Assert.Equal(new[] { "alice", "bob", "judy", "luc", "marie", "pierre" }, table.Rows.Cast<DataRow>().Select(r => (string)r["sAMAccountName"]).OrderBy(n => n));
+
+      // pierre: password set 20 days ago, emea's maximum age 60 days (corp's 42)
+      DataRow pierre = table.Select("sAMAccountName = 'pierre'").Single();
+      ADUtilities.RefreshDataRow(pierre, "emea.corp.local", new[] { "emeadc1.emea.corp.local" }, new[] { paris }, null, null, ObjectClass.Users, columns, -1);
+      Assert.StartsWith("39 days", (string)pierre["pwdExpiresIn"]);
     }
 
     [Fact]

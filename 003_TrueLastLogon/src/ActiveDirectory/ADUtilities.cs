@@ -4,9 +4,9 @@
  * attributes marked NonReplicated: dates keep the newest value, counts are summed, and static
  * scratch fields track which DC reported the newest logon. Password expiry is worked out per row
  * from the domain policy, or from a fine-grained policy object, using the domain and credentials
- * that RetrieveData last stored in static fields. The remaining methods change single accounts,
- * list domains, DCs, containers and groups, and read policy values, each by opening its own
- * DirectoryEntry.
+ * that RetrieveData or RefreshDataRow last stored in static fields. The remaining methods change
+ * single accounts, list domains, DCs, containers and groups, and read policy values, each by
+ * opening its own DirectoryEntry.
  */
 using System;
 using System.Collections;
@@ -30,9 +30,10 @@ namespace TrueLastLogon.ActiveDirectory
     public class ADUtilities
     {
         /// <summary>
-        /// The domain name and credentials below are stored by RetrieveData and read later by
-        /// GetPasswordExpiryDate, which has no parameters for them; they hold whatever the most
-        /// recent retrieval set and are shared by every caller in the process.
+        /// The domain name and credentials below are stored by RetrieveData and RefreshDataRow and
+        /// read later by GetPasswordExpiryDate, which has no parameters for them; they hold
+        /// whatever the most recent retrieval or refresh set and are shared by every caller in the
+        /// process.
         /// </summary>
         private static string _domain;
         private static string _dirUser;
@@ -263,9 +264,9 @@ namespace TrueLastLogon.ActiveDirectory
                 catch (Exception ex)
                 {
                     DCRetrievalError dcError = null;
-                    // Only COM errors whose code is in ConnectionErrorCodes are recorded; every
-                    // other exception is swallowed here without a record, so that DC appears in
-                    // neither output list.
+                    // Only COM errors whose code is in ConnectionErrorCodes are recorded and
+                    // passed over; every other exception is rethrown to the caller, as in
+                    // RefreshDataRow.
                     COMException comEx = ex as COMException;                    
                     if (comEx != null && ConnectionErrorCodes.Contains((System.UInt32)comEx.ErrorCode))
                     {                        
@@ -278,6 +279,10 @@ namespace TrueLastLogon.ActiveDirectory
                         {
                             table.Rows.Clear();
                         }
+                    }
+                    else
+                    {
+                        throw;
                     }
                     // dcError is non-null only on the connection-error path, so only those
                     // failures are logged.
@@ -343,6 +348,7 @@ namespace TrueLastLogon.ActiveDirectory
                 // The row-building flag and logon scratch state start fresh per domain, because
                 // the first reachable DC of every domain must build that domain's rows.
                 bool fullColumnsRetrieved = false;
+                int domainFirstRow = table.Rows.Count;
                 LastAuthenticatedDC = null;
 
                 PrevDCLastLogon = RealLastLogon = null;
@@ -405,13 +411,18 @@ namespace TrueLastLogon.ActiveDirectory
                         {                            
                             dcError = new DCRetrievalError { DC = dc, ErrorMessage = ex.Message };
                             dcErrors.Add(dcError);
-                            // A connection failure before any DC of this domain finished clears
-                            // the whole shared table, which also removes rows built for domains
-                            // handled earlier.
+                            // A connection failure before any DC of this domain finished removes
+                            // the rows added since the domain began; rows built for domains
+                            // handled earlier stay.
                             if (!fullColumnsRetrieved)
                             {
-                                table.Rows.Clear();
+                                while (table.Rows.Count > domainFirstRow)
+                                    table.Rows.RemoveAt(domainFirstRow);
                             }
+                        }
+                        else
+                        {
+                            throw;
                         }
 
                         if (dcError != null)
@@ -900,7 +911,8 @@ namespace TrueLastLogon.ActiveDirectory
                     AccountPolicy accountPolicy = GetAccountPolicy(_domain, _dirUser, _dirPass);
 
                     // A policy whose maximum age is TimeSpan.MaxValue, which GetAccountPolicy
-                    // produces for the long.MinValue raw value, is treated as never expiring.
+                    // produces for the long.MinValue raw value, is treated as never expiring, and
+                    // so is one with no maximum age set (zero or missing).
                     if (accountPolicy.MaximumPasswordAge != null)
                     {
                         if (accountPolicy.MaximumPasswordAge.Equals(TimeSpan.MaxValue))
@@ -911,14 +923,18 @@ namespace TrueLastLogon.ActiveDirectory
                     }
                     else
                     {
-                        expiryDate = passwordLastSet.Add(TimeSpan.MaxValue);
+                        return string.Empty;
                     }
                 }
                 else
                 {
                     // Binds to the policy object by its DN with the stored credentials and no DC
                     // in the path, then takes its maximum age.
-                    TimeSpan? passwordMaxPasswordAge = GetPsoMaxPassAge(new DirectoryEntry(string.Format("{0}{1}", LDAPPathRoot, passwordSettingsPSODN), _dirUser, _dirPass));
+                    TimeSpan? passwordMaxPasswordAge;
+                    using (DirectoryEntry psoEntry = new DirectoryEntry(string.Format("{0}{1}", LDAPPathRoot, passwordSettingsPSODN), _dirUser, _dirPass))
+                    {
+                        passwordMaxPasswordAge = GetPsoMaxPassAge(psoEntry);
+                    }
                     if (passwordMaxPasswordAge != null)
                     {
                         // GetPsoMaxPassAge returns TimeSpan.MaxValue for the long.MinValue raw
@@ -955,8 +971,11 @@ namespace TrueLastLogon.ActiveDirectory
             // Re-reads one row from scratch by sAMAccountName. The first DC that finds the object
             // rewrites the row, and later DCs merge their non-replicated values as in a full
             // retrieval. The row is deleted when the first DC that answers does not find the
-            // object in any OU. It relies on _domain and the credentials from the last
-            // RetrieveData for any expiry column.
+            // object in any OU. Like RetrieveData it stores the domain and credentials for any
+            // expiry column.
+            _domain = domainName;
+            _dirUser = username;
+            _dirPass = password;
             if (DCs == null || DCs.Length == 0)
             {
                 DCs = ADUtilities.GetDomainControllers(domainName, username, password).ToArray();
@@ -1112,11 +1131,12 @@ namespace TrueLastLogon.ActiveDirectory
         private static DirectorySearcher GetDirectorySearcher(DirectoryEntry entry, ObjectClass objectClass, List<string> propertiesToLoad, int clientTimeout)
         {
             // A group used as the search base becomes a membership search: the filter requires
-            // memberOf to equal the group's DN and the base moves up to the domain root.
+            // memberOf to equal the group's DN, escaped as a filter value, and the base moves up
+            // to the domain root.
             string memberFilter = null;
             if (entry.SchemaClassName == "group")
             {
-                memberFilter = String.Format("(memberOf={0})", entry.Properties[DNColumnName][0]);
+                memberFilter = String.Format("(memberOf={0})", EscapeLdapFilterValue(Convert.ToString(entry.Properties[DNColumnName][0])));
 
                 // Climbs parent entries until the entry's own name begins with "DC=", so members
                 // in any OU of the domain are found and not just those under the group's
@@ -1594,28 +1614,31 @@ namespace TrueLastLogon.ActiveDirectory
                     // deeper levels.
                     searcher.SearchScope = SearchScope.OneLevel;
                     searcher.PageSize = 1000;
-                    foreach (SearchResult result in searcher.FindAll())
+                    using (SearchResultCollection results = searcher.FindAll())
                     {
-                        ADContainer container = new ADContainer();
-                        containers.Add(container);
-                        container.Name = result.Properties["name"][0].ToString();
-                        container.DistinguishedName = result.Properties[DNColumnName][0].ToString();
-                        container.Path = result.Path;
-                        // The node type comes from the last value of objectClass. A group or OU is
-                        // recognised by name, and anything else the filter let through, such as
-                        // the Users or Computers container, is a plain container.
-                        switch (result.Properties["objectClass"][
-                            result.Properties["objectClass"].Count - 1].ToString())
+                        foreach (SearchResult result in results)
                         {
-                            case "group":
-                                container.Type = ContainerType.Group;
-                                break;
-                            case "organizationalUnit":
-                                container.Type = ContainerType.OrganizationalUnit;
-                                break;
-                            default:
-                                container.Type = ContainerType.Container;
-                                break;
+                            ADContainer container = new ADContainer();
+                            containers.Add(container);
+                            container.Name = result.Properties["name"][0].ToString();
+                            container.DistinguishedName = result.Properties[DNColumnName][0].ToString();
+                            container.Path = result.Path;
+                            // The node type comes from the last value of objectClass. A group or OU is
+                            // recognised by name, and anything else the filter let through, such as
+                            // the Users or Computers container, is a plain container.
+                            switch (result.Properties["objectClass"][
+                                result.Properties["objectClass"].Count - 1].ToString())
+                            {
+                                case "group":
+                                    container.Type = ContainerType.Group;
+                                    break;
+                                case "organizationalUnit":
+                                    container.Type = ContainerType.OrganizationalUnit;
+                                    break;
+                                default:
+                                    container.Type = ContainerType.Container;
+                                    break;
+                            }
                         }
                     }
                 }
@@ -1793,19 +1816,20 @@ namespace TrueLastLogon.ActiveDirectory
         /// </summary>
         private static long SearchAttributeValue(DirectoryEntry entry, string attr)
         {
-            // The searcher is created here but is not disposed in this method.
-            DirectorySearcher searcher =
-                new DirectorySearcher(entry, string.Format("({0}=*)", attr), new[] { attr }, SearchScope.Base);
-            SearchResult searchResult = searcher.FindOne();
-            if (searchResult == null)
+            using (DirectorySearcher searcher =
+                new DirectorySearcher(entry, string.Format("({0}=*)", attr), new[] { attr }, SearchScope.Base))
             {
+                SearchResult searchResult = searcher.FindOne();
+                if (searchResult == null)
+                {
+                    return -1;
+                }
+                if (searchResult.Properties.Contains(attr))
+                {
+                    return (long)searchResult.Properties[attr][0];
+                }
                 return -1;
             }
-            if (searchResult.Properties.Contains(attr))
-            {
-                return (long)searchResult.Properties[attr][0];
-            }
-            return -1;
         }
 
         /// <summary>
@@ -1963,8 +1987,8 @@ namespace TrueLastLogon.ActiveDirectory
             // Binds to the domain by DN without naming a server, so any reachable DC answers.
             var entry = new DirectoryEntry(string.Format("LDAP://{0}", GetDomainDNFromName(domainName)), username, password);
             using (entry)
+            using (DirectorySearcher searcher = new DirectorySearcher(entry))
             {
-                DirectorySearcher searcher = new DirectorySearcher(entry);
                 // Matches computer objects whose primaryGroupID is one of the two values checked
                 // below.
                 searcher.Filter = "(&(objectCategory=computer)(objectClass=computer)(|((primaryGroupID=516)(primaryGroupID=521"+
@@ -1974,20 +1998,23 @@ namespace TrueLastLogon.ActiveDirectory
                                                     "dNSHostName",
                                                    "primaryGroupID"
                                                 });
-                foreach (SearchResult result1 in searcher.FindAll())
+                using (SearchResultCollection results = searcher.FindAll())
                 {
-                    string dcName = Convert.ToString(result1.Properties["dNSHostName"][0]);
-                    string dcStatus = Convert.ToString(result1.Properties["primaryGroupID"][0]);
-                    string hostName = dcName;
-                    int isRODC;
-                    // A primaryGroupID that does not parse leaves the name unmarked.
-                    if (int.TryParse(dcStatus, out isRODC))
+                    foreach (SearchResult result1 in results)
                     {
-                        dcName = string.Format(isRODC == 521 ? "{0} (Read only)" : "{0}", dcName);
+                        string dcName = Convert.ToString(result1.Properties["dNSHostName"][0]);
+                        string dcStatus = Convert.ToString(result1.Properties["primaryGroupID"][0]);
+                        string hostName = dcName;
+                        int isRODC;
+                        // A primaryGroupID that does not parse leaves the name unmarked.
+                        if (int.TryParse(dcStatus, out isRODC))
+                        {
+                            dcName = string.Format(isRODC == 521 ? "{0} (Read only)" : "{0}", dcName);
+                        }
+                        // Two DCs with the same display name would make Add throw; GetDomainsAndDcs
+                        // logs that as a failed domain.
+                        result.Add(dcName, hostName);
                     }
-                    // Two DCs with the same display name would make Add throw; GetDomainsAndDcs
-                    // logs that as a failed domain.
-                    result.Add(dcName, hostName);
                 }
             }
             return result;
