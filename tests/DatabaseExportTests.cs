@@ -5,6 +5,7 @@
  */
 using System;
 using System.Data.Odbc;
+using System.IO;
 using TrueLastLogon.ActiveDirectory;
 using TrueLastLogon.Configuration;
 using TrueLastLogon.Exporting;
@@ -62,6 +63,21 @@ namespace TrueLastLogon.Tests
             Assert.Equal(65m, Scalar("SELECT [LogonCount] FROM [" + table + "] WHERE [AccountName] = 'alice'"));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT [Disabled] + 0 FROM [" + table + "] WHERE [AccountName] = 'bob'")));
             Assert.Equal(DBNull.Value, Scalar("SELECT [LastLogon] FROM [" + table + "] WHERE [AccountName] = 'erin'"));
+
+            // A connection string that names only a data source: a user DSN in a temporary odbc.ini.
+            var ini = Path.GetTempFileName();
+            File.WriteAllText(ini, "[TrueLastLogon]\n" + ConnectionString.Replace(";", "\n").Replace("{", "").Replace("}", ""));
+            Environment.SetEnvironmentVariable("ODBCINI", ini);
+            try
+            {
+                Exporter.Export(query, new DatabaseExportInfo { ConnectionString = "DSN=TrueLastLogon", TableName = table, TableAction = DBTableAction.DropAndRecreate }, settings);
+                Assert.Equal(rows, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM [" + table + "]")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ODBCINI", null);
+                File.Delete(ini);
+            }
 
             Scalar("DROP TABLE [" + table + "]");
         }

@@ -89,9 +89,9 @@ namespace TrueLastLogon.Exporting.Database
     {
       // Assigned first, so the flag is true only after a truncate has actually run.
       tableTruncated = false;
-      // TotalRecords is the full view count, and it is also the method's return value, whether or
-      // not every row was inserted (trial limit or cancellation). The same object is reported
-      // every time, so listeners receive one reference that keeps changing.
+      // TotalRecords is the full view count. The method returns CurrentRecord, the number of the
+      // last row reached, so a trial limit counts only the rows inserted. The same object is
+      // reported every time, so listeners receive one reference that keeps changing.
       var dbExportProgress = new DBExportProgress { TotalRecords = dataView.Count };
 
       if (worker != null)
@@ -202,7 +202,7 @@ namespace TrueLastLogon.Exporting.Database
         worker.ReportProgress(100, dbExportProgress);
       }
 
-      return dbExportProgress.TotalRecords;
+      return dbExportProgress.CurrentRecord;
     }
 
     /// <summary>
@@ -210,10 +210,9 @@ namespace TrueLastLogon.Exporting.Database
     /// </summary>
     private static bool IsTableExist(string tableName, OdbcConnection connection)
     {
-      // The server kind is chosen here by a case-sensitive search for "SQL" in the connection
-      // string. That choice is made apart from GetCommandGenerator, which uses ServerVersion.
-      // Strings without "SQL" query DBA_TABLES.
-      var sqlText = connection.ConnectionString.Contains("SQL") ? 
+      // The server kind is the one GetCommandGenerator picks from ServerVersion: SQL Server
+      // queries INFORMATION_SCHEMA, Oracle queries DBA_TABLES.
+      var sqlText = GetCommandGenerator(connection) is SQLServerCommandGenerator ? 
         new System.Text.StringBuilder("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = ?") : 
         new System.Text.StringBuilder("SELECT TABLE_NAME FROM DBA_TABLES WHERE TABLE_NAME = ?");
 
