@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Data;
 using System.DirectoryServices;
 using System.Reflection;
-using System.Text;
 using TrueLastLogon.Properties;
 
 
@@ -33,7 +32,7 @@ namespace TrueLastLogon.Reporting
             var sunday = monday.EndOfWeek();
             var firstDayOfMonth = DateTime.Now.FirstDayOfMonth();
             // On 15 March, firstDayOfMonth is 1 March at midnight and lastDayOfMonth is 31 March.
-            var lastDayOfMonth = DateTime.Now.LastDayOfMonth();
+            var lastDayOfMonth = DateTime.Today.LastDayOfMonth();
 
             switch (reportType)
             {
@@ -61,8 +60,9 @@ namespace TrueLastLogon.Reporting
                 case ReportType.UsersExpiredToday:
                 case ReportType.UsersPassChangedToday:
                     // These reports compare against FILETIME values from ToFileTime
-                    // (100-nanosecond ticks since 1601 UTC), written as decimal strings.
-                    filter = filter.Replace("YesterdayDate", Convert.ToString(DateTime.Now.AddDays(-1).ToFileTime()));
+                    // (100-nanosecond ticks since 1601 UTC), written as decimal strings. Today
+                    // starts at midnight.
+                    filter = filter.Replace("YesterdayDate", Convert.ToString(DateTime.Today.ToFileTime()));
                     filter = filter.Replace("TodayDate", Convert.ToString(DateTime.Now.ToFileTime()));
                     break;
                 case ReportType.UsersExpiredThisWeek:
@@ -193,36 +193,28 @@ namespace TrueLastLogon.Reporting
         #region Private methods
 
         /// <summary>
-        /// Builds an LDAP generalized-time string: the date as yyyyMMdd, then a time part ending in
-        /// .0Z. The time is the current clock time for Today, 000000 for first days and 235959 for
-        /// Yesterday and last days. For example, 5 March 2024 as a last day gives
-        /// 20240305235959.0Z. Any DayType not listed leaves only the date.
+        /// Builds an LDAP generalized-time string, yyyyMMddHHmmss.0Z, of a local time: the current
+        /// clock time for Today, midnight for first days and 23:59:59 for Yesterday and last days.
+        /// The Z marks UTC, so the local time is converted. For example, 5 March 2024 as a last day
+        /// gives 20240305235959.0Z in UTC and 20240305225959.0Z one hour east of it.
         /// </summary>
         private static string ConvertToLdapDate(DateTime date, DayType dayType)
         {
-            var ldapDate = new StringBuilder();
-            ldapDate.AppendFormat("{0:yyyy}", date)
-                .AppendFormat("{0:MM}", date).AppendFormat("{0:dd}", date);
-
             switch (dayType)
             {
-                case DayType.Today:
-                    ldapDate.AppendFormat("{0:HH}", date)
-                        .AppendFormat("{0:mm}", date).AppendFormat("{0:ss}", date).Append(".0Z");
-                    break;
                 case DayType.FirstDayOfWeek:
                 case DayType.FirstDayOfMonth:
-                    ldapDate.Append("000000.0Z");
+                    date = date.Date;
                     break;
                 case DayType.Yesterday:
                 case DayType.LastDayOfWeek:
                 case DayType.LastDayOfMonth:
                 case DayType.FourteenDayBefore:
-                    ldapDate.Append("235959.0Z");
+                    date = date.Date.Add(new TimeSpan(23, 59, 59));
                     break;
             }
 
-            return ldapDate.ToString();
+            return string.Format("{0:yyyyMMddHHmmss}.0Z", date.ToUniversalTime());
         }
         #endregion
     }

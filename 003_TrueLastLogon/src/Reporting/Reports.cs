@@ -50,7 +50,8 @@ namespace TrueLastLogon.Reporting
                 foreach (string presetProperty in PresetProperties)
                 {
                     if (presetProperty == "Disabled")
-                        DR[presetProperty] = ADUtility.IsAccountDisabled(result.GetDirectoryEntry());
+                        using (DirectoryEntry entry = result.GetDirectoryEntry())
+                            DR[presetProperty] = ADUtility.IsAccountDisabled(entry);
                     else
                         if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
                             DR[presetProperty] = result.Properties[presetProperty][0];
@@ -86,7 +87,10 @@ namespace TrueLastLogon.Reporting
                 DR[DomainColumn] = Domain;
                 DR[PathColumn] = result.Path;
 
-                if (ADUtility.IsAccountLocked(result.GetDirectoryEntry()))
+                bool isLocked;
+                using (DirectoryEntry entry = result.GetDirectoryEntry())
+                    isLocked = ADUtility.IsAccountLocked(entry);
+                if (isLocked)
                 {
                     foreach (string presetProperty in PresetProperties)
                     {
@@ -131,7 +135,10 @@ namespace TrueLastLogon.Reporting
                 DR[DomainColumn] = Domain;
                 DR[PathColumn] = result.Path;
 
-                if (!ADUtility.IsAccountLocked(result.GetDirectoryEntry()))
+                bool isLocked;
+                using (DirectoryEntry entry = result.GetDirectoryEntry())
+                    isLocked = ADUtility.IsAccountLocked(entry);
+                if (!isLocked)
                 {
                     foreach (string presetProperty in PresetProperties)
                     {
@@ -229,9 +236,6 @@ namespace TrueLastLogon.Reporting
 
                 foreach (string presetProperty in PresetProperties)
                 {
-                    switcher = null;
-
-
                     switch (presetProperty)
                     {
                         case "PasswordNotRequired":
@@ -279,8 +283,8 @@ namespace TrueLastLogon.Reporting
                     DataTable.Rows.Add(DR);
                     Helper.ReportProgress(BgGridWorker, DataTable, TotalRecords);
                 }
+                de.Dispose();
             }
-            if (de != null) de.Dispose();
             return DataTable;
         }
 
