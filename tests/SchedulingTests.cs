@@ -125,11 +125,13 @@ namespace TrueLastLogon.Tests
             // Daily at 06:00 every day: the first 06:00 still to come.
             var daily = DateTime.Today.AddHours(6) > DateTime.Now ? DateTime.Today.AddHours(6) : DateTime.Today.AddDays(1).AddHours(6);
             Assert.Equal(daily, new DailyTrigger { DaysInterval = 1, Time = "06:00:00", FirstRunDate = past }.CalculateNextRunDate());
+            Assert.Null(new DailyTrigger { DaysInterval = 0, Time = "06:00:00", FirstRunDate = past }.CalculateNextRunDate());
 
             // Weekly on Mondays at 09:30: the first Monday after today.
             var monday = DateTime.Today.AddDays(1);
             while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(1);
             Assert.Equal(monday.AddHours(9).AddMinutes(30), new WeeklyTrigger { DaysOfTheWeek = DaysOfTheWeek.Monday, Time = "09:30:00", FirstRunDate = past }.CalculateNextRunDate());
+            Assert.Null(new WeeklyTrigger { Time = "09:30:00", FirstRunDate = past }.CalculateNextRunDate());
 
             // Monthly on the 31st at 07:15: next month, on its last day when it is shorter.
             var month = DateTime.Today.AddMonths(1);

@@ -1,6 +1,7 @@
 /*
  * Schedules a job every DaysInterval days at a fixed time of day. The time is stored as a string
- * attribute for XML and read as a TimeSpan through RunTime.
+ * attribute for XML and read as a TimeSpan through RunTime. A non-positive interval gives no next
+ * run.
  */
 using System;
 using System.Xml.Serialization;
@@ -25,6 +26,9 @@ namespace TrueLastLogon.Scheduling.Triggers
 
         public override DateTime? CalculateNextRunDate()
         {
+            if (DaysInterval <= 0)
+                return null;
+
             var date = FirstRunDate.Date;
             var dateTime = date.Add(RunTime);
             var serverTime = DateTime.Now;

@@ -1,6 +1,8 @@
 /*
  * Runs a job at RunTime on the weekdays set in the DaysOfTheWeek bit mask. Both calculations start
- * from a candidate day and move forward one day at a time until that day's bit is set.
+ * from a candidate day and move forward one day at a time until that day's bit is set. A mask with
+ * no day gives no run: DateTime.MaxValue as the first run, as the wizard sets it, and null as the
+ * next.
  */
 using System;
 using System.Xml.Serialization;
@@ -25,6 +27,9 @@ namespace TrueLastLogon.Scheduling.Triggers
 
         public DateTime CalculateFirstRunDate()
         {
+            if (DaysOfTheWeek == 0)
+                return DateTime.MaxValue;
+
             var dateTime = DateTime.Today.Add(RunTime);
             if (dateTime <= DateTime.Now)
                 dateTime = dateTime.AddDays(1);
@@ -42,6 +47,9 @@ namespace TrueLastLogon.Scheduling.Triggers
 
         public override DateTime? CalculateNextRunDate()
         {
+            if (DaysOfTheWeek == 0)
+                return null;
+
             var date = DateTime.Today.Add(RunTime);
             // The first candidate is tomorrow at RunTime once FirstRunDate has passed, otherwise
             // the day after FirstRunDate at FirstRunDate's own time.
