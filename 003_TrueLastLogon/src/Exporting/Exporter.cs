@@ -123,7 +123,7 @@ namespace TrueLastLogon.Exporting
                 FileExportInfo fileExportInfo = (FileExportInfo)exportInfo;
 
                 // save to a temporary file
-                string tempExportFile = Path.GetTempFileName();
+                string tempExportFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
                 string exportFileExtension; 
                 if (fileExportInfo is CSVExportInfo)
@@ -152,64 +152,69 @@ namespace TrueLastLogon.Exporting
                 // application/pdf.
                 tempExportFile = Path.ChangeExtension(tempExportFile, exportFileExtension);
 
-                ExportingForm exportingForm = new ExportingForm();                
-                exportingForm.ExportToFile(tempExportFile, dvData, columns, fileExportInfo);
-
-                // ExportOptions is a bit set, and each step runs when its bit ANDs to nonzero, so
-                // save and email can both happen. This stays null unless the save step runs.
-                string exportedFile = null;
-
-                // save the file
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
+                try
                 {
-                    // The parent folder is created if missing so the copy below can succeed.
-                    string directory = Path.GetDirectoryName(fileExportInfo.FilePath);
-                    if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
+                    ExportingForm exportingForm = new ExportingForm();                
+                    exportingForm.ExportToFile(tempExportFile, dvData, columns, fileExportInfo);
+
+                    // ExportOptions is a bit set, and each step runs when its bit ANDs to nonzero, so
+                    // save and email can both happen. This stays null unless the save step runs.
+                    string exportedFile = null;
+
+                    // save the file
+                    if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
                     {
-                        Directory.CreateDirectory(directory);
+                        // The parent folder is created if missing so the copy below can succeed.
+                        string directory = Path.GetDirectoryName(fileExportInfo.FilePath);
+                        if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
+                        {
+                            Directory.CreateDirectory(directory);
+                        }
+
+                        exportedFile = fileExportInfo.FilePath;
+                        // The run date goes before the extension, so daily runs keep separate files.
+                        if (fileExportInfo.AppendTimestamp)
+                        {
+                            exportedFile = InsertTimestampIntoFilename(exportedFile, DateTime.Now);
+                        }
+
+                        // Overwrites an existing file, so a rerun on the same day, or any rerun
+                        // without a timestamp, replaces the earlier output.
+                        File.Copy(tempExportFile, exportedFile, true);
                     }
 
-                    exportedFile = fileExportInfo.FilePath;
-                    // The run date goes before the extension, so daily runs keep separate files.
-                    if (fileExportInfo.AppendTimestamp)
+                    // email the file
+                    if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email) && emailSettings != null && emailTemplatePath != null && replaceInTemplate != null)
                     {
-                        exportedFile = InsertTimestampIntoFilename(exportedFile, DateTime.Now);
+                        // Emailing needs the Email bit plus settings, a template path and replacement
+                        // values. The body and the subject share the same placeholder values.
+                        string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, replaceInTemplate);
+                        string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(fileExportInfo.EmailSubject, replaceInTemplate);
+                        // Attaches the saved, possibly date-stamped file when there is one. Otherwise
+                        // the temporary file is attached, and its random name becomes the attachment
+                        // name.
+                        Emailer.SendEmail(
+                            emailSettings.EmailFromAddress,
+                            emailSettings.EmailFromName,
+                            fileExportInfo.EmailRecipients,
+                            subject,
+                            body,
+                            exportedFile ?? tempExportFile,
+                            emailSettings.SMTPHost,
+                            emailSettings.SMTPPort,
+                            emailSettings.SMTPEnableSSL,
+                            emailSettings.SMTPRequiresAuthentication,
+                            emailSettings.SMTPCredentialsUsername,
+                            emailSettings.SMTPCredentialsPassword,
+                            emailSettings.SMTPCredentialsDomain
+                        );
                     }
-
-                    // Overwrites an existing file, so a rerun on the same day, or any rerun
-                    // without a timestamp, replaces the earlier output.
-                    File.Copy(tempExportFile, exportedFile, true);
                 }
-
-                // email the file
-                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email) && emailSettings != null && emailTemplatePath != null && replaceInTemplate != null)
+                finally
                 {
-                    // Emailing needs the Email bit plus settings, a template path and replacement
-                    // values. The body and the subject share the same placeholder values.
-                    string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, replaceInTemplate);
-                    string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(fileExportInfo.EmailSubject, replaceInTemplate);
-                    // Attaches the saved, possibly date-stamped file when there is one. Otherwise
-                    // the temporary file is attached, and its random name becomes the attachment
-                    // name.
-                    Emailer.SendEmail(
-                        emailSettings.EmailFromAddress,
-                        emailSettings.EmailFromName,
-                        fileExportInfo.EmailRecipients,
-                        subject,
-                        body,
-                        exportedFile ?? tempExportFile,
-                        emailSettings.SMTPHost,
-                        emailSettings.SMTPPort,
-                        emailSettings.SMTPEnableSSL,
-                        emailSettings.SMTPRequiresAuthentication,
-                        emailSettings.SMTPCredentialsUsername,
-                        emailSettings.SMTPCredentialsPassword,
-                        emailSettings.SMTPCredentialsDomain
-                    );
+                    // delete the temp file
+                    File.Delete(tempExportFile);
                 }
-
-                // delete the temp file
-                File.Delete(tempExportFile);
             }
             else
             {

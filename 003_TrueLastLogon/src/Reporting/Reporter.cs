@@ -36,7 +36,7 @@ namespace TrueLastLogon.Reporting
             var fileExportInfo = (FileExportInfo)reportInfo;
 
             //Creates a demporary file in For exporting
-            string filePath = Path.GetTempFileName(); // temporary file
+            string filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()); // temporary file
 
             //Export based on format
             string extensionFormat;
@@ -63,41 +63,46 @@ namespace TrueLastLogon.Reporting
 
             filePath = Path.ChangeExtension(filePath, extensionFormat);
 
-            var expForm = new Exporting.ExportingForm();
-            expForm.ExportToFile(filePath, reportsTable, presetProperties, fileExportInfo);
-
-            //Save to File
-            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
+            try
             {
-                string directoryPath = Path.GetDirectoryName(fileExportInfo.FilePath);
-                if (directoryPath != null && !Directory.Exists(directoryPath))
-                    Directory.CreateDirectory(directoryPath);
-                string targetFile = fileExportInfo.FilePath;
-                if (fileExportInfo.AppendTimestamp)
-                {
-                    targetFile = InsertTimestampIntoFilename(targetFile, DateTime.Now);
-                }
-                File.Copy(filePath, targetFile, true);
-            }
+                var expForm = new Exporting.ExportingForm();
+                expForm.ExportToFile(filePath, reportsTable, presetProperties, fileExportInfo);
 
-            //Email
-            if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email))
+                //Save to File
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.SaveToFile))
+                {
+                    string directoryPath = Path.GetDirectoryName(fileExportInfo.FilePath);
+                    if (!string.IsNullOrEmpty(directoryPath) && !Directory.Exists(directoryPath))
+                        Directory.CreateDirectory(directoryPath);
+                    string targetFile = fileExportInfo.FilePath;
+                    if (fileExportInfo.AppendTimestamp)
+                    {
+                        targetFile = InsertTimestampIntoFilename(targetFile, DateTime.Now);
+                    }
+                    File.Copy(filePath, targetFile, true);
+                }
+
+                //Email
+                if (Convert.ToBoolean(fileExportInfo.ExportOptions & FileExportOption.Email))
+                {
+                    if (emailSettings != null && emailTemplatePath != null && replaceInTemplate != null)
+                    {
+                        //Generate Email Template
+                        string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, replaceInTemplate);
+
+                        //Subject
+                        string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(fileExportInfo.EmailSubject, replaceInTemplate);
+
+                        //Send Email
+                       Emailer.SendEmail(emailSettings.EmailFromAddress, emailSettings.EmailFromName, fileExportInfo.EmailRecipients, subject, body, filePath, emailSettings.SMTPHost, emailSettings.SMTPPort, emailSettings.SMTPEnableSSL, emailSettings.SMTPRequiresAuthentication, emailSettings.SMTPCredentialsUsername, emailSettings.SMTPCredentialsPassword, emailSettings.SMTPCredentialsDomain);
+                    }
+                }
+            }
+            finally
             {
-                if (emailSettings != null && emailTemplatePath != null && replaceInTemplate != null)
-                {
-                    //Generate Email Template
-                    string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, replaceInTemplate);
-
-                    //Subject
-                    string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(fileExportInfo.EmailSubject, replaceInTemplate);
-
-                    //Send Email
-                   Emailer.SendEmail(emailSettings.EmailFromAddress, emailSettings.EmailFromName, fileExportInfo.EmailRecipients, subject, body, filePath, emailSettings.SMTPHost, emailSettings.SMTPPort, emailSettings.SMTPEnableSSL, emailSettings.SMTPRequiresAuthentication, emailSettings.SMTPCredentialsUsername, emailSettings.SMTPCredentialsPassword, emailSettings.SMTPCredentialsDomain);
-                }
+                //Delete file
+                File.Delete(filePath);
             }
-
-            //Delete file
-            File.Delete(filePath);
         }
         /// <summary>
         /// it will insert datetime in between the filename and the ext. path file\tre.ext => path file/tre_20151101.ext
