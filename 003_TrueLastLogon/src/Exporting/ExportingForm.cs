@@ -188,6 +188,7 @@ namespace TrueLastLogon.Exporting
         // yyyy" under en-US, so times of day do not appear.
         if (column.DataType == typeof(DateTime))
         {
+          resultsColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
           resultsColumn.DisplayFormat.FormatString = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.LongDatePattern;
         }
 

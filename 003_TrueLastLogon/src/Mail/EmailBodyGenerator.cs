@@ -124,7 +124,7 @@ namespace TrueLastLogon.Mail
             {
                 foreach (string key in placeHoldersValues.AllKeys)
                 {
-                    input = Regex.Replace(input, string.Format("{{{0}}}", key), placeHoldersValues[key]);
+                    input = Regex.Replace(input, string.Format("{{{0}}}", key), placeHoldersValues[key].Replace("$", "$$"));
                 }
             }
 

@@ -1,7 +1,7 @@
 /*
  * Sends email through SMTP with an HTML body, a plain-text copy derived from it, and optionally
  * one attached file. Each call builds a MailMessage, hands it to a newly configured SmtpClient and
- * disposes the message afterwards, so nothing is kept between calls. The attachment's content type
+ * disposes both afterwards, so nothing is kept between calls. The attachment's content type
  * and name come from the file path's extension.
  */
 using System;
@@ -83,21 +83,23 @@ namespace TrueLastLogon.Mail
 
         private static void SendMailMessage(MailMessage message, string smtpHost, int smtpPort, bool enableSSL, bool requiresAuthentication, string username, string password, string domain)
         {
-            SmtpClient client = new SmtpClient();
-            client.Host = smtpHost;
-            client.Port = smtpPort;
-            client.EnableSsl = enableSSL;
-
-            // Credentials are set only when authentication is required; otherwise none are
-            // supplied.
-            if (requiresAuthentication)
+            using (SmtpClient client = new SmtpClient())
             {
-                client.Credentials = new NetworkCredential(username, password, domain);
-            }
+                client.Host = smtpHost;
+                client.Port = smtpPort;
+                client.EnableSsl = enableSSL;
 
-            // Sends synchronously; SmtpException from connection or server errors propagates to
-            // the caller.
-            client.Send(message);
+                // Credentials are set only when authentication is required; otherwise none are
+                // supplied.
+                if (requiresAuthentication)
+                {
+                    client.Credentials = new NetworkCredential(username, password, domain);
+                }
+
+                // Sends synchronously; SmtpException from connection or server errors propagates to
+                // the caller. Disposing the client ends the session with the server.
+                client.Send(message);
+            }
         }
 
         /// <summary>
