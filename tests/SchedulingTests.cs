@@ -122,12 +122,12 @@ namespace TrueLastLogon.Tests
             Assert.Equal(now.AddDays(1), new OnceTrigger { FirstRunDate = now.AddDays(1) }.CalculateNextRunDate());
             Assert.Null(new OnceTrigger { FirstRunDate = past }.CalculateNextRunDate());
 
-            // Daily at 06:00 every day: the first 06:00 still to come.
+            // Daily at 06:00 every day: the first 06:00 still to come; every 0 days: none.
             var daily = DateTime.Today.AddHours(6) > DateTime.Now ? DateTime.Today.AddHours(6) : DateTime.Today.AddDays(1).AddHours(6);
             Assert.Equal(daily, new DailyTrigger { DaysInterval = 1, Time = "06:00:00", FirstRunDate = past }.CalculateNextRunDate());
             Assert.Null(new DailyTrigger { DaysInterval = 0, Time = "06:00:00", FirstRunDate = past }.CalculateNextRunDate());
 
-            // Weekly on Mondays at 09:30: the first Monday after today.
+            // Weekly on Mondays at 09:30: the first Monday after today; on no day: none.
             var monday = DateTime.Today.AddDays(1);
             while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(1);
             Assert.Equal(monday.AddHours(9).AddMinutes(30), new WeeklyTrigger { DaysOfTheWeek = DaysOfTheWeek.Monday, Time = "09:30:00", FirstRunDate = past }.CalculateNextRunDate());
