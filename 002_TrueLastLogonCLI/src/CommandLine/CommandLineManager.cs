@@ -118,7 +118,7 @@ namespace TrueLastLogonCLI.CommandLine
                 else
                     queryInfo.ColumnsIDs = args.ColumnIDs;
                 if (args.Objects == 0)
-                    queryInfo.ObjectClasses = ObjectClass.Users;
+                    queryInfo.ObjectClasses = CommandLineArgs.DefaultObjectClass;
                 else
                     queryInfo.ObjectClasses = args.Objects;
                 queryInfo.DomainName = args.Domain;
@@ -165,8 +165,7 @@ namespace TrueLastLogonCLI.CommandLine
                 var exportSchedule = _schedule as ExportSchedule;
                 if (exportSchedule != null)
                 {
-                    exportInfo = exportSchedule.ExportInfo;
-                    return exportInfo;
+                    return exportSchedule.ExportInfo;
                 }
             }
 
@@ -180,7 +179,7 @@ namespace TrueLastLogonCLI.CommandLine
                     {
                         ConnectionString = args.DBConnectionString,
                         TableName = args.TableName,
-                        TableAction = (args.TableAction == null) ? DBTableAction.DropAndRecreate : args.TableAction.Value
+                        TableAction = (args.TableAction == null) ? CommandLineArgs.DefaultTableAction : args.TableAction.Value
                     };
                     break;
                 case ExportFormat.CSV:
@@ -188,7 +187,7 @@ namespace TrueLastLogonCLI.CommandLine
                     {
                         FilePath = args.FileName,
                         ExportOptions = FileExportOption.SaveToFile,
-                        Encoding = (args.Encoding == null) ? FileEncoding.ASCII : args.Encoding.Value
+                        Encoding = (args.Encoding == null) ? CommandLineArgs.DefaultFileEncoding : args.Encoding.Value
                     };
                     break;
                 case ExportFormat.XLS:
