@@ -12,7 +12,7 @@ using TrueLastLogonCLI.CommandLine;
 
 namespace TrueLastLogonCLI
 {
-    public static class Extension
+    public static class StringExtensions
     {
         public static bool Contains(this String source, String toCheck, StringComparison comp)
         {
@@ -81,20 +81,20 @@ namespace TrueLastLogonCLI
 
         static bool IsOtherArgExist(IEnumerable<string> args)
         {
-            bool isOtherArgExits = false;
+            bool isOtherArgExists = false;
 
             List<string> argsList = args.ToList();
 
             // other arguments are not allowed while creating schedule in windows task scheduler
-            if (argsList.Any(str => str.Contains("/schedule", StringComparison.OrdinalIgnoreCase)))
+            if (argsList.Any(arg => arg.Contains("/schedule", StringComparison.OrdinalIgnoreCase)))
             {
                 if (argsList.Count > 3)
-                    isOtherArgExits = true;
+                    isOtherArgExists = true;
                 else if (argsList.Count == 3)
-                    isOtherArgExits = !argsList.Contains("/log");
+                    isOtherArgExists = !argsList.Contains("/log");
             }
 
-            return isOtherArgExits;
+            return isOtherArgExists;
         }
     }
 }
