@@ -139,11 +139,11 @@ namespace TrueLastLogon
                             schedulerSettings.EmailSettings.EmailRecipients = actionSchedule.EmailRecipients;
 
                             int numObjectsFound, numObjectsManaged, numObjectsFailed;
-                            List<string> failedObjects, notFoundObjects;
+                            List<string> managedObjects, failedObjects;
                             ActionsExecuter.ExecuteActions(actionSchedule.Query, actionSchedule.Actions, columnsSettings,
                                 actionSchedule.SendReport, Settings.Default.ActionsEmailTemplatePath, schedulerSettings.EmailSettings,
-                                replacements, out numObjectsFound, out numObjectsManaged, out failedObjects,
-                                out numObjectsFailed, out notFoundObjects);
+                                replacements, out numObjectsFound, out numObjectsManaged, out managedObjects,
+                                out numObjectsFailed, out failedObjects);
 
                             // The message is chosen from the counts. No objects found gives the
                             // no-objects message; objects found with zero failures reports the
@@ -159,7 +159,7 @@ namespace TrueLastLogon
                                 else
                                 {
                                     message = string.Format(Resources.MessageActionsObjectsFailed, numObjectsManaged,
-                                        numObjectsFailed, string.Join(", ", notFoundObjects.ToArray()));
+                                        numObjectsFailed, string.Join(", ", failedObjects.ToArray()));
                                 }
                             }
                             else
