@@ -65,8 +65,8 @@ namespace TrueLastLogon.Dialogs
             cbDBColumnType.Properties.Items.Add(new DBColumnTypeComboBoxItem(DBColumnType.Boolean));
             cbDBColumnType.SelectedIndex = 0;
 
-            numDBStringSize.Value = 1024;
-            numDBNumberPrecision.Value = 38;
+            numDBStringSize.Value = Column.DEFAULT_STRING_SIZE;
+            numDBNumberPrecision.Value = Column.DEFAULT_NUMBER_PRECISION;
         }
 
         private void SetFormFromColumn(Column column)
