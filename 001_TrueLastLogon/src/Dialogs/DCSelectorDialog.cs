@@ -151,7 +151,7 @@ namespace TrueLastLogon.Dialogs
             object[] credentials = (object[])e.Argument;
             string username = (string)credentials[0];
             string password = (string)credentials[1];
-            e.Result = (object[])ADUtilities.GetDomainsAndDcs(username, password);
+            e.Result = ADUtilities.GetDomainsAndDcs(username, password);
         }
 
         // Called from the GUI thread after the background thread is completed. This method processes
