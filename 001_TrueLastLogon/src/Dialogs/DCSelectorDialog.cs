@@ -171,7 +171,7 @@ namespace TrueLastLogon.Dialogs
             }
             else
             {
-                // Process results. For details of return types, refer to ActiveDirectoryUtilites.cs: 
+                // Process results. For details of return types, refer to ADUtilities.cs: 
                 // GetDomainsAndDcs(Username, Password).
                 object[] args = (object[])e.Result;
                 if (args != null && args.Length > 1)
