@@ -144,8 +144,8 @@ namespace TrueLastLogon.Dialogs
             else
             {
                 _alreadyExpandedNodes.Clear();
-                var listCont = (List<ADContainer>)e.Result;
-                AddContainersToTree(listCont, null);
+                var containers = (List<ADContainer>)e.Result;
+                AddContainersToTree(containers, null);
                 _mustRefresh = false;
             }
             cbShowGroups.Enabled = tvOUs.Enabled = lblSelectedOUs.Enabled = btnCancel.Enabled = true;
@@ -164,15 +164,15 @@ namespace TrueLastLogon.Dialogs
                 Application.DoEvents();
             }
             _lastExpandedNode = e.Node;
-            var ctntParent = (ADContainer)e.Node.Tag;
-            bgWorkerRetrieveChildContainers.RunWorkerAsync(ctntParent);
+            var parentContainer = (ADContainer)e.Node.Tag;
+            bgWorkerRetrieveChildContainers.RunWorkerAsync(parentContainer);
         }
 
         private void bgWorkerRetrieveChildContainers_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            var ctntParent = (ADContainer)e.Argument;
+            var parentContainer = (ADContainer)e.Argument;
             var hasUsername = Username != null && Username.Trim() != String.Empty;
-            e.Result = ADUtilities.GetChildContainers(ctntParent.Path, hasUsername ? Username.Trim() : null, hasUsername ? Password : null, cbShowGroups.Checked);
+            e.Result = ADUtilities.GetChildContainers(parentContainer.Path, hasUsername ? Username.Trim() : null, hasUsername ? Password : null, cbShowGroups.Checked);
         }
 
         private void bgWorkerRetrieveChildContainers_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -185,9 +185,9 @@ namespace TrueLastLogon.Dialogs
             }
             else
             {
-                var listCont = (List<ADContainer>) e.Result;
+                var containers = (List<ADContainer>) e.Result;
                 _lastExpandedNode.Nodes.Clear();
-                foreach (ADContainer c in listCont)
+                foreach (ADContainer c in containers)
                 {
                     AddContainerToTree(c, _lastExpandedNode);
                 }
