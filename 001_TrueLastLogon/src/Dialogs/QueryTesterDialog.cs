@@ -122,9 +122,8 @@ namespace TrueLastLogon.Dialogs
             if (e.UserState is ADRetrievalProgress)
             {
                 var progress = (ADRetrievalProgress)e.UserState;
-                var status = progress.RetrievalStatus;
 
-                switch (status)
+                switch (progress.RetrievalStatus)
                 {
                     case ADRetrievalStatus.RetrievingDomainControllers:
                         lblStatus.Caption = Resources.StatusRetrievingDomainControllers;
@@ -141,10 +140,7 @@ namespace TrueLastLogon.Dialogs
                         // even number.
                         if (progress.ObjectsRetrieved != 0)
                         {
-                            int updated = progress.ObjectsUpdated;
-                            int retrieved = progress.ObjectsRetrieved;
-
-                            progressPercentage = Convert.ToInt32(((decimal)updated / retrieved) * 100);
+                            progressPercentage = Convert.ToInt32(((decimal)progress.ObjectsUpdated / progress.ObjectsRetrieved) * 100);
                         }
 
                         lblStatus.Caption = string.Format(Resources.StatusUpdating, progress.CurrentDC, progress.ObjectsUpdated,
