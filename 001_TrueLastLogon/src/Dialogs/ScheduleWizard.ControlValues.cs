@@ -49,8 +49,8 @@ namespace TrueLastLogon.Dialogs
             if (query.Report != null)
             {
                 foreach (object reportItem in cbReports.Properties.Items.Cast<object>()
-                                                                  .Select(item => new { item, rcbi = item as ReportComboBoxItem })
-                                                                  .Where(c => c.rcbi != null && c.rcbi.ReportType == query.Report.Type)
+                                                                  .Select(item => new { item, comboBoxItem = item as ReportComboBoxItem })
+                                                                  .Where(c => c.comboBoxItem != null && c.comboBoxItem.ReportType == query.Report.Type)
                                                                   .Select(c => c.item))
                 {
                     cbReports.EditValue = reportItem;

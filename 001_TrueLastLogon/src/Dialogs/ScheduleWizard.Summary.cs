@@ -296,7 +296,7 @@ namespace TrueLastLogon.Dialogs
                 {
                     FileExportInfo fileExportInfo = (FileExportInfo)exportSchedule.ExportInfo;
                                         
-                    SummaryExportHelper(sbSummary, fileExportInfo);
+                    AppendFileExportSummary(sbSummary, fileExportInfo);
                 }
                 else if (exportSchedule.ExportInfo is DatabaseExportInfo)
                 {
@@ -370,7 +370,7 @@ namespace TrueLastLogon.Dialogs
                 #region ReportSchedule
                 FileExportInfo fileExportInfo = (FileExportInfo)((ReportSchedule)schedule).ReportInfo;
 
-                SummaryExportHelper(sbSummary, fileExportInfo);
+                AppendFileExportSummary(sbSummary, fileExportInfo);
 
                 #endregion
             }
@@ -379,7 +379,7 @@ namespace TrueLastLogon.Dialogs
             Settings.Default.Save();            
         }
 
-        private static void SummaryExportHelper(StringBuilder sbSummary, FileExportInfo fileExportInfo)
+        private static void AppendFileExportSummary(StringBuilder sbSummary, FileExportInfo fileExportInfo)
         {
             sbSummary.AppendFormat(Resources.ScheduleSummaryExportTo,
                 Resources.FileExportInfoDesc);
