@@ -151,7 +151,7 @@ namespace TrueLastLogon.Dialogs
             object[] credentials = (object[])e.Argument;
             string username = (string)credentials[0];
             string password = (string)credentials[1];
-            e.Result = (object[])ADUtilities.GetDomainsAndDcs(username, password);
+            e.Result = ADUtilities.GetDomainsAndDcs(username, password);
         }
 
         // Called from the GUI thread after the background thread is completed. This method processes
@@ -171,7 +171,7 @@ namespace TrueLastLogon.Dialogs
             }
             else
             {
-                // Process results. For details of return types, refer to ActiveDirectoryUtilites.cs: 
+                // Process results. For details of return types, refer to ADUtilities.cs: 
                 // GetDomainsAndDcs(Username, Password).
                 object[] args = (object[])e.Result;
                 if (args != null && args.Length > 1)
