@@ -14,6 +14,7 @@ using TrueLastLogon.Configuration;
 using TrueLastLogon.Data.Filtering;
 using TrueLastLogon.Exporting;
 using TrueLastLogon.Helpers;
+using TrueLastLogon.Mail;
 using TrueLastLogon.Management;
 using TrueLastLogon.Management.Actions;
 using TrueLastLogon.Properties;
@@ -481,7 +482,7 @@ namespace TrueLastLogon.Dialogs
             EmailSettings emailSettings = (EmailSettings)arguments[2];
 
             NameValueCollection tokens = new NameValueCollection();
-            tokens.Add("SCHEDULE_NAME", schedule.Name);
+            tokens.Add(EmailBodyGenerator.PlaceholderScheduleName, schedule.Name);
 
             if (schedule is ExportSchedule)
             {

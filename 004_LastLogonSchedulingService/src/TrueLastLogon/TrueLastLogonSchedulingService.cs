@@ -15,6 +15,7 @@ using System.Timers;
 using TrueLastLogon.Configuration;
 using TrueLastLogon.Exporting;
 using TrueLastLogon.Helpers;
+using TrueLastLogon.Mail;
 using TrueLastLogon.Management;
 using TrueLastLogon.Properties;
 using TrueLastLogon.Reporting;
@@ -119,7 +120,7 @@ namespace TrueLastLogon
                         // SCHEDULE_NAME is handed to the runner together with the email template
                         // path.
                         var replacements = new NameValueCollection();
-                        replacements.Add("SCHEDULE_NAME", schedule.Name);
+                        replacements.Add(EmailBodyGenerator.PlaceholderScheduleName, schedule.Name);
                         string message = null;
                         if (schedule is ExportSchedule)
                         {
