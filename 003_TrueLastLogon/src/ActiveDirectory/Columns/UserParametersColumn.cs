@@ -63,70 +63,70 @@ namespace TrueLastLogon.ActiveDirectory.Columns
                     value = userParameters.CtxCallbackNumber;
                     break;
                 case UserParametersProperty.fInheritInitialProgram:
-                    value = Convert.ToBoolean(((uint)0x10000000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITINITIALPROGRAM & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritCallback:
-                    value = Convert.ToBoolean(((uint)0x08000000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITCALLBACK & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritCallbackNumber:
-                    value = Convert.ToBoolean(((uint)0x04000000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITCALLBACKNUMBER & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritShadow:
-                    value = Convert.ToBoolean(((uint)0x02000000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITSHADOW & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritMaxSessionTime:
-                    value = Convert.ToBoolean(((uint)0x01000000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITMAXSESSIONTIME & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritMaxDisconnectionTime:
-                    value = Convert.ToBoolean(((uint)0x00800000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITMAXDISCONNECTIONTIME & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritMaxIdleTime:
-                    value = Convert.ToBoolean(((uint)0x00400000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITMAXIDLETIME & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritAutoClient:
-                    value = Convert.ToBoolean(((uint)0x00200000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITAUTOCLIENT & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fInheritSecurity:
-                    value = Convert.ToBoolean(((uint)0x00100000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_INHERITSECURITY & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fPromptForPassword:
-                    value = Convert.ToBoolean(((uint)0x00080000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_PROMPTFORPASSWORD & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fResetBroken:
-                    value = Convert.ToBoolean(((uint)0x00040000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_RESETBROKEN & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fReconnectSame:
-                    value = Convert.ToBoolean(((uint)0x00020000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_RECONNECTSAME & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fLogonDisabled:
-                    value = Convert.ToBoolean(((uint)0x00010000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_LOGONDISABLED & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fAutoClientDrives:
-                    value = Convert.ToBoolean(((uint)0x00008000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_AUTOCLIENTDRIVES & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fAutoClientLpts:
-                    value = Convert.ToBoolean(((uint)0x00004000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_AUTOCLIENTLPTS & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fForceClientLptDef:
-                    value = Convert.ToBoolean(((uint)0x00002000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_FORCECLIENTLPTDEF & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fDisableEncryption:
-                    value = Convert.ToBoolean(((uint)0x00001000 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_DISABLEENCRYPTION & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fHomeDirectoryMapRoot:
-                    value = Convert.ToBoolean(((uint)0x00000800 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_HOMEDIRECTORYMAPROOT & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fUseDefaultGina:
-                    value = Convert.ToBoolean(((uint)0x00000400 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_USEDEFAULTGINA & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fDisableCpm:
-                    value = Convert.ToBoolean(((uint)0x00000200 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_DISABLECPM & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fDisableCdm:
-                    value = Convert.ToBoolean(((uint)0x00000100 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_DISABLECDM & userParameters.CtxCfgFlags1)).ToString();
                     break;
                 case UserParametersProperty.fDisableCcm:
-                    value = Convert.ToBoolean(((uint)0x00000080 & userParameters.CtxCfgFlags1)).ToString();
+                    value = Convert.ToBoolean(((uint)CtxCfgFlags1Masks.F1MSK_DISABLECCM & userParameters.CtxCfgFlags1)).ToString();
                     break;
             }
 
