@@ -1439,9 +1439,9 @@ namespace TrueLastLogon.ActiveDirectory
         {
             Dictionary<string, string> dcsWithStatus = null;
             List<string> domains = new List<string>();
-            var dcDomainDict = new Dictionary<string, string>();
-            var domainDisabledDict = new Hashtable();
-            var domainDCDict = new Hashtable();
+            var dcHostNames = new Dictionary<string, string>();
+            var dcsWithDomain = new Hashtable();
+            var domainStatus = new Hashtable();
             if (String.IsNullOrEmpty(username))
             {
                 username = null;
@@ -1473,17 +1473,17 @@ namespace TrueLastLogon.ActiveDirectory
                     // throw, and the outer catch would end the scan with what was gathered so far.
                     if (dcsWithStatus != null)
                     {
-                        domainDCDict.Add(domain.Name, true);
+                        domainStatus.Add(domain.Name, true);
                         foreach (KeyValuePair<string, string> currKV in dcsWithStatus)
                         {
-                            dcDomainDict.Add(currKV.Key, currKV.Value);
-                            domainDisabledDict.Add(currKV.Value, domain.Name);
+                            dcHostNames.Add(currKV.Key, currKV.Value);
+                            dcsWithDomain.Add(currKV.Value, domain.Name);
                         }
                         dcsWithStatus = null;
                     }
                     else
                     {
-                        domainDCDict.Add(domain.Name, false);
+                        domainStatus.Add(domain.Name, false);
                         // Denotes a failed getting of the DC. There could be errors with this domain
                     }
                 }
@@ -1493,7 +1493,7 @@ namespace TrueLastLogon.ActiveDirectory
                 Logger.Write(ex);
             }
             // On a forest-level failure the partly filled collections are still returned.
-            return new object[] { domains, dcDomainDict, domainDisabledDict, domainDCDict };
+            return new object[] { domains, dcHostNames, dcsWithDomain, domainStatus };
         }
 
         /// <summary>
