@@ -2000,16 +2000,16 @@ namespace TrueLastLogon.ActiveDirectory
                                                 });
                 using (SearchResultCollection results = searcher.FindAll())
                 {
-                    foreach (SearchResult result1 in results)
+                    foreach (SearchResult searchResult in results)
                     {
-                        string dcName = Convert.ToString(result1.Properties["dNSHostName"][0]);
-                        string dcStatus = Convert.ToString(result1.Properties["primaryGroupID"][0]);
+                        string dcName = Convert.ToString(searchResult.Properties["dNSHostName"][0]);
+                        string dcStatus = Convert.ToString(searchResult.Properties["primaryGroupID"][0]);
                         string hostName = dcName;
-                        int isRODC;
+                        int primaryGroupId;
                         // A primaryGroupID that does not parse leaves the name unmarked.
-                        if (int.TryParse(dcStatus, out isRODC))
+                        if (int.TryParse(dcStatus, out primaryGroupId))
                         {
-                            dcName = string.Format(isRODC == 521 ? "{0} (Read only)" : "{0}", dcName);
+                            dcName = string.Format(primaryGroupId == 521 ? "{0} (Read only)" : "{0}", dcName);
                         }
                         // Two DCs with the same display name would make Add throw; GetDomainsAndDcs
                         // logs that as a failed domain.
