@@ -1003,7 +1003,7 @@ namespace TrueLastLogon.ActiveDirectory
                 {
                     // Tracks whether any OU on this DC returned the object; it decides deletion
                     // below.
-                    bool searchedInThisDC = false;
+                    bool foundInThisDC = false;
                     foreach (string currOU in OUs)
                     {
                         if (currOU == null || currOU.Trim() == String.Empty) continue;
@@ -1020,7 +1020,7 @@ namespace TrueLastLogon.ActiveDirectory
                                 SearchResult result = searcher.FindOne();
                                 if (result != null)
                                 {
-                                    searchedInThisDC = true;
+                                    foundInThisDC = true;
                                     if (propertiesToLoad.Contains("msDS-User-Account-Control-Computed"))
                                         result.GetDirectoryEntry().RefreshCache(new string[] { "msDS-User-Account-Control-Computed" });
 
@@ -1043,7 +1043,7 @@ namespace TrueLastLogon.ActiveDirectory
                     }
                     // Deletion happens only when the first DC that answers has no match in any OU;
                     // a DC that misses the object after another one found it changes nothing.
-                    if (!searchedInThisDC && !fullColumnsRetrieved)// Data row to be updated could not be found in the current domain controller
+                    if (!foundInThisDC && !fullColumnsRetrieved)// Data row to be updated could not be found in the current domain controller
                     {
                         dataRow.Delete();
                         break;
