@@ -474,10 +474,10 @@ namespace TrueLastLogon.ActiveDirectory
             // LastLogonTimeStamp Column
             {
                 // Read from the first DC only, since it is not marked NonReplicated.
-                FileTimeColumn lastLogonColumn = new FileTimeColumn();
-                allColumns.Add(lastLogonColumn);
-                lastLogonColumn.ID = lastLogonColumn.HeaderText = LastLogonTimestampColumnName;
-                lastLogonColumn.LDAPProperty = "lastLogonTimestamp";
+                FileTimeColumn lastLogonTimestampColumn = new FileTimeColumn();
+                allColumns.Add(lastLogonTimestampColumn);
+                lastLogonTimestampColumn.ID = lastLogonTimestampColumn.HeaderText = LastLogonTimestampColumnName;
+                lastLogonTimestampColumn.LDAPProperty = "lastLogonTimestamp";
             }
 
             // LogonCount Column
@@ -532,11 +532,11 @@ namespace TrueLastLogon.ActiveDirectory
             // Account Active
             {
                 // Tests the same bit that DisableObject and EnableObject change.
-                FlagColumn accountEnabeledColumn = new FlagColumn();
-                allColumns.Add(accountEnabeledColumn);
-                accountEnabeledColumn.ID = accountEnabeledColumn.HeaderText = DisabledColumnName;
-                accountEnabeledColumn.LDAPProperty = "userAccountControl";
-                accountEnabeledColumn.Mask = UfAccountdisable;
+                FlagColumn disabledColumn = new FlagColumn();
+                allColumns.Add(disabledColumn);
+                disabledColumn.ID = disabledColumn.HeaderText = DisabledColumnName;
+                disabledColumn.LDAPProperty = "userAccountControl";
+                disabledColumn.Mask = UfAccountdisable;
             }
 
             return allColumns;
