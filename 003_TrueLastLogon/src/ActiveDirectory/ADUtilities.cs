@@ -1419,12 +1419,12 @@ namespace TrueLastLogon.ActiveDirectory
             {
                 dcs.Add(currDC.Name);
             }
-            DomainController pdc = DomainController.FindOne(context);
-            int pdcIndex = dcs.IndexOf(pdc.Name);
-            if (pdcIndex != -1)
+            DomainController locatedDC = DomainController.FindOne(context);
+            int locatedDCIndex = dcs.IndexOf(locatedDC.Name);
+            if (locatedDCIndex != -1)
             {
-                dcs.RemoveAt(pdcIndex);
-                dcs.Insert(0, pdc.Name);// Put this DC first so the import process works on it first
+                dcs.RemoveAt(locatedDCIndex);
+                dcs.Insert(0, locatedDC.Name);// Put this DC first so the import process works on it first
             }
             return dcs;
         }
