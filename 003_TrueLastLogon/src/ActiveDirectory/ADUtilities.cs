@@ -823,16 +823,15 @@ namespace TrueLastLogon.ActiveDirectory
                     if (column.DataType == typeof(DateTime))
                     {
                         loginTime = (DateTime)val;
-                        DateTime? columnTime = loginTime;
                         if (dr[column.ID] != DBNull.Value)
                         {
                             DateTime existingTime = (DateTime)dr[column.ID];
-                            if ((columnTime > existingTime))
-                                dr[column.ID] = columnTime;
+                            if ((loginTime > existingTime))
+                                dr[column.ID] = loginTime;
                         }
                         else
                         {
-                            dr[column.ID] = columnTime;
+                            dr[column.ID] = loginTime;
                         }
                     }
                     else if (column.DataType == typeof(int))
