@@ -66,11 +66,11 @@ namespace TrueLastLogon.Data.Filtering
                     if (policy.MaximumPasswordAge != null)
                     {
                         // compute the pwdLastSet to maxPwdAge date and get the latest usable (non-expired) date
-                        DateTime pwdLastSet = DateTime.Now.AddDays(nDays);
-                        DateTime maxPwdAge = pwdLastSet.Subtract(policy.MaximumPasswordAge.Value);
+                        DateTime expiryLimit = DateTime.Now.AddDays(nDays);
+                        DateTime pwdLastSetLimit = expiryLimit.Subtract(policy.MaximumPasswordAge.Value);
 
                         // build the filter string
-                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False AND [{1}] < #{2}#", "$PasswordNeverExpires", "$pwdLastSet", maxPwdAge);
+                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False AND [{1}] < #{2}#", "$PasswordNeverExpires", "$pwdLastSet", pwdLastSetLimit);
                     }
                     else
                     {
@@ -94,11 +94,11 @@ namespace TrueLastLogon.Data.Filtering
                     if (policy2.MaximumPasswordAge != null)
                     {
                         // compute the pwdLastSet to maxPwdAge date and get the latest usable (non-expired) date
-                        DateTime pwdLastSet2 = DateTime.Now.AddDays(nDays2);
-                        DateTime maxPwdAge2 = pwdLastSet2.Subtract(policy2.MaximumPasswordAge.Value);
+                        DateTime expiryLimit2 = DateTime.Now.AddDays(nDays2);
+                        DateTime pwdLastSetLimit2 = expiryLimit2.Subtract(policy2.MaximumPasswordAge.Value);
 
                         // build the filter string
-                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True OR [{1}] > #{2}#", "$PasswordNeverExpires", "$pwdLastSet", maxPwdAge2);
+                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True OR [{1}] > #{2}#", "$PasswordNeverExpires", "$pwdLastSet", pwdLastSetLimit2);
                     }
                     else
                     {
