@@ -29,7 +29,7 @@ namespace TrueLastLogon.Data.Filtering
                     DateTime lastLogonThreshold = DateTime.Now.AddDays(-days);
 
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "([{0}] < #{2}#) AND ([{1}] < #{2}#)", "$lastLogon", "$lastLogonTimestamp", lastLogonThreshold);
+                    filterString = string.Format(CultureInfo.InvariantCulture, "([{0}] < #{2}#) AND ([{1}] < #{2}#)", ADUtilities.LastLogonColumnName, ADUtilities.LastLogonTimestampColumnName, lastLogonThreshold);
                     break;
 
                 case QuickFilterType.LoggedOnInXDays:
@@ -44,11 +44,11 @@ namespace TrueLastLogon.Data.Filtering
                     lastLogonThreshold = DateTime.Now.AddDays(-days);
 
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "([{0}] IS NOT NULL AND [{0}] >= #{2}#) OR ([{1}] IS NOT NULL AND [{1}] >= #{2}#)", "$lastLogon", "$lastLogonTimestamp", lastLogonThreshold);
+                    filterString = string.Format(CultureInfo.InvariantCulture, "([{0}] IS NOT NULL AND [{0}] >= #{2}#) OR ([{1}] IS NOT NULL AND [{1}] >= #{2}#)", ADUtilities.LastLogonColumnName, ADUtilities.LastLogonTimestampColumnName, lastLogonThreshold);
                     break;
 
                 case QuickFilterType.NeverLoggedOn:
-                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] IS NULL AND [{1}] IS NULL AND [{2}] = 0", "$lastLogon", "$lastLogonTimestamp", "$logonCount");
+                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] IS NULL AND [{1}] IS NULL AND [{2}] = 0", ADUtilities.LastLogonColumnName, ADUtilities.LastLogonTimestampColumnName, ADUtilities.LogonCountColumnName);
                     break;
 
                 case QuickFilterType.PasswordExpiresInLessThanXDays:
@@ -70,7 +70,7 @@ namespace TrueLastLogon.Data.Filtering
                         DateTime pwdLastSetLimit = expiryLimit.Subtract(policy.MaximumPasswordAge.Value);
 
                         // build the filter string
-                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False AND [{1}] < #{2}#", "$PasswordNeverExpires", "$pwdLastSet", pwdLastSetLimit);
+                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False AND [{1}] < #{2}#", ADUtilities.PasswordNeverExpiresColumnName, ADUtilities.PasswordLastSetColumnName, pwdLastSetLimit);
                     }
                     else
                     {
@@ -98,7 +98,7 @@ namespace TrueLastLogon.Data.Filtering
                         DateTime pwdLastSetLimit2 = expiryLimit2.Subtract(policy2.MaximumPasswordAge.Value);
 
                         // build the filter string
-                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True OR [{1}] > #{2}#", "$PasswordNeverExpires", "$pwdLastSet", pwdLastSetLimit2);
+                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True OR [{1}] > #{2}#", ADUtilities.PasswordNeverExpiresColumnName, ADUtilities.PasswordLastSetColumnName, pwdLastSetLimit2);
                     }
                     else
                     {
@@ -119,32 +119,32 @@ namespace TrueLastLogon.Data.Filtering
                     DateTime targetDate = DateTime.Now.AddDays(nDays3);
 
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] IS NOT NULL AND [{0}] > #{1}# AND [{0}] < #{2}#", "$accountExpires", DateTime.Now, targetDate);
+                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] IS NOT NULL AND [{0}] > #{1}# AND [{0}] < #{2}#", ADUtilities.AccountExpiresColumnName, DateTime.Now, targetDate);
                     break;
 
                 case QuickFilterType.AccountExpired:
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] IS NOT NULL AND [{0}] < #{1}#", "$accountExpires", DateTime.Now);
+                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] IS NOT NULL AND [{0}] < #{1}#", ADUtilities.AccountExpiresColumnName, DateTime.Now);
                     break;
 
                 case QuickFilterType.LockedAccount:
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True", "$Lockout");
+                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True", ADUtilities.LockoutColumnName);
                     break;
 
                 case QuickFilterType.UnlockedAccount:
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False", "$Lockout");
+                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False", ADUtilities.LockoutColumnName);
                     break;
 
                 case QuickFilterType.DisabledAccount:
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True", "$Disabled");
+                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True", ADUtilities.DisabledColumnName);
                     break;
 
                 case QuickFilterType.EnabledAccount:
                     // build the filter string
-                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False", "$Disabled");
+                    filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = False", ADUtilities.DisabledColumnName);
                     break;
 
                 case QuickFilterType.NonExpiringPassword:
@@ -152,7 +152,7 @@ namespace TrueLastLogon.Data.Filtering
                     if (ADUtilities.GetAccountPolicy(domainName, username, password).MaximumPasswordAge != null)
                     {
                         // build the filter string
-                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True", "$PasswordNeverExpires");
+                        filterString = string.Format(CultureInfo.InvariantCulture, "[{0}] = True", ADUtilities.PasswordNeverExpiresColumnName);
                     }
                     else
                     {
