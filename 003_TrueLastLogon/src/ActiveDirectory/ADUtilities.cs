@@ -1515,13 +1515,13 @@ namespace TrueLastLogon.ActiveDirectory
             }
             using (ActiveDirectorySchema schema = ActiveDirectorySchema.GetSchema(context))
             {
-                GetClassProperties(schema, "user", ldapProperties);
-                GetClassProperties(schema, "computer", ldapProperties);
+                AddClassProperties(schema, "user", ldapProperties);
+                AddClassProperties(schema, "computer", ldapProperties);
             }
             return ldapProperties;
         }
 
-        private static void GetClassProperties(ActiveDirectorySchema schema, string classLDAPDisplayName, ICollection<string> properties)
+        private static void AddClassProperties(ActiveDirectorySchema schema, string classLDAPDisplayName, ICollection<string> properties)
         {
             foreach (ActiveDirectorySchemaProperty currProperty in schema.FindClass(classLDAPDisplayName).GetAllProperties())
             {
