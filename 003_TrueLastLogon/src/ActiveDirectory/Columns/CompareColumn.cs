@@ -26,7 +26,7 @@ namespace TrueLastLogon.ActiveDirectory.Columns
             Boolean value = false;
             Object result = ldapProperty[0];
             if (result is String)
-                value = ((String)result == Convert.ToString(this.CompareTo));
+                value = ((String)result == this.CompareTo);
             else if (result is Int16)
                 value = ((Int16)result == Convert.ToInt16(this.CompareTo));
             else if (result is Int32)
