@@ -474,10 +474,10 @@ namespace TrueLastLogon.ActiveDirectory
             // LastLogonTimeStamp Column
             {
                 // Read from the first DC only, since it is not marked NonReplicated.
-                FileTimeColumn lastLogonColumn = new FileTimeColumn();
-                allColumns.Add(lastLogonColumn);
-                lastLogonColumn.ID = lastLogonColumn.HeaderText = LastLogonTimestampColumnName;
-                lastLogonColumn.LDAPProperty = "lastLogonTimestamp";
+                FileTimeColumn lastLogonTimestampColumn = new FileTimeColumn();
+                allColumns.Add(lastLogonTimestampColumn);
+                lastLogonTimestampColumn.ID = lastLogonTimestampColumn.HeaderText = LastLogonTimestampColumnName;
+                lastLogonTimestampColumn.LDAPProperty = "lastLogonTimestamp";
             }
 
             // LogonCount Column
@@ -532,11 +532,11 @@ namespace TrueLastLogon.ActiveDirectory
             // Account Active
             {
                 // Tests the same bit that DisableObject and EnableObject change.
-                FlagColumn accountEnabeledColumn = new FlagColumn();
-                allColumns.Add(accountEnabeledColumn);
-                accountEnabeledColumn.ID = accountEnabeledColumn.HeaderText = DisabledColumnName;
-                accountEnabeledColumn.LDAPProperty = "userAccountControl";
-                accountEnabeledColumn.Mask = UfAccountdisable;
+                FlagColumn disabledColumn = new FlagColumn();
+                allColumns.Add(disabledColumn);
+                disabledColumn.ID = disabledColumn.HeaderText = DisabledColumnName;
+                disabledColumn.LDAPProperty = "userAccountControl";
+                disabledColumn.Mask = UfAccountdisable;
             }
 
             return allColumns;
@@ -823,16 +823,15 @@ namespace TrueLastLogon.ActiveDirectory
                     if (column.DataType == typeof(DateTime))
                     {
                         loginTime = (DateTime)val;
-                        DateTime? columnTime = loginTime;
                         if (dr[column.ID] != DBNull.Value)
                         {
                             DateTime existingTime = (DateTime)dr[column.ID];
-                            if ((columnTime > existingTime))
-                                dr[column.ID] = columnTime;
+                            if ((loginTime > existingTime))
+                                dr[column.ID] = loginTime;
                         }
                         else
                         {
-                            dr[column.ID] = columnTime;
+                            dr[column.ID] = loginTime;
                         }
                     }
                     else if (column.DataType == typeof(int))
@@ -1003,7 +1002,7 @@ namespace TrueLastLogon.ActiveDirectory
                 {
                     // Tracks whether any OU on this DC returned the object; it decides deletion
                     // below.
-                    bool searchedInThisDC = false;
+                    bool foundInThisDC = false;
                     foreach (string currOU in OUs)
                     {
                         if (currOU == null || currOU.Trim() == String.Empty) continue;
@@ -1020,7 +1019,7 @@ namespace TrueLastLogon.ActiveDirectory
                                 SearchResult result = searcher.FindOne();
                                 if (result != null)
                                 {
-                                    searchedInThisDC = true;
+                                    foundInThisDC = true;
                                     if (propertiesToLoad.Contains("msDS-User-Account-Control-Computed"))
                                         result.GetDirectoryEntry().RefreshCache(new string[] { "msDS-User-Account-Control-Computed" });
 
@@ -1043,7 +1042,7 @@ namespace TrueLastLogon.ActiveDirectory
                     }
                     // Deletion happens only when the first DC that answers has no match in any OU;
                     // a DC that misses the object after another one found it changes nothing.
-                    if (!searchedInThisDC && !fullColumnsRetrieved)// Data row to be updated could not be found in the current domain controller
+                    if (!foundInThisDC && !fullColumnsRetrieved)// Data row to be updated could not be found in the current domain controller
                     {
                         dataRow.Delete();
                         break;
@@ -1419,12 +1418,12 @@ namespace TrueLastLogon.ActiveDirectory
             {
                 dcs.Add(currDC.Name);
             }
-            DomainController pdc = DomainController.FindOne(context);
-            int pdcIndex = dcs.IndexOf(pdc.Name);
-            if (pdcIndex != -1)
+            DomainController locatedDC = DomainController.FindOne(context);
+            int locatedDCIndex = dcs.IndexOf(locatedDC.Name);
+            if (locatedDCIndex != -1)
             {
-                dcs.RemoveAt(pdcIndex);
-                dcs.Insert(0, pdc.Name);// Put this DC first so the import process works on it first
+                dcs.RemoveAt(locatedDCIndex);
+                dcs.Insert(0, locatedDC.Name);// Put this DC first so the import process works on it first
             }
             return dcs;
         }
@@ -1439,9 +1438,9 @@ namespace TrueLastLogon.ActiveDirectory
         {
             Dictionary<string, string> dcsWithStatus = null;
             List<string> domains = new List<string>();
-            var dcDomainDict = new Dictionary<string, string>();
-            var domainDisabledDict = new Hashtable();
-            var domainDCDict = new Hashtable();
+            var dcHostNames = new Dictionary<string, string>();
+            var dcsWithDomain = new Hashtable();
+            var domainStatus = new Hashtable();
             if (String.IsNullOrEmpty(username))
             {
                 username = null;
@@ -1473,17 +1472,17 @@ namespace TrueLastLogon.ActiveDirectory
                     // throw, and the outer catch would end the scan with what was gathered so far.
                     if (dcsWithStatus != null)
                     {
-                        domainDCDict.Add(domain.Name, true);
+                        domainStatus.Add(domain.Name, true);
                         foreach (KeyValuePair<string, string> currKV in dcsWithStatus)
                         {
-                            dcDomainDict.Add(currKV.Key, currKV.Value);
-                            domainDisabledDict.Add(currKV.Value, domain.Name);
+                            dcHostNames.Add(currKV.Key, currKV.Value);
+                            dcsWithDomain.Add(currKV.Value, domain.Name);
                         }
                         dcsWithStatus = null;
                     }
                     else
                     {
-                        domainDCDict.Add(domain.Name, false);
+                        domainStatus.Add(domain.Name, false);
                         // Denotes a failed getting of the DC. There could be errors with this domain
                     }
                 }
@@ -1493,7 +1492,7 @@ namespace TrueLastLogon.ActiveDirectory
                 Logger.Write(ex);
             }
             // On a forest-level failure the partly filled collections are still returned.
-            return new object[] { domains, dcDomainDict, domainDisabledDict, domainDCDict };
+            return new object[] { domains, dcHostNames, dcsWithDomain, domainStatus };
         }
 
         /// <summary>
@@ -1516,13 +1515,13 @@ namespace TrueLastLogon.ActiveDirectory
             }
             using (ActiveDirectorySchema schema = ActiveDirectorySchema.GetSchema(context))
             {
-                GetClassProperties(schema, "user", ldapProperties);
-                GetClassProperties(schema, "computer", ldapProperties);
+                AddClassProperties(schema, "user", ldapProperties);
+                AddClassProperties(schema, "computer", ldapProperties);
             }
             return ldapProperties;
         }
 
-        private static void GetClassProperties(ActiveDirectorySchema schema, string classLDAPDisplayName, ICollection<string> properties)
+        private static void AddClassProperties(ActiveDirectorySchema schema, string classLDAPDisplayName, ICollection<string> properties)
         {
             foreach (ActiveDirectorySchemaProperty currProperty in schema.FindClass(classLDAPDisplayName).GetAllProperties())
             {
@@ -2000,16 +1999,16 @@ namespace TrueLastLogon.ActiveDirectory
                                                 });
                 using (SearchResultCollection results = searcher.FindAll())
                 {
-                    foreach (SearchResult result1 in results)
+                    foreach (SearchResult searchResult in results)
                     {
-                        string dcName = Convert.ToString(result1.Properties["dNSHostName"][0]);
-                        string dcStatus = Convert.ToString(result1.Properties["primaryGroupID"][0]);
+                        string dcName = Convert.ToString(searchResult.Properties["dNSHostName"][0]);
+                        string dcStatus = Convert.ToString(searchResult.Properties["primaryGroupID"][0]);
                         string hostName = dcName;
-                        int isRODC;
+                        int primaryGroupId;
                         // A primaryGroupID that does not parse leaves the name unmarked.
-                        if (int.TryParse(dcStatus, out isRODC))
+                        if (int.TryParse(dcStatus, out primaryGroupId))
                         {
-                            dcName = string.Format(isRODC == 521 ? "{0} (Read only)" : "{0}", dcName);
+                            dcName = string.Format(primaryGroupId == 521 ? "{0} (Read only)" : "{0}", dcName);
                         }
                         // Two DCs with the same display name would make Add throw; GetDomainsAndDcs
                         // logs that as a failed domain.
