@@ -241,7 +241,7 @@ namespace TrueLastLogon.ActiveDirectory
                         ADUtilities.PopulateTableByObjects(table, dc, OUs, username, password, objectClass, allColumns, clientTimeout, progress, worker, e);
                         // Set only after PopulateTableByObjects returns without throwing; from
                         // here on each DC runs the cheaper update path.
-                        fullColumnsRetrieved = true; ;
+                        fullColumnsRetrieved = true;
                     }
                     else
                     {
@@ -1984,7 +1984,7 @@ namespace TrueLastLogon.ActiveDirectory
                 password = null;
             }
             // Binds to the domain by DN without naming a server, so any reachable DC answers.
-            var entry = new DirectoryEntry(string.Format("LDAP://{0}", GetDomainDNFromName(domainName)), username, password);
+            var entry = new DirectoryEntry(string.Format("{0}{1}", LDAPPathRoot, GetDomainDNFromName(domainName)), username, password);
             using (entry)
             using (DirectorySearcher searcher = new DirectorySearcher(entry))
             {
