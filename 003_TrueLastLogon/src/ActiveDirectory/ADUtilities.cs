@@ -529,7 +529,7 @@ namespace TrueLastLogon.ActiveDirectory
                 lockoutColumn.Mask = 0x0010;
             }
 
-            // Account Active
+            // Disabled
             {
                 // Tests the same bit that DisableObject and EnableObject change.
                 FlagColumn disabledColumn = new FlagColumn();

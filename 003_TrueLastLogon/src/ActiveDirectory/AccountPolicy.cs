@@ -3,7 +3,7 @@ using System;
 namespace TrueLastLogon.ActiveDirectory
 {
     /// <summary>
-    /// Represents Active Directory domin account policy.
+    /// Represents Active Directory domain account policy.
     /// </summary>
     public class AccountPolicy
     {

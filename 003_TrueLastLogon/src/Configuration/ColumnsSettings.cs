@@ -18,9 +18,9 @@ namespace TrueLastLogon.Configuration
         public List<Column> Columns { get; set; }
 
         /// <summary>
-        /// Gets the columns definition.
+        /// Gets or sets the preset column lists.
         /// </summary>
-        /// <value>The columns definition.</value>
+        /// <value>The preset column lists.</value>
         public List<PresetColumnList> PresetColumnLists { get; set; }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace TrueLastLogon.Configuration
         }
 
         /// <summary>
-        /// Saves contesx to the specified file.
+        /// Saves contents to the specified file.
         /// </summary>
         /// <param name="fileName">Name of the file.</param>
         public void Save(string fileName)

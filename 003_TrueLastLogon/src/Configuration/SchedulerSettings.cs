@@ -52,7 +52,7 @@ namespace TrueLastLogon.Configuration
         }
 
         /// <summary>
-        /// Saves contesx to the specified file.
+        /// Saves contents to the specified file.
         /// </summary>
         /// <param name="fileName">Name of the file.</param>
         public void Save(string fileName)
