@@ -24,8 +24,8 @@ namespace TrueLastLogon.Management
             List<Column> columns = columnsSettings.GetColumnsByIDs(queryInfo.ColumnsIDs);
 
             List<DCRetrievalError> DCRetrievalErrors;
-            List<string> uniquePropertyNames;
-            DataView table = new DataView(ADUtilities.RetrieveData(queryInfo.DomainName, queryInfo.DCs, queryInfo.OUs, queryInfo.Username, queryInfo.Password, queryInfo.ObjectClasses, columns, queryInfo.ClientTimeout, out uniquePropertyNames, out DCRetrievalErrors));
+            List<string> successfulDCs;
+            DataView table = new DataView(ADUtilities.RetrieveData(queryInfo.DomainName, queryInfo.DCs, queryInfo.OUs, queryInfo.Username, queryInfo.Password, queryInfo.ObjectClasses, columns, queryInfo.ClientTimeout, out successfulDCs, out DCRetrievalErrors));
 
             string dataFilterExpression = DataFilterParser.GetDataViewFilterExpression(queryInfo.DataFilter);
 
@@ -51,7 +51,7 @@ namespace TrueLastLogon.Management
                 rows[i] = table[i].Row;
             }
 
-            string dc = uniquePropertyNames[0];
+            string dc = successfulDCs[0];
 
             objectsCount = rows.Length;
             succeededCount = failedCount = 0;
