@@ -58,7 +58,7 @@ namespace TrueLastLogon.Exporting
             List<Column> columns = columnsSettings.GetColumnsByIDs(queryInfo.ColumnsIDs);
 
             List<DCRetrievalError> dcRetrievalErrors;
-            List<string> notFoundAdObjectClasses;
+            List<string> successfulDCs;
             DataView dvData = new DataView(ADUtilities.RetrieveData(
                 queryInfo.DomainName,
                 queryInfo.DCs,
@@ -68,7 +68,7 @@ namespace TrueLastLogon.Exporting
                 queryInfo.ObjectClasses,
                 columns,
                 queryInfo.ClientTimeout,
-                out notFoundAdObjectClasses, 
+                out successfulDCs, 
                 out dcRetrievalErrors
             ));
 
