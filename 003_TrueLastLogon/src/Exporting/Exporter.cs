@@ -115,8 +115,8 @@ namespace TrueLastLogon.Exporting
             {
                 DatabaseExportInfo databaseExportInfo = (DatabaseExportInfo)exportInfo;
 
-                bool isTableCreated;
-                DBUtilities.ExportToDatabase(databaseExportInfo.ConnectionString, databaseExportInfo.TableName, databaseExportInfo.TableAction, columns, dvData, out isTableCreated);
+                bool tableTruncated;
+                DBUtilities.ExportToDatabase(databaseExportInfo.ConnectionString, databaseExportInfo.TableName, databaseExportInfo.TableAction, columns, dvData, out tableTruncated);
             }
             else if (exportInfo is FileExportInfo)
             {
