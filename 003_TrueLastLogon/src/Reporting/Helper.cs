@@ -26,10 +26,10 @@ namespace TrueLastLogon.Reporting
         /// </summary>
         public static string CustomizeFilter(string filter, ReportType reportType)
         {
-            // The week starts on Sunday. The variable monday holds the most recent Sunday at
-            // midnight, and sunday holds the Saturday six days later, also at midnight.
-            var monday = DateTime.Now.StartOfWeek(DayOfWeek.Sunday);
-            var sunday = monday.EndOfWeek();
+            // The week starts on Sunday. The variable weekStart holds the most recent Sunday at
+            // midnight, and weekEnd holds the Saturday six days later, also at midnight.
+            var weekStart = DateTime.Now.StartOfWeek(DayOfWeek.Sunday);
+            var weekEnd = weekStart.EndOfWeek();
             var firstDayOfMonth = DateTime.Now.FirstDayOfMonth();
             // On 15 March, firstDayOfMonth is 1 March at midnight and lastDayOfMonth is 31 March.
             var lastDayOfMonth = DateTime.Today.LastDayOfMonth();
@@ -46,8 +46,8 @@ namespace TrueLastLogon.Reporting
                     break;
                 case ReportType.UsersCreatedThisWeek:
                 case ReportType.ComputersCreatedThisWeek:
-                    filter = filter.Replace("WeekFirstDay", ConvertToLdapDate(monday, DayType.FirstDayOfWeek));
-                    filter = filter.Replace("WeekLastDay", ConvertToLdapDate(sunday, DayType.LastDayOfWeek));
+                    filter = filter.Replace("WeekFirstDay", ConvertToLdapDate(weekStart, DayType.FirstDayOfWeek));
+                    filter = filter.Replace("WeekLastDay", ConvertToLdapDate(weekEnd, DayType.LastDayOfWeek));
                     break;
                 case ReportType.UsersCreatedThisMonth:
                 case ReportType.ComputersCreatedThisMonth:
@@ -68,8 +68,8 @@ namespace TrueLastLogon.Reporting
                 case ReportType.UsersExpiredThisWeek:
                 case ReportType.UsersPassChangedThisWeek:
                     // Saturday at midnight plus 23:59:59 gives the last second of the week.
-                    var endWeekTime = sunday.Add(new TimeSpan(23, 59, 59));
-                    filter = filter.Replace("WeekFirstDay", Convert.ToString(monday.ToFileTime()));
+                    var endWeekTime = weekEnd.Add(new TimeSpan(23, 59, 59));
+                    filter = filter.Replace("WeekFirstDay", Convert.ToString(weekStart.ToFileTime()));
                     filter = filter.Replace("WeekLastDay", Convert.ToString(endWeekTime.ToFileTime()));
                     break;
                 case ReportType.UsersExpiredThisMonth:
