@@ -146,20 +146,20 @@ namespace TrueLastLogon.Reporting
         /// <summary>
         /// Filters and sets Datatable Row item
         /// </summary>
-        public static void SetColValue(DirectoryEntry user, string pp, string colName, DataType dataType, ref DataRow dataRow)
+        public static void SetColValue(DirectoryEntry user, string propertyName, string colName, DataType dataType, ref DataRow dataRow)
         {
             object colValue;
 
             // An attribute counts as missing when it is absent or its first value prints as empty;
             // the cell then becomes DBNull.
-            if (user.Properties.Contains(pp) && !string.IsNullOrEmpty(Convert.ToString(user.Properties[pp][0])))
+            if (user.Properties.Contains(propertyName) && !string.IsNullOrEmpty(Convert.ToString(user.Properties[propertyName][0])))
             {
                 // DateTime columns take Value, the large-integer object, and turn it into a long.
                 // Other columns keep the first value unchanged.
                 if (dataType == DataType.IntDateTime)
-                    colValue = ConvertLargeIntegerToLong(user.Properties[pp].Value);
+                    colValue = ConvertLargeIntegerToLong(user.Properties[propertyName].Value);
                 else
-                    colValue = user.Properties[pp][0];
+                    colValue = user.Properties[propertyName][0];
 
                 // Only Int64 values are changed, so a converted date becomes a DateTime or an
                 // empty string, while strings and other types pass through.
