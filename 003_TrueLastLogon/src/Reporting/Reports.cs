@@ -232,38 +232,38 @@ namespace TrueLastLogon.Reporting
                 DR[DomainColumn] = Domain;
                 DR[PathColumn] = result.Path;
 
-                bool? switcher = null; // false => row is not added to the table; true/null => row is added
+                bool? matchesReport = null; // false => row is not added to the table; true/null => row is added
 
                 foreach (string presetProperty in PresetProperties)
                 {
                     switch (presetProperty)
                     {
                         case "PasswordNotRequired":
-                            DR[presetProperty] = switcher = ADUtility.IsPasswordNotRequired(de);
+                            DR[presetProperty] = matchesReport = ADUtility.IsPasswordNotRequired(de);
                             break;
                         case "MustChangePassword":
-                            DR[presetProperty] = switcher = ADUtility.IsPasswordMustChanged(de);
+                            DR[presetProperty] = matchesReport = ADUtility.IsPasswordMustChanged(de);
                             break;
                         case "PasswordLastSet":
                             Helper.SetColValue(de, "pwdLastSet", presetProperty, DataType.IntDateTime, ref DR);//convert to datetime
                             break;
                         case "PasswordExpired":
-                            DR[presetProperty] = switcher = ADUtility.IsPasswordExpired(de);
+                            DR[presetProperty] = matchesReport = ADUtility.IsPasswordExpired(de);
                             break;
                         case "PassExpireIn7Days":
-                            switcher = ADUtility.IsPasswordExpireInDays(de, 7);
+                            matchesReport = ADUtility.IsPasswordExpireInDays(de, 7);
                             break;
                         case "PassExpireIn14Days":
-                            switcher = ADUtility.IsPasswordExpireInDays(de, 14);
+                            matchesReport = ADUtility.IsPasswordExpireInDays(de, 14);
                             break;
                         case "PassExpireIn21Days":
-                            switcher = ADUtility.IsPasswordExpireInDays(de, 21);
+                            matchesReport = ADUtility.IsPasswordExpireInDays(de, 21);
                             break;
                         case "PasswordNeverExpires":
-                            DR[presetProperty] = switcher = ADUtility.IsPasswordNeverExpire(de);
+                            DR[presetProperty] = matchesReport = ADUtility.IsPasswordNeverExpire(de);
                             break;
                         case "UserCannotChangePassword":
-                            DR[presetProperty] = switcher = ADUtility.IsPasswordCannotBeChanged(de);
+                            DR[presetProperty] = matchesReport = ADUtility.IsPasswordCannotBeChanged(de);
                             break;
                         default:
                             if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
@@ -278,7 +278,7 @@ namespace TrueLastLogon.Reporting
 
                 }
 
-                if ((switcher == null || switcher.Equals(true)))
+                if ((matchesReport == null || matchesReport.Equals(true)))
                 {
                     DataTable.Rows.Add(DR);
                     Helper.ReportProgress(BgGridWorker, DataTable, TotalRecords);
