@@ -42,14 +42,14 @@ namespace TrueLastLogon.Scheduling.Triggers
 
         private DateTime GetDayInMonthDate(DateTime startDate)
         {
-            var nextYear = startDate.Year;
-            var nextDays = startDate.Month;
+            var year = startDate.Year;
+            var month = startDate.Month;
             // Clamps Day to the month's length, so Day 31 in a 30-day month gives the 30th and in
             // February 2024 the 29th.
             var monthday = Math.Min(Day, DateTime.DaysInMonth(startDate.Year, startDate.Month));
 
             // Seconds of RunTime are dropped; only hours and minutes are used.
-            return new DateTime(nextYear, nextDays, monthday, RunTime.Hours, RunTime.Minutes, 0);
+            return new DateTime(year, month, monthday, RunTime.Hours, RunTime.Minutes, 0);
         }
     }
 }
