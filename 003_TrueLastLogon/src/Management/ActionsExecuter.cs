@@ -100,10 +100,10 @@ namespace TrueLastLogon.Management
 
             if (sendEmail)
             {
-                relpaceInTemplate["TOTAL_OBJECTS"] = objectsCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate["SUCCESSFULL_COUNT"] = succeededCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate["FAILED_COUNT"] = failedCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate["ACTION_DETAILS"] = EmailBodyGenerator.GenerateActionsDetails(actions, successList, failureList);
+                relpaceInTemplate[EmailBodyGenerator.PlaceholderTotalObjects] = objectsCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                relpaceInTemplate[EmailBodyGenerator.PlaceholderSuccessfullCount] = succeededCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                relpaceInTemplate[EmailBodyGenerator.PlaceholderFailedCount] = failedCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                relpaceInTemplate[EmailBodyGenerator.PlaceholderActionDetails] = EmailBodyGenerator.GenerateActionsDetails(actions, successList, failureList);
 
                 string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, relpaceInTemplate);
 
