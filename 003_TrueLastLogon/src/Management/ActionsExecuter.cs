@@ -19,7 +19,7 @@ namespace TrueLastLogon.Management
             ExecuteActions(queryInfo, actions, columnsSettings, false, null, null, null, out objectsCount, out succeededCount, out succeededSAMAccountNames, out failedCount, out failedSAMAccountNames);
         }
 
-        public static void ExecuteActions(QueryInfo queryInfo, List<Action> actions, ColumnsSettings columnsSettings, bool sendEmail, string emailTemplatePath, EmailSettings emailSettings, System.Collections.Specialized.NameValueCollection relpaceInTemplate, out int objectsCount, out int succeededCount, out List<string> succeededSAMAccountNames, out int failedCount, out List<string> failedSAMAccountNames)
+        public static void ExecuteActions(QueryInfo queryInfo, List<Action> actions, ColumnsSettings columnsSettings, bool sendEmail, string emailTemplatePath, EmailSettings emailSettings, System.Collections.Specialized.NameValueCollection replaceInTemplate, out int objectsCount, out int succeededCount, out List<string> succeededSAMAccountNames, out int failedCount, out List<string> failedSAMAccountNames)
         {
             List<Column> columns = columnsSettings.GetColumnsByIDs(queryInfo.ColumnsIDs);
 
@@ -100,14 +100,14 @@ namespace TrueLastLogon.Management
 
             if (sendEmail)
             {
-                relpaceInTemplate[EmailBodyGenerator.PlaceholderTotalObjects] = objectsCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate[EmailBodyGenerator.PlaceholderSuccessfullCount] = succeededCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate[EmailBodyGenerator.PlaceholderFailedCount] = failedCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate[EmailBodyGenerator.PlaceholderActionDetails] = EmailBodyGenerator.GenerateActionsDetails(actions, successList, failureList);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderTotalObjects] = objectsCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderSuccessfullCount] = succeededCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderFailedCount] = failedCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderActionDetails] = EmailBodyGenerator.GenerateActionsDetails(actions, successList, failureList);
 
-                string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, relpaceInTemplate);
+                string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, replaceInTemplate);
 
-                string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(emailSettings.EmailSubject, relpaceInTemplate);
+                string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(emailSettings.EmailSubject, replaceInTemplate);
 
                 Emailer.SendEmail(emailSettings.EmailFromAddress, emailSettings.EmailFromName, emailSettings.EmailRecipients, subject, body, emailSettings.SMTPHost, emailSettings.SMTPPort, emailSettings.SMTPEnableSSL, emailSettings.SMTPRequiresAuthentication, emailSettings.SMTPCredentialsUsername, emailSettings.SMTPCredentialsPassword, emailSettings.SMTPCredentialsDomain);
             }
