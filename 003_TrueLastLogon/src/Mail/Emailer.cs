@@ -45,9 +45,9 @@ namespace TrueLastLogon.Mail
             message.From = new MailAddress(senderEmail, senderName);
 
             string[] arrRecipients = recipients.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-            foreach (string arrRecipient in arrRecipients)
+            foreach (string recipient in arrRecipients)
             {
-                message.To.Add(new MailAddress(arrRecipient.Trim()));
+                message.To.Add(new MailAddress(recipient.Trim()));
             }
 
             message.Subject = subject;
