@@ -213,13 +213,13 @@ namespace TrueLastLogon.Exporting.Database
       // The server kind is the one GetCommandGenerator picks from ServerVersion: SQL Server
       // queries INFORMATION_SCHEMA, Oracle queries DBA_TABLES.
       var sqlText = GetCommandGenerator(connection) is SQLServerCommandGenerator ? 
-        new System.Text.StringBuilder("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = ?") : 
-        new System.Text.StringBuilder("SELECT TABLE_NAME FROM DBA_TABLES WHERE TABLE_NAME = ?");
+        "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = ?" : 
+        "SELECT TABLE_NAME FROM DBA_TABLES WHERE TABLE_NAME = ?";
 
       using(var cm = new OdbcCommand())
       {
         cm.Connection = connection;
-        cm.CommandText = sqlText.ToString();
+        cm.CommandText = sqlText;
         // The name is bound upper-cased, so "Users" is looked up as "USERS". ExecuteScalar returns
         // null when no row matches, which means the table does not exist.
         cm.Parameters.AddWithValue("TableName", tableName.ToUpper());
