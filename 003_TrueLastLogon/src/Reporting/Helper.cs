@@ -51,10 +51,8 @@ namespace TrueLastLogon.Reporting
                     break;
                 case ReportType.UsersCreatedThisMonth:
                 case ReportType.ComputersCreatedThisMonth:
-                    // The week DayTypes format the same way as the month ones: midnight for the
-                    // first day and 23:59:59 for the last.
-                    filter = filter.Replace("MonthFirstDay", ConvertToLdapDate(firstDayOfMonth, DayType.FirstDayOfWeek));
-                    filter = filter.Replace("MonthLastDay", ConvertToLdapDate(lastDayOfMonth, DayType.LastDayOfWeek));
+                    filter = filter.Replace("MonthFirstDay", ConvertToLdapDate(firstDayOfMonth, DayType.FirstDayOfMonth));
+                    filter = filter.Replace("MonthLastDay", ConvertToLdapDate(lastDayOfMonth, DayType.LastDayOfMonth));
                     break;
                 case ReportType.ExpiredUsers:
                 case ReportType.UsersExpiredToday:
