@@ -115,8 +115,8 @@ namespace TrueLastLogon.Reporting
             var path = Path.GetDirectoryName(filePath);
             var filename = Path.GetFileNameWithoutExtension(filePath);
             var ext = Path.GetExtension(filePath);
-            var format = String.Format(FilenameTimestampFormat, filename, date, ext);
-            return Path.Combine(path, format);
+            var timestampedName = String.Format(FilenameTimestampFormat, filename, date, ext);
+            return Path.Combine(path, timestampedName);
         }
     }
 }
