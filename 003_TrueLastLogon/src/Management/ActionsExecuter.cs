@@ -19,13 +19,13 @@ namespace TrueLastLogon.Management
             ExecuteActions(queryInfo, actions, columnsSettings, false, null, null, null, out objectsCount, out succeededCount, out succeededSAMAccountNames, out failedCount, out failedSAMAccountNames);
         }
 
-        public static void ExecuteActions(QueryInfo queryInfo, List<Action> actions, ColumnsSettings columnsSettings, bool sendEmail, string emailTemplatePath, EmailSettings emailSettings, System.Collections.Specialized.NameValueCollection relpaceInTemplate, out int objectsCount, out int succeededCount, out List<string> succeededSAMAccountNames, out int failedCount, out List<string> failedSAMAccountNames)
+        public static void ExecuteActions(QueryInfo queryInfo, List<Action> actions, ColumnsSettings columnsSettings, bool sendEmail, string emailTemplatePath, EmailSettings emailSettings, System.Collections.Specialized.NameValueCollection replaceInTemplate, out int objectsCount, out int succeededCount, out List<string> succeededSAMAccountNames, out int failedCount, out List<string> failedSAMAccountNames)
         {
             List<Column> columns = columnsSettings.GetColumnsByIDs(queryInfo.ColumnsIDs);
 
             List<DCRetrievalError> DCRetrievalErrors;
-            List<string> uniquePropertyNames;
-            DataView table = new DataView(ADUtilities.RetrieveData(queryInfo.DomainName, queryInfo.DCs, queryInfo.OUs, queryInfo.Username, queryInfo.Password, queryInfo.ObjectClasses, columns, queryInfo.ClientTimeout, out uniquePropertyNames, out DCRetrievalErrors));
+            List<string> successfulDCs;
+            DataView table = new DataView(ADUtilities.RetrieveData(queryInfo.DomainName, queryInfo.DCs, queryInfo.OUs, queryInfo.Username, queryInfo.Password, queryInfo.ObjectClasses, columns, queryInfo.ClientTimeout, out successfulDCs, out DCRetrievalErrors));
 
             string dataFilterExpression = DataFilterParser.GetDataViewFilterExpression(queryInfo.DataFilter);
 
@@ -51,7 +51,7 @@ namespace TrueLastLogon.Management
                 rows[i] = table[i].Row;
             }
 
-            string dc = uniquePropertyNames[0];
+            string dc = successfulDCs[0];
 
             objectsCount = rows.Length;
             succeededCount = failedCount = 0;
@@ -100,14 +100,14 @@ namespace TrueLastLogon.Management
 
             if (sendEmail)
             {
-                relpaceInTemplate["TOTAL_OBJECTS"] = objectsCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate["SUCCESSFULL_COUNT"] = succeededCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate["FAILED_COUNT"] = failedCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                relpaceInTemplate["ACTION_DETAILS"] = EmailBodyGenerator.GenerateActionsDetails(actions, successList, failureList);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderTotalObjects] = objectsCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderSuccessfullCount] = succeededCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderFailedCount] = failedCount.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                replaceInTemplate[EmailBodyGenerator.PlaceholderActionDetails] = EmailBodyGenerator.GenerateActionsDetails(actions, successList, failureList);
 
-                string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, relpaceInTemplate);
+                string body = EmailBodyGenerator.GenerateEmailBody(emailTemplatePath, replaceInTemplate);
 
-                string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(emailSettings.EmailSubject, relpaceInTemplate);
+                string subject = EmailBodyGenerator.ReplaceSubjectPlaceHolders(emailSettings.EmailSubject, replaceInTemplate);
 
                 Emailer.SendEmail(emailSettings.EmailFromAddress, emailSettings.EmailFromName, emailSettings.EmailRecipients, subject, body, emailSettings.SMTPHost, emailSettings.SMTPPort, emailSettings.SMTPEnableSSL, emailSettings.SMTPRequiresAuthentication, emailSettings.SMTPCredentialsUsername, emailSettings.SMTPCredentialsPassword, emailSettings.SMTPCredentialsDomain);
             }

@@ -26,10 +26,10 @@ namespace TrueLastLogon.Reporting
         /// </summary>
         public static string CustomizeFilter(string filter, ReportType reportType)
         {
-            // The week starts on Sunday. The variable monday holds the most recent Sunday at
-            // midnight, and sunday holds the Saturday six days later, also at midnight.
-            var monday = DateTime.Now.StartOfWeek(DayOfWeek.Sunday);
-            var sunday = monday.EndOfWeek();
+            // The week starts on Sunday. The variable weekStart holds the most recent Sunday at
+            // midnight, and weekEnd holds the Saturday six days later, also at midnight.
+            var weekStart = DateTime.Now.StartOfWeek(DayOfWeek.Sunday);
+            var weekEnd = weekStart.EndOfWeek();
             var firstDayOfMonth = DateTime.Now.FirstDayOfMonth();
             // On 15 March, firstDayOfMonth is 1 March at midnight and lastDayOfMonth is 31 March.
             var lastDayOfMonth = DateTime.Today.LastDayOfMonth();
@@ -46,15 +46,13 @@ namespace TrueLastLogon.Reporting
                     break;
                 case ReportType.UsersCreatedThisWeek:
                 case ReportType.ComputersCreatedThisWeek:
-                    filter = filter.Replace("WeekFirstDay", ConvertToLdapDate(monday, DayType.FirstDayOfWeek));
-                    filter = filter.Replace("WeekLastDay", ConvertToLdapDate(sunday, DayType.LastDayOfWeek));
+                    filter = filter.Replace("WeekFirstDay", ConvertToLdapDate(weekStart, DayType.FirstDayOfWeek));
+                    filter = filter.Replace("WeekLastDay", ConvertToLdapDate(weekEnd, DayType.LastDayOfWeek));
                     break;
                 case ReportType.UsersCreatedThisMonth:
                 case ReportType.ComputersCreatedThisMonth:
-                    // The week DayTypes format the same way as the month ones: midnight for the
-                    // first day and 23:59:59 for the last.
-                    filter = filter.Replace("MonthFirstDay", ConvertToLdapDate(firstDayOfMonth, DayType.FirstDayOfWeek));
-                    filter = filter.Replace("MonthLastDay", ConvertToLdapDate(lastDayOfMonth, DayType.LastDayOfWeek));
+                    filter = filter.Replace("MonthFirstDay", ConvertToLdapDate(firstDayOfMonth, DayType.FirstDayOfMonth));
+                    filter = filter.Replace("MonthLastDay", ConvertToLdapDate(lastDayOfMonth, DayType.LastDayOfMonth));
                     break;
                 case ReportType.ExpiredUsers:
                 case ReportType.UsersExpiredToday:
@@ -68,8 +66,8 @@ namespace TrueLastLogon.Reporting
                 case ReportType.UsersExpiredThisWeek:
                 case ReportType.UsersPassChangedThisWeek:
                     // Saturday at midnight plus 23:59:59 gives the last second of the week.
-                    var endWeekTime = sunday.Add(new TimeSpan(23, 59, 59));
-                    filter = filter.Replace("WeekFirstDay", Convert.ToString(monday.ToFileTime()));
+                    var endWeekTime = weekEnd.Add(new TimeSpan(23, 59, 59));
+                    filter = filter.Replace("WeekFirstDay", Convert.ToString(weekStart.ToFileTime()));
                     filter = filter.Replace("WeekLastDay", Convert.ToString(endWeekTime.ToFileTime()));
                     break;
                 case ReportType.UsersExpiredThisMonth:
@@ -146,20 +144,20 @@ namespace TrueLastLogon.Reporting
         /// <summary>
         /// Filters and sets Datatable Row item
         /// </summary>
-        public static void SetColValue(DirectoryEntry user, string pp, string colName, DataType dataType, ref DataRow dataRow)
+        public static void SetColValue(DirectoryEntry user, string propertyName, string colName, DataType dataType, ref DataRow dataRow)
         {
             object colValue;
 
             // An attribute counts as missing when it is absent or its first value prints as empty;
             // the cell then becomes DBNull.
-            if (user.Properties.Contains(pp) && !string.IsNullOrEmpty(Convert.ToString(user.Properties[pp][0])))
+            if (user.Properties.Contains(propertyName) && !string.IsNullOrEmpty(Convert.ToString(user.Properties[propertyName][0])))
             {
                 // DateTime columns take Value, the large-integer object, and turn it into a long.
                 // Other columns keep the first value unchanged.
                 if (dataType == DataType.IntDateTime)
-                    colValue = ConvertLargeIntegerToLong(user.Properties[pp].Value);
+                    colValue = ConvertLargeIntegerToLong(user.Properties[propertyName].Value);
                 else
-                    colValue = user.Properties[pp][0];
+                    colValue = user.Properties[propertyName][0];
 
                 // Only Int64 values are changed, so a converted date becomes a DateTime or an
                 // empty string, while strings and other types pass through.
