@@ -23,9 +23,9 @@ namespace TrueLastLogon.Management
         {
             List<Column> columns = columnsSettings.GetColumnsByIDs(queryInfo.ColumnsIDs);
 
-            List<DCRetrievalError> DCRetrievalErrors;
+            List<DCRetrievalError> dcRetrievalErrors;
             List<string> successfulDCs;
-            DataView table = new DataView(ADUtilities.RetrieveData(queryInfo.DomainName, queryInfo.DCs, queryInfo.OUs, queryInfo.Username, queryInfo.Password, queryInfo.ObjectClasses, columns, queryInfo.ClientTimeout, out successfulDCs, out DCRetrievalErrors));
+            DataView table = new DataView(ADUtilities.RetrieveData(queryInfo.DomainName, queryInfo.DCs, queryInfo.OUs, queryInfo.Username, queryInfo.Password, queryInfo.ObjectClasses, columns, queryInfo.ClientTimeout, out successfulDCs, out dcRetrievalErrors));
 
             string dataFilterExpression = DataFilterParser.GetDataViewFilterExpression(queryInfo.DataFilter);
 
@@ -56,7 +56,7 @@ namespace TrueLastLogon.Management
             objectsCount = rows.Length;
             succeededCount = failedCount = 0;
             succeededSAMAccountNames = new List<string>();
-            failedSAMAccountNames = new List<string>(); ;
+            failedSAMAccountNames = new List<string>();
 
             var successList = new Dictionary<Action, List<string>>();
             var failureList = new Dictionary<Action, List<string>>();
