@@ -7,7 +7,7 @@ using System;
 namespace TrueLastLogon.Reporting
 {
 	/// <summary>
-	/// Description of ReportConstants.
+	/// Names that the report tables share.
 	/// </summary>
 	public static class Constants
 	{

@@ -14,7 +14,7 @@ namespace TrueLastLogon.Reporting
 {
     public class Reporter
     {
-        private const string FilenameTimestampFormat = "{0}_{1:yyyyMMdd}{2}"; //filename_data.ext
+        private const string FilenameTimestampFormat = "{0}_{1:yyyyMMdd}{2}"; //filename_date.ext
 
         /// <summary>
         /// Exports the reportInfo query results to a temporary file that is then copied to the exportInfo file path (if FileExportOption is set to SaveToFile) or sent via email (if FileExportOption is set to Email)
@@ -35,7 +35,7 @@ namespace TrueLastLogon.Reporting
 
             var fileExportInfo = (FileExportInfo)reportInfo;
 
-            //Creates a demporary file in For exporting
+            //Creates a temporary file for exporting
             string filePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()); // temporary file
 
             //Export based on format
