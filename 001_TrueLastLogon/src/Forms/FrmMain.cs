@@ -564,13 +564,13 @@ namespace TrueLastLogon.Forms
 				return;
 			}
 
-			var userWantsToEnableObjects = XtraMessageBox.Show(this
+			var userWantsToDeleteObjects = XtraMessageBox.Show(this
 															 , string.Format(Resources.ConfirmDeleteObject, selectedRowHandles.Length)
 															 , Resources.Confirmation
 															 , MessageBoxButtons.YesNo
 															 , MessageBoxIcon.Exclamation);
 
-			if (userWantsToEnableObjects != DialogResult.Yes) return;
+			if (userWantsToDeleteObjects != DialogResult.Yes) return;
 
 			btnEnable.Enabled
 				= btnDisable.Enabled
