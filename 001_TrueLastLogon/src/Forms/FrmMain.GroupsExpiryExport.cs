@@ -213,7 +213,7 @@ namespace TrueLastLogon.Forms
 			string username = (string)args[1];
 			string password = (string)args[2];
 			DateTime expirationDate = (DateTime)args[3];
-			int removedObjectsCount = 0;
+			int updatedObjectsCount = 0;
 			int erroredObjectsCount = 0;
 			List<string> erroredObjects = new List<string>();
 			for (int i = 0; i < selectedRows.Length; i++)
@@ -236,7 +236,7 @@ namespace TrueLastLogon.Forms
 				try
 				{
 					ActiveDirectory.ADUtilities.SetExpirationDate(dc, distinguishedName, username, password, expirationDate);
-					removedObjectsCount++;
+					updatedObjectsCount++;
 				}
 				catch
 				{
@@ -277,13 +277,13 @@ namespace TrueLastLogon.Forms
 
 			if (erroredObjectsCount != 0)
 			{
-				throw new Exception(string.Format(Properties.Resources.ErrorStatusSettingsExpiryDate, removedObjectsCount, erroredObjectsCount, string.Join(", ", erroredObjects.ToArray())));
+				throw new Exception(string.Format(Properties.Resources.ErrorStatusSettingsExpiryDate, updatedObjectsCount, erroredObjectsCount, string.Join(", ", erroredObjects.ToArray())));
 			}
 			if (refreshFailed == true)
 			{
-				throw new Exception(string.Format(Properties.Resources.ErrorCouldNotRefreshData, removedObjectsCount));
+				throw new Exception(string.Format(Properties.Resources.ErrorCouldNotRefreshData, updatedObjectsCount));
 			}
-			e.Result = removedObjectsCount;
+			e.Result = updatedObjectsCount;
 		}
 		private void bgWorkerSetExpiry_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
@@ -301,8 +301,8 @@ namespace TrueLastLogon.Forms
 			else
 			{
 				lblStatus.Caption = Properties.Resources.StatusIdle;
-				int removedObjectsCount = (int)e.Result;
-				XtraMessageBox.Show(this, string.Format(Properties.Resources.ObjectsExpiryDateSet, removedObjectsCount), Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				int updatedObjectsCount = (int)e.Result;
+				XtraMessageBox.Show(this, string.Format(Properties.Resources.ObjectsExpiryDateSet, updatedObjectsCount), Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
             SetActionsButtonsState(true);
 		}
