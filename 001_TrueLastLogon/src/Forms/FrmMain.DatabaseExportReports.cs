@@ -428,15 +428,15 @@ namespace TrueLastLogon.Forms
             object[] args = (object[])e.Argument;
 
             Report report = (Report)args[0];
-            string backgroudWorkerSource = (string)args[1];
-            string searchQuery = (string)args[2];
+            string username = (string)args[1];
+            string password = (string)args[2];
 
             List<string> reportDefaultColumns = report.DefaultColumnsIDs.Split(',').ToList();
             reportDefaultColumns.InsertRange(0, new[] { "distinguishedName", "sAMAccountName" }.Except(reportDefaultColumns).ToList()); // read by the actions; the grid hides distinguishedName; first, as the last column decides a password report's rows
             string[] OUPaths = Convert.ToString(cbOUs.EditValue).Split(Settings.Default.OUsSplitCharacter);
 
             _dataTable = ADUtility.RetrieveADRecords(report.Type, reportDefaultColumns, OUPaths, report.Filter,
-                                                 backgroudWorkerSource, searchQuery, bgwGridReport, e);
+                                                 username, password, bgwGridReport, e);
         }
 
         private void bgWorkerGridReport_ProgressChanged(object sender, ProgressChangedEventArgs e)
