@@ -491,13 +491,13 @@ namespace TrueLastLogon.Forms
                         schedulerSettings.EmailSettings.EmailSubject = actionSchedule.EmailSubject;
                         schedulerSettings.EmailSettings.EmailRecipients = actionSchedule.EmailRecipients;
 
-                        int foundData, finalTriggeringObjects, finalFailedObjects;
-                        List<string> action, triggeringObjectsErrors;
-                        ActionsExecuter.ExecuteActions(actionSchedule.Query, actionSchedule.Actions, columnsSettings, actionSchedule.SendReport, Settings.Default.ActionsEmailTemplatePath, schedulerSettings.EmailSettings, parameters, out foundData, out finalTriggeringObjects, out action, out finalFailedObjects, out triggeringObjectsErrors);
+                        int objectsCount, succeededCount, failedCount;
+                        List<string> succeededNames, failedNames;
+                        ActionsExecuter.ExecuteActions(actionSchedule.Query, actionSchedule.Actions, columnsSettings, actionSchedule.SendReport, Settings.Default.ActionsEmailTemplatePath, schedulerSettings.EmailSettings, parameters, out objectsCount, out succeededCount, out succeededNames, out failedCount, out failedNames);
 
-                        if (foundData > 0)
+                        if (objectsCount > 0)
                         {
-                            message = finalFailedObjects == 0 ? string.Format(Properties.Resources.MessageActionsSuccess, finalTriggeringObjects) : string.Format(Properties.Resources.MessageActionsObjectsFailed, finalTriggeringObjects, finalFailedObjects, string.Join(", ", triggeringObjectsErrors.ToArray()));
+                            message = failedCount == 0 ? string.Format(Properties.Resources.MessageActionsSuccess, succeededCount) : string.Format(Properties.Resources.MessageActionsObjectsFailed, succeededCount, failedCount, string.Join(", ", failedNames.ToArray()));
                         }
                         else
                         {
