@@ -41,10 +41,10 @@ namespace TrueLastLogon.Forms
                 return;
             }
 
-            foreach (GridControl icControl in page.Controls.OfType<GridControl>())
+            foreach (GridControl gridControl in page.Controls.OfType<GridControl>())
             {
-                _activeTabGrid = icControl.MainView as GridView;
-                printableComponentLinkGrid.Component = icControl;
+                _activeTabGrid = gridControl.MainView as GridView;
+                printableComponentLinkGrid.Component = gridControl;
                 break;
             }
         }
@@ -231,9 +231,9 @@ namespace TrueLastLogon.Forms
         private void gridSchedules_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             GridView view = gvSchedules;
-            GridHitInfo hi = view.CalcHitInfo(new Point(e.X, e.Y));
+            GridHitInfo hitInfo = view.CalcHitInfo(new Point(e.X, e.Y));
 
-            if (hi.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell && _userHasWriteAccessToSettingsFile)
+            if (hitInfo.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell && _userHasWriteAccessToSettingsFile)
             {
                 btnEditSchedule.PerformClick();
             }
