@@ -132,7 +132,7 @@ namespace TrueLastLogon.Forms
             btnObjectsComputers.Down = Convert.ToBoolean(ObjectClass.Computers & objectClass);
         }
 
-        private ObjectClass GetSelecetedObjectClasses()
+        private ObjectClass GetSelectedObjectClasses()
         {
             ObjectClass selectedObjects = 0;
             if (btnObjectsUsers.Down)

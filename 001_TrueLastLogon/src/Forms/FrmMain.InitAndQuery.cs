@@ -368,7 +368,7 @@ namespace TrueLastLogon.Forms
         private void btnStart_ItemClick(object sender, ItemClickEventArgs e)
         {
             string ouText = Convert.ToString(cbOUs.EditValue).Trim();
-            ObjectClass objectClass = GetSelecetedObjectClasses();
+            ObjectClass objectClass = GetSelectedObjectClasses();
             string error = null;
 
             if (Settings.Default.SelectedDomains == null || Settings.Default.SelectedDomains.Count == 0) error = Resources.ErrorNoDomainSelected;
