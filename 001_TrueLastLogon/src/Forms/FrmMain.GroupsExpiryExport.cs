@@ -82,7 +82,7 @@ namespace TrueLastLogon.Forms
 			{
 				if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-				int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+				int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
 				string msg = string.Format(Properties.Resources.StatusRemovingObjectFromAllGroups, i + 1, selectedRows.Length, percComplete);
 				bgwRemoveFromAllGroups.ReportProgress(0, msg);
 
@@ -118,7 +118,7 @@ namespace TrueLastLogon.Forms
                     {
                         if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-                        int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+                        int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
                         string msg2 = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
                         bgwRemoveFromAllGroups.ReportProgress(0, msg2);
 
@@ -220,7 +220,7 @@ namespace TrueLastLogon.Forms
 			{
 				if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-				int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+				int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
 				string msg = string.Format(Properties.Resources.StatusSettingsExpiryDate, i + 1, selectedRows.Length, percComplete);
 				bgwSetExpiry.ReportProgress(0, msg);
 
@@ -256,7 +256,7 @@ namespace TrueLastLogon.Forms
                     {
                         if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-                        int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+                        int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
                         string msg2 = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
                         bgwSetExpiry.ReportProgress(0, msg2);
 
@@ -349,8 +349,8 @@ namespace TrueLastLogon.Forms
 
                 // Show the end-user the created report.
                 LinkPrintTool tool = new LinkPrintTool(link);
-                ((Form)tool.PreviewRibbonForm).MaximizeBox = false;
-                ((Form)tool.PreviewRibbonForm).MinimizeBox = false;
+                tool.PreviewRibbonForm.MaximizeBox = false;
+                tool.PreviewRibbonForm.MinimizeBox = false;
                 tool.ShowRibbonPreviewDialog(gcResults.LookAndFeel);
             }
         }

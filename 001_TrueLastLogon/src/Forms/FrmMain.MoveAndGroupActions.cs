@@ -112,7 +112,7 @@ namespace TrueLastLogon.Forms
                 string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
                 
                 if (_lastSuccessfullDCs == null)
-                    _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
+                    _lastSuccessfullDCs = Settings.Default.SelectedDCs.ToArray();
                 string dc = _lastSuccessfullDCs[0];
 
                 try
@@ -259,7 +259,7 @@ namespace TrueLastLogon.Forms
                 string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
                 if (_lastSuccessfullDCs == null)
-                    _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
+                    _lastSuccessfullDCs = Settings.Default.SelectedDCs.ToArray();
                 string dc = _lastSuccessfullDCs[0];
 
                 try
@@ -406,7 +406,7 @@ namespace TrueLastLogon.Forms
                 string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
                 if (_lastSuccessfullDCs == null)
-                    _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
+                    _lastSuccessfullDCs = Settings.Default.SelectedDCs.ToArray();
                 string dc = _lastSuccessfullDCs[0];
 
                 try

@@ -74,7 +74,7 @@ namespace TrueLastLogon.Forms
 																						 , _lastSuccessfullUsername
 																						 , _lastSuccessfullPassword
 																						 , selectedItem.FilterType
-																						 , (object[])null);
+																						 , null);
 						break;
 
 					default:
