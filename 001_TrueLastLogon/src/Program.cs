@@ -13,12 +13,12 @@ using TrueLastLogon.Properties;
 
 namespace TrueLastLogon {
     /// <summary>
-    /// Главный класс. Точка входа в приложение.
+    /// The main class: the application's entry point.
     /// </summary>
     static class Program {
 
         /// <summary>
-        /// Точка входа в приложение.
+        /// The application's entry point.
         /// </summary>
         [STAThread]
         static void Main() {
@@ -29,10 +29,10 @@ namespace TrueLastLogon {
 
                 string[] commandLineParams = Environment.GetCommandLineArgs(); // Read arguments
 
-                CommandLineArgs commandLineArgs = CommandLineArgs.Parse(commandLineParams); // Pars arguments
+                CommandLineArgs commandLineArgs = CommandLineArgs.Parse(commandLineParams); // Parse arguments
 
-                if ((commandLineArgs != null && commandLineArgs.EnableLogging) || Settings.Default.EnableLogging) { // Command line work !
-                    Logger.StartLogging(System.IO.Path.Combine(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Settings.Default.LogPath), Settings.Default.LogFileName)); // device Logging !
+                if ((commandLineArgs != null && commandLineArgs.EnableLogging) || Settings.Default.EnableLogging) {
+                    Logger.StartLogging(System.IO.Path.Combine(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Settings.Default.LogPath), Settings.Default.LogFileName));
                 }
 
                 Logger.Write("Application starting...");
@@ -43,7 +43,7 @@ namespace TrueLastLogon {
                     Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo(commandLineArgs.Language); // DateTime format for command line run
                 }
 
-                // Загрузка и обработка файла параметров столбцов
+                // Load the columns settings file
                 ColumnsSettings columnsSettings = ColumnsSettings.Load(Utilities.GetFullPathRelativeToAssembly(Settings.Default.ColumnsSettingsFilePath));
 
                 Application.EnableVisualStyles();
