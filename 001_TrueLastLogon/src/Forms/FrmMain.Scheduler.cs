@@ -465,7 +465,7 @@ namespace TrueLastLogon.Forms
                     schedule = _selectedSchedules[i];
 
                     var parameters = new NameValueCollection();
-                    parameters.Add("SCHEDULE_NAME", schedule.Name);
+                    parameters.Add(Mail.EmailBodyGenerator.PlaceholderScheduleName, schedule.Name);
 
                     // Update work progress //
 
