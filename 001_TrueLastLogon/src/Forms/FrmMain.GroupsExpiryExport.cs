@@ -62,8 +62,8 @@ namespace TrueLastLogon.Forms
 		    DataRow[] selectedDataRows = new DataRow[selectedRows.Length];
 			for (int i = 0; i < selectedRows.Length; i++)
 			{
-				int selectedRowIndex = selectedRows[i];
-			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowIndex);
+				int selectedRowHandle = selectedRows[i];
+			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowHandle);
 			}
 
 			_activeTabGrid.BeginDataUpdate();
@@ -199,8 +199,8 @@ namespace TrueLastLogon.Forms
 		    DataRow[] selectedDataRows = new DataRow[selectedRows.Length];
 			for (int i = 0; i < selectedRows.Length; i++)
 			{
-				int selectedRowIndex = selectedRows[i];
-			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowIndex);
+				int selectedRowHandle = selectedRows[i];
+			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowHandle);
 			}
 
 			_activeTabGrid.BeginDataUpdate();

@@ -78,9 +78,9 @@ namespace TrueLastLogon.Forms
             var dataRows = new DataRow[selectedRows.Length];
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                int rowIndex = selectedRows[i];
+                int rowHandle = selectedRows[i];
 
-                dataRows[i] = _activeTabGrid.GetDataRow(rowIndex);
+                dataRows[i] = _activeTabGrid.GetDataRow(rowHandle);
             }
 
             _activeTabGrid.BeginDataUpdate();
@@ -225,9 +225,9 @@ namespace TrueLastLogon.Forms
             var dataRows = new DataRow[selectedRows.Length];
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                int rowIndex = selectedRows[i];
+                int rowHandle = selectedRows[i];
 
-                dataRows[i] = _activeTabGrid.GetDataRow(rowIndex);
+                dataRows[i] = _activeTabGrid.GetDataRow(rowHandle);
             }
 
             _activeTabGrid.BeginDataUpdate();
@@ -372,9 +372,9 @@ namespace TrueLastLogon.Forms
             var dataRows = new DataRow[selectedRows.Length];
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                int rowIndex = selectedRows[i];
+                int rowHandle = selectedRows[i];
 
-                dataRows[i] = _activeTabGrid.GetDataRow(rowIndex);
+                dataRows[i] = _activeTabGrid.GetDataRow(rowHandle);
             }
 
             _activeTabGrid.BeginDataUpdate();
