@@ -78,9 +78,9 @@ namespace TrueLastLogon.Forms
             var dataRows = new DataRow[selectedRows.Length];
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                int rowIndex = selectedRows[i];
+                int rowHandle = selectedRows[i];
 
-                dataRows[i] = _activeTabGrid.GetDataRow(rowIndex);
+                dataRows[i] = _activeTabGrid.GetDataRow(rowHandle);
             }
 
             _activeTabGrid.BeginDataUpdate();
@@ -112,7 +112,7 @@ namespace TrueLastLogon.Forms
                 string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
                 
                 if (_lastSuccessfullDCs == null)
-                    _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
+                    _lastSuccessfullDCs = Settings.Default.SelectedDCs.ToArray();
                 string dc = _lastSuccessfullDCs[0];
 
                 try
@@ -225,9 +225,9 @@ namespace TrueLastLogon.Forms
             var dataRows = new DataRow[selectedRows.Length];
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                int rowIndex = selectedRows[i];
+                int rowHandle = selectedRows[i];
 
-                dataRows[i] = _activeTabGrid.GetDataRow(rowIndex);
+                dataRows[i] = _activeTabGrid.GetDataRow(rowHandle);
             }
 
             _activeTabGrid.BeginDataUpdate();
@@ -259,7 +259,7 @@ namespace TrueLastLogon.Forms
                 string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
                 if (_lastSuccessfullDCs == null)
-                    _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
+                    _lastSuccessfullDCs = Settings.Default.SelectedDCs.ToArray();
                 string dc = _lastSuccessfullDCs[0];
 
                 try
@@ -372,9 +372,9 @@ namespace TrueLastLogon.Forms
             var dataRows = new DataRow[selectedRows.Length];
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                int rowIndex = selectedRows[i];
+                int rowHandle = selectedRows[i];
 
-                dataRows[i] = _activeTabGrid.GetDataRow(rowIndex);
+                dataRows[i] = _activeTabGrid.GetDataRow(rowHandle);
             }
 
             _activeTabGrid.BeginDataUpdate();
@@ -406,7 +406,7 @@ namespace TrueLastLogon.Forms
                 string objectName = Convert.ToString(dataRows[i]["sAMAccountName"]);
 
                 if (_lastSuccessfullDCs == null)
-                    _lastSuccessfullDCs = ((List<string>)Settings.Default.SelectedDCs).ToArray();
+                    _lastSuccessfullDCs = Settings.Default.SelectedDCs.ToArray();
                 string dc = _lastSuccessfullDCs[0];
 
                 try

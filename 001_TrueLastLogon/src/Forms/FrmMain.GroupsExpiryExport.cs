@@ -62,8 +62,8 @@ namespace TrueLastLogon.Forms
 		    DataRow[] selectedDataRows = new DataRow[selectedRows.Length];
 			for (int i = 0; i < selectedRows.Length; i++)
 			{
-				int selectedRowIndex = selectedRows[i];
-			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowIndex);
+				int selectedRowHandle = selectedRows[i];
+			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowHandle);
 			}
 
 			_activeTabGrid.BeginDataUpdate();
@@ -82,7 +82,7 @@ namespace TrueLastLogon.Forms
 			{
 				if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-				int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+				int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
 				string msg = string.Format(Properties.Resources.StatusRemovingObjectFromAllGroups, i + 1, selectedRows.Length, percComplete);
 				bgwRemoveFromAllGroups.ReportProgress(0, msg);
 
@@ -108,7 +108,7 @@ namespace TrueLastLogon.Forms
 				}
 			}
 
-			bool refreshedOK = false;
+			bool refreshFailed = false;
 			try
 			{
 				if (_reportButtonClicked == false)
@@ -118,7 +118,7 @@ namespace TrueLastLogon.Forms
                     {
                         if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-                        int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+                        int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
                         string msg2 = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
                         bgwRemoveFromAllGroups.ReportProgress(0, msg2);
 
@@ -133,7 +133,7 @@ namespace TrueLastLogon.Forms
 			}
 			catch
 			{
-				refreshedOK = true;
+				refreshFailed = true;
 			}
 			bgwRemoveFromAllGroups.ReportProgress(0, string.Empty);
 
@@ -141,7 +141,7 @@ namespace TrueLastLogon.Forms
 			{
 				throw new Exception(string.Format(Properties.Resources.ErrorRemovingObjectsFromAllGroups, removedObjectsCount, erroredObjectsCount, string.Join(", ", erroredObjects.ToArray())));
 			}
-			if (refreshedOK == true)
+			if (refreshFailed == true)
 			{
 				throw new Exception(string.Format(Properties.Resources.ErrorCouldNotRefreshData, removedObjectsCount));
 			}
@@ -199,8 +199,8 @@ namespace TrueLastLogon.Forms
 		    DataRow[] selectedDataRows = new DataRow[selectedRows.Length];
 			for (int i = 0; i < selectedRows.Length; i++)
 			{
-				int selectedRowIndex = selectedRows[i];
-			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowIndex);
+				int selectedRowHandle = selectedRows[i];
+			    selectedDataRows[i] = _activeTabGrid.GetDataRow(selectedRowHandle);
 			}
 
 			_activeTabGrid.BeginDataUpdate();
@@ -213,14 +213,14 @@ namespace TrueLastLogon.Forms
 			string username = (string)args[1];
 			string password = (string)args[2];
 			DateTime expirationDate = (DateTime)args[3];
-			int removedObjectsCount = 0;
+			int updatedObjectsCount = 0;
 			int erroredObjectsCount = 0;
 			List<string> erroredObjects = new List<string>();
 			for (int i = 0; i < selectedRows.Length; i++)
 			{
 				if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-				int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+				int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
 				string msg = string.Format(Properties.Resources.StatusSettingsExpiryDate, i + 1, selectedRows.Length, percComplete);
 				bgwSetExpiry.ReportProgress(0, msg);
 
@@ -236,7 +236,7 @@ namespace TrueLastLogon.Forms
 				try
 				{
 					ActiveDirectory.ADUtilities.SetExpirationDate(dc, distinguishedName, username, password, expirationDate);
-					removedObjectsCount++;
+					updatedObjectsCount++;
 				}
 				catch
 				{
@@ -246,7 +246,7 @@ namespace TrueLastLogon.Forms
 				}
 			}
 
-			bool refreshedOK = false;
+			bool refreshFailed = false;
 			try
 			{
 				if (_reportButtonClicked == false)
@@ -256,7 +256,7 @@ namespace TrueLastLogon.Forms
                     {
                         if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
-                        int percComplete = Convert.ToInt32((((decimal)(i) / (decimal)(selectedRows.Length)) * 100));
+                        int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
                         string msg2 = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
                         bgwSetExpiry.ReportProgress(0, msg2);
 
@@ -271,19 +271,19 @@ namespace TrueLastLogon.Forms
 			}
 			catch
 			{
-				refreshedOK = true;
+				refreshFailed = true;
 			}
 			bgwSetExpiry.ReportProgress(0, string.Empty);
 
 			if (erroredObjectsCount != 0)
 			{
-				throw new Exception(string.Format(Properties.Resources.ErrorStatusSettingsExpiryDate, removedObjectsCount, erroredObjectsCount, string.Join(", ", erroredObjects.ToArray())));
+				throw new Exception(string.Format(Properties.Resources.ErrorStatusSettingsExpiryDate, updatedObjectsCount, erroredObjectsCount, string.Join(", ", erroredObjects.ToArray())));
 			}
-			if (refreshedOK == true)
+			if (refreshFailed == true)
 			{
-				throw new Exception(string.Format(Properties.Resources.ErrorCouldNotRefreshData, removedObjectsCount));
+				throw new Exception(string.Format(Properties.Resources.ErrorCouldNotRefreshData, updatedObjectsCount));
 			}
-			e.Result = removedObjectsCount;
+			e.Result = updatedObjectsCount;
 		}
 		private void bgWorkerSetExpiry_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
@@ -301,8 +301,8 @@ namespace TrueLastLogon.Forms
 			else
 			{
 				lblStatus.Caption = Properties.Resources.StatusIdle;
-				int removedObjectsCount = (int)e.Result;
-				XtraMessageBox.Show(this, string.Format(Properties.Resources.ObjectsExpiryDateSet, removedObjectsCount), Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				int updatedObjectsCount = (int)e.Result;
+				XtraMessageBox.Show(this, string.Format(Properties.Resources.ObjectsExpiryDateSet, updatedObjectsCount), Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
             SetActionsButtonsState(true);
 		}
@@ -349,8 +349,8 @@ namespace TrueLastLogon.Forms
 
                 // Show the end-user the created report.
                 LinkPrintTool tool = new LinkPrintTool(link);
-                ((Form)tool.PreviewRibbonForm).MaximizeBox = false;
-                ((Form)tool.PreviewRibbonForm).MinimizeBox = false;
+                tool.PreviewRibbonForm.MaximizeBox = false;
+                tool.PreviewRibbonForm.MinimizeBox = false;
                 tool.ShowRibbonPreviewDialog(gcResults.LookAndFeel);
             }
         }

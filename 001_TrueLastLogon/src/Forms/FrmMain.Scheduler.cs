@@ -41,10 +41,10 @@ namespace TrueLastLogon.Forms
                 return;
             }
 
-            foreach (GridControl icControl in page.Controls.OfType<GridControl>())
+            foreach (GridControl gridControl in page.Controls.OfType<GridControl>())
             {
-                _activeTabGrid = icControl.MainView as GridView;
-                printableComponentLinkGrid.Component = icControl;
+                _activeTabGrid = gridControl.MainView as GridView;
+                printableComponentLinkGrid.Component = gridControl;
                 break;
             }
         }
@@ -231,9 +231,9 @@ namespace TrueLastLogon.Forms
         private void gridSchedules_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             GridView view = gvSchedules;
-            GridHitInfo hi = view.CalcHitInfo(new Point(e.X, e.Y));
+            GridHitInfo hitInfo = view.CalcHitInfo(new Point(e.X, e.Y));
 
-            if (hi.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell && _userHasWriteAccessToSettingsFile)
+            if (hitInfo.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell && _userHasWriteAccessToSettingsFile)
             {
                 btnEditSchedule.PerformClick();
             }
@@ -465,7 +465,7 @@ namespace TrueLastLogon.Forms
                     schedule = _selectedSchedules[i];
 
                     var parameters = new NameValueCollection();
-                    parameters.Add("SCHEDULE_NAME", schedule.Name);
+                    parameters.Add(Mail.EmailBodyGenerator.PlaceholderScheduleName, schedule.Name);
 
                     // Update work progress //
 
@@ -491,13 +491,13 @@ namespace TrueLastLogon.Forms
                         schedulerSettings.EmailSettings.EmailSubject = actionSchedule.EmailSubject;
                         schedulerSettings.EmailSettings.EmailRecipients = actionSchedule.EmailRecipients;
 
-                        int foundData, finalTriggeringObjects, finalFailedObjects;
-                        List<string> action, triggeringObjectsErrors;
-                        ActionsExecuter.ExecuteActions(actionSchedule.Query, actionSchedule.Actions, columnsSettings, actionSchedule.SendReport, Settings.Default.ActionsEmailTemplatePath, schedulerSettings.EmailSettings, parameters, out foundData, out finalTriggeringObjects, out action, out finalFailedObjects, out triggeringObjectsErrors);
+                        int objectsCount, succeededCount, failedCount;
+                        List<string> succeededNames, failedNames;
+                        ActionsExecuter.ExecuteActions(actionSchedule.Query, actionSchedule.Actions, columnsSettings, actionSchedule.SendReport, Settings.Default.ActionsEmailTemplatePath, schedulerSettings.EmailSettings, parameters, out objectsCount, out succeededCount, out succeededNames, out failedCount, out failedNames);
 
-                        if (foundData > 0)
+                        if (objectsCount > 0)
                         {
-                            message = finalFailedObjects == 0 ? string.Format(Properties.Resources.MessageActionsSuccess, finalTriggeringObjects) : string.Format(Properties.Resources.MessageActionsObjectsFailed, finalTriggeringObjects, finalFailedObjects, string.Join(", ", triggeringObjectsErrors.ToArray()));
+                            message = failedCount == 0 ? string.Format(Properties.Resources.MessageActionsSuccess, succeededCount) : string.Format(Properties.Resources.MessageActionsObjectsFailed, succeededCount, failedCount, string.Join(", ", failedNames.ToArray()));
                         }
                         else
                         {
