@@ -30,7 +30,7 @@ namespace TrueLastLogon.Forms
 {
     public partial class FrmMain : DevExpress.XtraBars.Ribbon.RibbonForm
     {
-        #region Events (8) 
+        #region Events
 
         private void tabControl_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
         {
@@ -557,9 +557,9 @@ namespace TrueLastLogon.Forms
 
         #endregion Events 
 
-        #region Methods (2) 
+        #region Methods
 
-        // Private Methods (2) //
+        // Private Methods //
 
         private static void UpdateSchedule(Schedule schedule, Exception ex, string message)
         {
