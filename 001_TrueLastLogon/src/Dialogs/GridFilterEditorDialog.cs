@@ -1,6 +1,6 @@
 /*
  * Edits a data filter in the filter language that DataFilterParser reads ("[ColumnID] = 'x' And
- * ..."). In Unbound mode the column list comes from UboundColumns; double-clicking a column adds
+ * ..."). In Unbound mode the column list comes from UnboundColumns; double-clicking a column adds
  * its [ID] to the text, and picking a saved filter of ColumnsSettings copies its text in. Save As
  * keeps the text as a new saved filter named in RenameDataFilterDialog; Rename and Delete change the
  * picked one; each writes the columns file. OK parses the text and only closes when it parses
@@ -46,7 +46,7 @@ namespace TrueLastLogon.Dialogs
 
         public GridFilterEditorMode Mode { get; set; }
 
-        public List<Column> UboundColumns { get; set; }
+        public List<Column> UnboundColumns { get; set; }
 
         public string FilterString { get; set; }
 
@@ -61,9 +61,9 @@ namespace TrueLastLogon.Dialogs
 
         private void GridFilterEditorDialog_Load(object sender, EventArgs e)
         {
-            if (Mode == GridFilterEditorMode.Unbound && UboundColumns != null)
+            if (Mode == GridFilterEditorMode.Unbound && UnboundColumns != null)
             {
-                lbColumns.Items.AddRange(UboundColumns.ToArray());
+                lbColumns.Items.AddRange(UnboundColumns.ToArray());
             }
             if (ColumnsSettings != null && ColumnsSettings.DataFilters != null)
             {

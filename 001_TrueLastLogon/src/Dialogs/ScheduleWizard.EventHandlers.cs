@@ -33,7 +33,7 @@ namespace TrueLastLogon.Dialogs
             GridFilterEditorDialog filterEditorDialog = new GridFilterEditorDialog
             {
                 Mode = GridFilterEditorDialog.GridFilterEditorMode.Unbound,
-                UboundColumns = _selectedColumns,
+                UnboundColumns = _selectedColumns,
                 FilterString = txtFilter.Text,
                 ColumnsSettings = _columnsSettings
             };

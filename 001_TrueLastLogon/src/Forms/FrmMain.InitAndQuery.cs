@@ -561,7 +561,7 @@ namespace TrueLastLogon.Forms
             GridFilterEditorDialog filterEditorDialog = new GridFilterEditorDialog
             {
                 Mode = GridFilterEditorDialog.GridFilterEditorMode.Unbound,
-                UboundColumns = _selectedColumns,
+                UnboundColumns = _selectedColumns,
                 FilterString = gvResults.ActiveFilterString,
                 ColumnsSettings = _columnsSettings
             };
