@@ -127,7 +127,7 @@ namespace TrueLastLogon.Forms
 				} //(_reportButtonClicked == false)
 				else
 				{
-					// we don' need to refresh one by one - we can fetch the whole data from AD again
+					// we don't need to refresh one by one - we can fetch the whole data from AD again
 					ShowReportData(_reportType);
 				}
 			}
@@ -265,7 +265,7 @@ namespace TrueLastLogon.Forms
 				} //(_reportButtonClicked == false)
 				else
 				{
-					// we don' need to refresh one by one - we can fetch the whole data from AD again
+					// we don't need to refresh one by one - we can fetch the whole data from AD again
 					ShowReportData(_reportType);
 				}
 			}

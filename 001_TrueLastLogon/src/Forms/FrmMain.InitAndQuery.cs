@@ -1,5 +1,3 @@
-using System.Data.OleDb;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
