@@ -108,7 +108,7 @@ namespace TrueLastLogon.Forms
 				}
 			}
 
-			bool refreshFailed = false;
+			bool errorRefreshingData = false;
 			try
 			{
 				if (_reportButtonClicked == false)
@@ -133,7 +133,7 @@ namespace TrueLastLogon.Forms
 			}
 			catch
 			{
-				refreshFailed = true;
+				errorRefreshingData = true;
 			}
 			bgwRemoveFromAllGroups.ReportProgress(0, string.Empty);
 
@@ -141,7 +141,7 @@ namespace TrueLastLogon.Forms
 			{
 				throw new Exception(string.Format(Properties.Resources.ErrorRemovingObjectsFromAllGroups, removedObjectsCount, erroredObjectsCount, string.Join(", ", erroredObjects.ToArray())));
 			}
-			if (refreshFailed == true)
+			if (errorRefreshingData == true)
 			{
 				throw new Exception(string.Format(Properties.Resources.ErrorCouldNotRefreshData, removedObjectsCount));
 			}
@@ -246,7 +246,7 @@ namespace TrueLastLogon.Forms
 				}
 			}
 
-			bool refreshFailed = false;
+			bool errorRefreshingData = false;
 			try
 			{
 				if (_reportButtonClicked == false)
@@ -271,7 +271,7 @@ namespace TrueLastLogon.Forms
 			}
 			catch
 			{
-				refreshFailed = true;
+				errorRefreshingData = true;
 			}
 			bgwSetExpiry.ReportProgress(0, string.Empty);
 
@@ -279,7 +279,7 @@ namespace TrueLastLogon.Forms
 			{
 				throw new Exception(string.Format(Properties.Resources.ErrorStatusSettingsExpiryDate, updatedObjectsCount, erroredObjectsCount, string.Join(", ", erroredObjects.ToArray())));
 			}
-			if (refreshFailed == true)
+			if (errorRefreshingData == true)
 			{
 				throw new Exception(string.Format(Properties.Resources.ErrorCouldNotRefreshData, updatedObjectsCount));
 			}
