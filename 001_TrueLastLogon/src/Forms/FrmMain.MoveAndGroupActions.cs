@@ -128,7 +128,7 @@ namespace TrueLastLogon.Forms
                 }
             }
 
-            bool refreshFailed = false;
+            bool errorRefreshingData = false;
             try
             {
                 //refresh data automatically by default
@@ -153,7 +153,7 @@ namespace TrueLastLogon.Forms
             }
             catch
             {
-                refreshFailed = true;
+                errorRefreshingData = true;
             }
 
             bgWorkerMoveObjects.ReportProgress(0, string.Empty);
@@ -161,7 +161,7 @@ namespace TrueLastLogon.Forms
             if (failCount != 0)
                 throw new Exception(string.Format(Resources.ErrorMovingObjects, successCount, failCount, string.Join(", ", failObjects.ToArray())));
 
-            if (refreshFailed)
+            if (errorRefreshingData)
                 throw new Exception(string.Format(Resources.ErrorCouldNotRefreshData, successCount));
 
             e.Result = successCount;
@@ -275,7 +275,7 @@ namespace TrueLastLogon.Forms
                 }
             }
 
-            bool refreshFailed = false;
+            bool errorRefreshingData = false;
             try
             {
                 //refresh data automatically by default
@@ -300,7 +300,7 @@ namespace TrueLastLogon.Forms
             }
             catch
             {
-                refreshFailed = true;
+                errorRefreshingData = true;
             }
 
             bgwAddToGroup.ReportProgress(0, string.Empty);
@@ -308,7 +308,7 @@ namespace TrueLastLogon.Forms
             if (failCount != 0)
                 throw new Exception(string.Format(Resources.ErrorAddingObjectsToGroup, successCount, failCount, string.Join(", ", failObjects.ToArray())));
 
-            if (refreshFailed)
+            if (errorRefreshingData)
                 throw new Exception(string.Format(Resources.ErrorCouldNotRefreshData, successCount));
 
             e.Result = successCount;
@@ -422,7 +422,7 @@ namespace TrueLastLogon.Forms
                 }
             }
 
-            bool refreshFailed = false;
+            bool errorRefreshingData = false;
             try
             {
                 //refresh data automatically by default
@@ -447,7 +447,7 @@ namespace TrueLastLogon.Forms
             }
             catch
             {
-                refreshFailed = true;
+                errorRefreshingData = true;
             }
 
             bgwRemoveFromGroup.ReportProgress(0, string.Empty);
@@ -455,7 +455,7 @@ namespace TrueLastLogon.Forms
             if (failCount != 0)
                 throw new Exception(string.Format(Resources.ErrorRemovingObjectsFromGroup, successCount, failCount, string.Join(", ", failObjects.ToArray())));
 
-            if (refreshFailed)
+            if (errorRefreshingData)
                 throw new Exception(string.Format(Resources.ErrorCouldNotRefreshData, successCount));
 
             e.Result = successCount;
