@@ -119,8 +119,8 @@ namespace TrueLastLogon.Forms
                         if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
                         int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
-                        string msg2 = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
-                        bgwRemoveFromAllGroups.ReportProgress(0, msg2);
+                        string msg = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
+                        bgwRemoveFromAllGroups.ReportProgress(0, msg);
 
                         ActiveDirectory.ADUtilities.RefreshDataRow(selectedRows[i], _lastSuccessfullDomainName, _lastSuccessfullDCs, _lastSuccessfullOUs, _lastSuccessfullUsername, _lastSuccessfullPassword, _lastSuccessfullObjectClass, _columnsSettings.GetColumnsByIDs(_lastSuccessfullColumnsIDs), Properties.Settings.Default.DirectorySearcherClientTimeout);
                     }
@@ -257,8 +257,8 @@ namespace TrueLastLogon.Forms
                         if (!Utilities.IsFullVersion && i >= _trialLimit) break;
 
                         int percComplete = Convert.ToInt32((((decimal)(i) / selectedRows.Length) * 100));
-                        string msg2 = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
-                        bgwSetExpiry.ReportProgress(0, msg2);
+                        string msg = string.Format(Properties.Resources.StatusRefreshingData, i + 1, selectedRows.Length, percComplete);
+                        bgwSetExpiry.ReportProgress(0, msg);
 
                         ActiveDirectory.ADUtilities.RefreshDataRow(selectedRows[i], _lastSuccessfullDomainName, _lastSuccessfullDCs, _lastSuccessfullOUs, _lastSuccessfullUsername, _lastSuccessfullPassword, _lastSuccessfullObjectClass, _columnsSettings.GetColumnsByIDs(_lastSuccessfullColumnsIDs), Properties.Settings.Default.DirectorySearcherClientTimeout);
                     }
