@@ -184,10 +184,10 @@ namespace TrueLastLogon.Forms
             }
             else
             {
-                object[] args = (object[])e.Result;
+                object[] result = (object[])e.Result;
 
-                var tableTruncated = (bool)args[0];
-                var totalRecords = (int)args[1];
+                var tableTruncated = (bool)result[0];
+                var totalRecords = (int)result[1];
 
                 lblExportToDBStatus.Caption = String.Format(Resources.DBExportStatusCompleted, totalRecords);
 
