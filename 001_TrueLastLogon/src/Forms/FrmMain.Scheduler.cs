@@ -367,9 +367,9 @@ namespace TrueLastLogon.Forms
             {
                 Schedule schedule = null;
 
-                foreach (int iRow in gvSchedules.GetSelectedRows())
+                foreach (int rowHandle in gvSchedules.GetSelectedRows())
                 {
-                    schedule = (Schedule)gvSchedules.GetRow(iRow);
+                    schedule = (Schedule)gvSchedules.GetRow(rowHandle);
 
                     if (schedule.Enabled == true)
                     {
@@ -425,9 +425,9 @@ namespace TrueLastLogon.Forms
 
             lblStatus.Caption = @"Please wait! Preparing list of selected schedules...";
 
-            foreach (int iRow in schView.GetSelectedRows())
+            foreach (int rowHandle in schView.GetSelectedRows())
             {
-                var sch = (Schedule)schView.GetRow(iRow);
+                var sch = (Schedule)schView.GetRow(rowHandle);
                 _selectedSchedules.Add(sch);
             }
 
