@@ -230,8 +230,7 @@ namespace TrueLastLogon.Forms
 
         private void gridSchedules_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            GridView view = gvSchedules;
-            GridHitInfo hitInfo = view.CalcHitInfo(new Point(e.X, e.Y));
+            GridHitInfo hitInfo = gvSchedules.CalcHitInfo(new Point(e.X, e.Y));
 
             if (hitInfo.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell && _userHasWriteAccessToSettingsFile)
             {
@@ -244,9 +243,7 @@ namespace TrueLastLogon.Forms
             // Check if a row is right-clicked
             if (e.HitInfo.InRow)
             {
-                var row = e.HitInfo.RowHandle;
-
-                if (row >= 0)
+                if (e.HitInfo.RowHandle >= 0)
                 {
                     gridSchContextMenu.ShowPopup(MousePosition);
                 }
@@ -427,8 +424,7 @@ namespace TrueLastLogon.Forms
 
             foreach (int rowHandle in schView.GetSelectedRows())
             {
-                var sch = (Schedule)schView.GetRow(rowHandle);
-                _selectedSchedules.Add(sch);
+                _selectedSchedules.Add((Schedule)schView.GetRow(rowHandle));
             }
 
             // Disable the schedule buttons and start the background worker
