@@ -470,7 +470,7 @@ namespace TrueLastLogon.Forms
                 gridView.Columns.Clear();
                 gridControl.DataSource = _dataTable;
                 gridView.BestFitColumns();
-                GridColumn distinguishedName = gridView.Columns.ColumnByFieldName("distinguishedName");
+                GridColumn distinguishedName = gridView.Columns.ColumnByFieldName(ADUtilities.DNColumnName);
                 if (distinguishedName != null)
                 {
                     distinguishedName.Visible = false;
