@@ -276,12 +276,12 @@ namespace TrueLastLogon.Forms
             }
         }
 
-        private DataView GetDataViewFromGrid(bool exportSelectedRow)
+        private DataView GetDataViewFromGrid(bool exportSelectedOnly)
         {
             DataView dataView = new DataView();
 
             DataTable dataSource = (DataTable)gvResults.GridControl.DataSource;
-            if (exportSelectedRow)
+            if (exportSelectedOnly)
             {
                 DataTable clonedTable = dataSource.Clone();
                 foreach (int rowHandle in gvResults.GetSelectedRows())
