@@ -230,8 +230,7 @@ namespace TrueLastLogon.Forms
 
         private void gridSchedules_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            GridView view = gvSchedules;
-            GridHitInfo hitInfo = view.CalcHitInfo(new Point(e.X, e.Y));
+            GridHitInfo hitInfo = gvSchedules.CalcHitInfo(new Point(e.X, e.Y));
 
             if (hitInfo.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell && _userHasWriteAccessToSettingsFile)
             {
@@ -244,9 +243,7 @@ namespace TrueLastLogon.Forms
             // Check if a row is right-clicked
             if (e.HitInfo.InRow)
             {
-                var row = e.HitInfo.RowHandle;
-
-                if (row >= 0)
+                if (e.HitInfo.RowHandle >= 0)
                 {
                     gridSchContextMenu.ShowPopup(MousePosition);
                 }
@@ -367,9 +364,9 @@ namespace TrueLastLogon.Forms
             {
                 Schedule schedule = null;
 
-                foreach (int iRow in gvSchedules.GetSelectedRows())
+                foreach (int rowHandle in gvSchedules.GetSelectedRows())
                 {
-                    schedule = (Schedule)gvSchedules.GetRow(iRow);
+                    schedule = (Schedule)gvSchedules.GetRow(rowHandle);
 
                     if (schedule.Enabled == true)
                     {
@@ -425,10 +422,9 @@ namespace TrueLastLogon.Forms
 
             lblStatus.Caption = @"Please wait! Preparing list of selected schedules...";
 
-            foreach (int iRow in schView.GetSelectedRows())
+            foreach (int rowHandle in schView.GetSelectedRows())
             {
-                var sch = (Schedule)schView.GetRow(iRow);
-                _selectedSchedules.Add(sch);
+                _selectedSchedules.Add((Schedule)schView.GetRow(rowHandle));
             }
 
             // Disable the schedule buttons and start the background worker
