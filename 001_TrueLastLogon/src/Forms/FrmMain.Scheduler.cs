@@ -289,7 +289,7 @@ namespace TrueLastLogon.Forms
             scheduleToClone.ID = Guid.NewGuid();
             scheduleToClone.Name = string.Format("{0} (copy)", scheduleToClone.Name);
 
-            // Inserting clonned schedule into the SchedulerSettings file //
+            // Inserting cloned schedule into the SchedulerSettings file //
 
             var schedulerSettings = SchedulerSettings.Load(_schedulerSettingsFilePath);
 
