@@ -113,7 +113,7 @@ namespace TrueLastLogon.Dialogs
             _alreadyExpandedNodes = new List<TreeListNode>();
         }
 
-        private void OUBrowserDialog_Load(object sender, EventArgs e)
+        private void SingleOUBrowserDialog_Load(object sender, EventArgs e)
         {
             #region refresh tree
 
@@ -486,7 +486,7 @@ namespace TrueLastLogon.Dialogs
             Name = "SingleOUBrowserDialog";
             ShowIcon = false;
             ShowInTaskbar = false;
-            Load += new EventHandler(OUBrowserDialog_Load);
+            Load += new EventHandler(SingleOUBrowserDialog_Load);
             ((ISupportInitialize)(tvOUs)).EndInit();
             ((ISupportInitialize)(treelistImages)).EndInit();
             ((ISupportInitialize)(errorProvider)).EndInit();
