@@ -336,14 +336,14 @@ namespace TrueLastLogon.Dialogs
                     break;
             }
 
-            //append fake node if the container is expandable
+            //append phantom node if the container is expandable
             if (container.Type != ContainerType.Group)
             {
-                TreeListNode fakeNode = tvOUs.AppendNode(Resources.PleaseWait, node);
+                TreeListNode phantomNode = tvOUs.AppendNode(Resources.PleaseWait, node);
 
-                fakeNode.SetValue("Name", Resources.PleaseWait);
+                phantomNode.SetValue("Name", Resources.PleaseWait);
 
-                fakeNode.StateImageIndex = 3;
+                phantomNode.StateImageIndex = 3;
             }
 
             return node;
