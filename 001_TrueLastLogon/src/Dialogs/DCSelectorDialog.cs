@@ -499,10 +499,10 @@ namespace TrueLastLogon.Dialogs
 
             // Loop through the domain list and keep the last
             // domain that the DC name ends with
-            foreach (var dcItem in clbDomains.Items.Cast<CheckedListBoxItem>().Where(dcItem =>
-                dc.EndsWith(dcItem.Value.ToString().ToLower())))
+            foreach (var domainItem in clbDomains.Items.Cast<CheckedListBoxItem>().Where(domainItem =>
+                dc.EndsWith(domainItem.Value.ToString().ToLower())))
             {
-                result = dcItem.Value.ToString().ToLower();
+                result = domainItem.Value.ToString().ToLower();
             }
             return result;
         }
