@@ -294,7 +294,7 @@ namespace TrueLastLogon.Dialogs
             else if ((e.PrevPage == wpFileExportOptions || e.PrevPage == wpDatabaseExportOptions) && e.Direction == DevExpress.XtraWizard.Direction.Backward)
             {
                 e.Page = (string)cbScheduleType.EditValue == Resources.ReportScheduleTypeDesc 
-                    ? (DevExpress.XtraWizard.WizardPage)wpQueryInfo
+                    ? wpQueryInfo
                     : wpExportTo;
             }
             else if (e.PrevPage == wpActions && e.Direction == DevExpress.XtraWizard.Direction.Backward)
