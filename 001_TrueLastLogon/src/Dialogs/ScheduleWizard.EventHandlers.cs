@@ -505,7 +505,7 @@ namespace TrueLastLogon.Dialogs
                 int totalObjectsNumber;
                 int performedActionsNumber;
                 int failedActionsNumber;
-                List<string> processedObjects;
+                List<string> succeededObjects;
                 List<string> failedObjects;
 
                 ActionsExecuter.ExecuteActions(
@@ -518,7 +518,7 @@ namespace TrueLastLogon.Dialogs
                     tokens,
                     out totalObjectsNumber,
                     out performedActionsNumber,
-                    out processedObjects,
+                    out succeededObjects,
                     out failedActionsNumber,
                     out failedObjects);
 
