@@ -225,8 +225,8 @@ namespace TrueLastLogon.Dialogs
             #region Public Constructors
 
             /// <summary>
-            /// Wraps one ExportFormat for the file format drop-down, including Database, which is
-            /// listed alongside the file formats.
+            /// Wraps one ExportFormat for the file format drop-down, which lists CSV, XLS, XLSX and
+            /// PDF (Database is chosen on the export page instead).
             /// </summary>
             public FileFormatComboBoxItem(ExportFormat format)
             {
