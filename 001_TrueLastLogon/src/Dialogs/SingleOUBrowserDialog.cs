@@ -113,7 +113,7 @@ namespace TrueLastLogon.Dialogs
             _alreadyExpandedNodes = new List<TreeListNode>();
         }
 
-        private void OUBrowserDialog_Load(object sender, EventArgs e)
+        private void SingleOUBrowserDialog_Load(object sender, EventArgs e)
         {
             #region refresh tree
 
@@ -336,14 +336,14 @@ namespace TrueLastLogon.Dialogs
                     break;
             }
 
-            //append fake node if the container is expandable
+            //append phantom node if the container is expandable
             if (container.Type != ContainerType.Group)
             {
-                TreeListNode fakeNode = tvOUs.AppendNode(Resources.PleaseWait, node);
+                TreeListNode phantomNode = tvOUs.AppendNode(Resources.PleaseWait, node);
 
-                fakeNode.SetValue("Name", Resources.PleaseWait);
+                phantomNode.SetValue("Name", Resources.PleaseWait);
 
-                fakeNode.StateImageIndex = 3;
+                phantomNode.StateImageIndex = 3;
             }
 
             return node;
@@ -486,7 +486,7 @@ namespace TrueLastLogon.Dialogs
             Name = "SingleOUBrowserDialog";
             ShowIcon = false;
             ShowInTaskbar = false;
-            Load += new EventHandler(OUBrowserDialog_Load);
+            Load += new EventHandler(SingleOUBrowserDialog_Load);
             ((ISupportInitialize)(tvOUs)).EndInit();
             ((ISupportInitialize)(treelistImages)).EndInit();
             ((ISupportInitialize)(errorProvider)).EndInit();
