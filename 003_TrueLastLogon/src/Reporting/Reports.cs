@@ -49,7 +49,7 @@ namespace TrueLastLogon.Reporting
 
                 foreach (string presetProperty in PresetProperties)
                 {
-                    if (presetProperty == "Disabled")
+                    if (presetProperty == Constants.Disabled)
                         using (DirectoryEntry entry = result.GetDirectoryEntry())
                             DR[presetProperty] = ADUtility.IsAccountDisabled(entry);
                     else
@@ -94,7 +94,7 @@ namespace TrueLastLogon.Reporting
                 {
                     foreach (string presetProperty in PresetProperties)
                     {
-                        if (!presetProperty.Equals("Lockout"))
+                        if (!presetProperty.Equals(Constants.Lockout))
                         {
                             if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
                             {
@@ -142,9 +142,9 @@ namespace TrueLastLogon.Reporting
                 {
                     foreach (string presetProperty in PresetProperties)
                     {
-                        if (!presetProperty.Equals("LockoutTime")) // we don't need this property since the account is not locked
+                        if (!presetProperty.Equals(Constants.LockoutTime)) // we don't need this property since the account is not locked
                         {
-                            if (!presetProperty.Equals("Lockout"))
+                            if (!presetProperty.Equals(Constants.Lockout))
                             {
                                 if (result.Properties.Contains(presetProperty) && !String.IsNullOrEmpty(Convert.ToString(result.Properties[presetProperty][0])))
                                 {
@@ -238,31 +238,31 @@ namespace TrueLastLogon.Reporting
                 {
                     switch (presetProperty)
                     {
-                        case "PasswordNotRequired":
+                        case Constants.PassNotRequire:
                             DR[presetProperty] = matchesReport = ADUtility.IsPasswordNotRequired(de);
                             break;
-                        case "MustChangePassword":
+                        case Constants.MustChangePass:
                             DR[presetProperty] = matchesReport = ADUtility.IsPasswordMustChanged(de);
                             break;
-                        case "PasswordLastSet":
-                            Helper.SetColValue(de, "pwdLastSet", presetProperty, DataType.IntDateTime, ref DR);//convert to datetime
+                        case Constants.PassLastSet:
+                            Helper.SetColValue(de, Constants.AttrPwdLastSet, presetProperty, DataType.IntDateTime, ref DR);//convert to datetime
                             break;
-                        case "PasswordExpired":
+                        case Constants.PassExpired:
                             DR[presetProperty] = matchesReport = ADUtility.IsPasswordExpired(de);
                             break;
-                        case "PassExpireIn7Days":
+                        case Constants.PassExpireIn7Days:
                             matchesReport = ADUtility.IsPasswordExpireInDays(de, 7);
                             break;
-                        case "PassExpireIn14Days":
+                        case Constants.PassExpireIn14Days:
                             matchesReport = ADUtility.IsPasswordExpireInDays(de, 14);
                             break;
-                        case "PassExpireIn21Days":
+                        case Constants.PassExpireIn21Days:
                             matchesReport = ADUtility.IsPasswordExpireInDays(de, 21);
                             break;
-                        case "PasswordNeverExpires":
+                        case Constants.PassNeverExpire:
                             DR[presetProperty] = matchesReport = ADUtility.IsPasswordNeverExpire(de);
                             break;
-                        case "UserCannotChangePassword":
+                        case Constants.CannotChangePass:
                             DR[presetProperty] = matchesReport = ADUtility.IsPasswordCannotBeChanged(de);
                             break;
                         default:
