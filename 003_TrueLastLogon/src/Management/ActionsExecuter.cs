@@ -134,12 +134,12 @@ namespace TrueLastLogon.Management
             else if (action is MoveAction)
             {
                 var mAction = (MoveAction)action;
-                string previousPath;
-                string currentPath;
-                ADUtilities.MoveObject(dc, domainAndObjectPath, mAction.DestinationOU, username, password, out previousPath, out currentPath);
+                string newPath;
+                string newDN;
+                ADUtilities.MoveObject(dc, domainAndObjectPath, mAction.DestinationOU, username, password, out newPath, out newDN);
                 //update paths
-                row["distinguishedName"] = currentPath;
-                row["$PATHS"] = new List<string>(new[] { previousPath }); //clear and set only new past paths
+                row["distinguishedName"] = newDN;
+                row["$PATHS"] = new List<string>(new[] { newPath }); //clear and set only new past paths
 
             }
             else if (action is AddToGroupAction)
