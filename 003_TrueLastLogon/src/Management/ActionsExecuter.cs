@@ -71,7 +71,7 @@ namespace TrueLastLogon.Management
             {
                 if (!Utilities.IsFullVersion && i >= Utilities.TrialLimit) break;
 
-                var sAMAccountName = rows[i]["sAMAccountName"].ToString();
+                var sAMAccountName = rows[i][ADUtilities.SamAccountColumnName].ToString();
                 var failed = false;
                 foreach (Action action in actions)
                 {
@@ -115,7 +115,7 @@ namespace TrueLastLogon.Management
 
         private static void ExecuteAction(DataRow row, Action action, string dc, string username, string password)
         {
-            var domainAndObjectPath = (string)row["distinguishedName"];
+            var domainAndObjectPath = (string)row[ADUtilities.DNColumnName];
 
             if (action is DisableAction)
             {
@@ -138,8 +138,8 @@ namespace TrueLastLogon.Management
                 string newDN;
                 ADUtilities.MoveObject(dc, domainAndObjectPath, mAction.DestinationOU, username, password, out newPath, out newDN);
                 //update paths
-                row["distinguishedName"] = newDN;
-                row["$PATHS"] = new List<string>(new[] { newPath }); //clear and set only new past paths
+                row[ADUtilities.DNColumnName] = newDN;
+                row[ADUtilities.PathsColumnName] = new List<string>(new[] { newPath }); //clear and set only new past paths
 
             }
             else if (action is AddToGroupAction)
