@@ -62,11 +62,11 @@ namespace TrueLastLogon.ActiveDirectory
                     UInt16 TSPropertyCount = reader.ReadUInt16();
                     for (UInt16 i = 0; i < TSPropertyCount; i++)
                     {
-                        UInt16 cbkType = reader.ReadUInt16();
-                        UInt16 cbkData = reader.ReadUInt16();
+                        UInt16 nameLength = reader.ReadUInt16();
+                        UInt16 valueLength = reader.ReadUInt16();
                         UInt16 cbkReserved = reader.ReadUInt16();
-                        String propertyName = encoding.GetString(reader.ReadBytes(cbkType));
-                        var value = reader.ReadBytes(cbkData);
+                        String propertyName = encoding.GetString(reader.ReadBytes(nameLength));
+                        var value = reader.ReadBytes(valueLength);
                         switch (propertyName)
                         {
                             case "CtxCfgPresent":
