@@ -84,8 +84,7 @@ namespace TrueLastLogon.Configuration
         /// <returns></returns>
         public List<Column> GetColumnsByIDs(string IDs)
         {
-            string[] s = IDs.Split(new char[] { ',' });
-            return GetColumnsByIDs(s);
+            return GetColumnsByIDs(IDs.Split(new char[] { ',' }));
         }
 
         /// <summary>
@@ -95,8 +94,7 @@ namespace TrueLastLogon.Configuration
         /// <returns></returns>
         public static string GetColumnsIDs(List<Column> columns)
         {
-            string[] s = columns.Select(column => (column.ID)).ToArray();
-            return string.Join(",", s);
+            return string.Join(",", columns.Select(column => (column.ID)).ToArray());
         }
 
         /// <summary>
