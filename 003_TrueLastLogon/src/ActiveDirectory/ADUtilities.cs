@@ -1906,7 +1906,7 @@ namespace TrueLastLogon.ActiveDirectory
         /// <param name="dc">The DC.</param>
         /// <param name="dr">The data row</param>
         /// <param name="columns">The columns.</param>
-        /// <param name="isFirstRun">Indicates whether this function call is being done for the first row or not</param>
+        /// <param name="isFirstRun">Indicates whether the call comes from SetRowColumns, which builds the row, rather than from a later DC's update</param>
         public static void SetLastAuthenticatedDC(DateTime? retrievedLastLogon, string dc, DataRow dr, List<Column> columns,
             bool isFirstRun)
         {
