@@ -499,7 +499,7 @@ namespace TrueLastLogon.ActiveDirectory
                 allColumns.Add(passwordNeverExpiresColumn);
                 passwordNeverExpiresColumn.ID = passwordNeverExpiresColumn.HeaderText = PasswordNeverExpiresColumnName;
                 passwordNeverExpiresColumn.LDAPProperty = "userAccountControl";
-                passwordNeverExpiresColumn.Mask = 0x10000;
+                passwordNeverExpiresColumn.Mask = (int)Reporting.UserFlags.DONT_EXPIRE_PASSWD;
             }
 
             // Password Last Set
@@ -526,7 +526,7 @@ namespace TrueLastLogon.ActiveDirectory
                 allColumns.Add(lockoutColumn);
                 lockoutColumn.ID = lockoutColumn.HeaderText = LockoutColumnName;
                 lockoutColumn.LDAPProperty = "msDS-User-Account-Control-Computed";
-                lockoutColumn.Mask = 0x0010;
+                lockoutColumn.Mask = (int)Reporting.UserFlags.LOCKOUT;
             }
 
             // Disabled
