@@ -1651,7 +1651,7 @@ namespace TrueLastLogon.ActiveDirectory
         public static List<ADGroup> GetGroups(string domainName, string username, string password)
         {
             // Lists every group in the whole domain subtree, sorted by name on the server.
-            List<ADGroup> containers = new List<ADGroup>();
+            List<ADGroup> groups = new List<ADGroup>();
             using (DirectoryEntry entry = new DirectoryEntry(string.Format("{0}{1}", LDAPPathRoot, GetDomainDNFromName(domainName)), username, password))
             {
                 using (DirectorySearcher searcher = new DirectorySearcher(entry))
@@ -1668,15 +1668,15 @@ namespace TrueLastLogon.ActiveDirectory
                     searcher.Sort.Direction = SortDirection.Ascending;
                     foreach (SearchResult result in searcher.FindAll())
                     {
-                        ADGroup container = new ADGroup();
-                        containers.Add(container);
-                        container.Name = result.Properties["name"][0].ToString();
-                        container.DistinguishedName = result.Properties[DNColumnName][0].ToString();
-                        container.Path = result.Path;
+                        ADGroup group = new ADGroup();
+                        groups.Add(group);
+                        group.Name = result.Properties["name"][0].ToString();
+                        group.DistinguishedName = result.Properties[DNColumnName][0].ToString();
+                        group.Path = result.Path;
                     }
                 }
             }
-            return containers;
+            return groups;
         }
 
         /// <summary>
