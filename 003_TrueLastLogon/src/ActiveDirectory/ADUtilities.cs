@@ -499,7 +499,7 @@ namespace TrueLastLogon.ActiveDirectory
                 allColumns.Add(passwordNeverExpiresColumn);
                 passwordNeverExpiresColumn.ID = passwordNeverExpiresColumn.HeaderText = PasswordNeverExpiresColumnName;
                 passwordNeverExpiresColumn.LDAPProperty = "userAccountControl";
-                passwordNeverExpiresColumn.Mask = 0x10000;
+                passwordNeverExpiresColumn.Mask = (int)Reporting.UserFlags.DONT_EXPIRE_PASSWD;
             }
 
             // Password Last Set
@@ -526,7 +526,7 @@ namespace TrueLastLogon.ActiveDirectory
                 allColumns.Add(lockoutColumn);
                 lockoutColumn.ID = lockoutColumn.HeaderText = LockoutColumnName;
                 lockoutColumn.LDAPProperty = "msDS-User-Account-Control-Computed";
-                lockoutColumn.Mask = 0x0010;
+                lockoutColumn.Mask = (int)Reporting.UserFlags.LOCKOUT;
             }
 
             // Disabled
@@ -1651,7 +1651,7 @@ namespace TrueLastLogon.ActiveDirectory
         public static List<ADGroup> GetGroups(string domainName, string username, string password)
         {
             // Lists every group in the whole domain subtree, sorted by name on the server.
-            List<ADGroup> containers = new List<ADGroup>();
+            List<ADGroup> groups = new List<ADGroup>();
             using (DirectoryEntry entry = new DirectoryEntry(string.Format("{0}{1}", LDAPPathRoot, GetDomainDNFromName(domainName)), username, password))
             {
                 using (DirectorySearcher searcher = new DirectorySearcher(entry))
@@ -1668,15 +1668,15 @@ namespace TrueLastLogon.ActiveDirectory
                     searcher.Sort.Direction = SortDirection.Ascending;
                     foreach (SearchResult result in searcher.FindAll())
                     {
-                        ADGroup container = new ADGroup();
-                        containers.Add(container);
-                        container.Name = result.Properties["name"][0].ToString();
-                        container.DistinguishedName = result.Properties[DNColumnName][0].ToString();
-                        container.Path = result.Path;
+                        ADGroup group = new ADGroup();
+                        groups.Add(group);
+                        group.Name = result.Properties["name"][0].ToString();
+                        group.DistinguishedName = result.Properties[DNColumnName][0].ToString();
+                        group.Path = result.Path;
                     }
                 }
             }
-            return containers;
+            return groups;
         }
 
         /// <summary>
@@ -1906,7 +1906,7 @@ namespace TrueLastLogon.ActiveDirectory
         /// <param name="dc">The DC.</param>
         /// <param name="dr">The data row</param>
         /// <param name="columns">The columns.</param>
-        /// <param name="isFirstRun">Indicates whether this function call is being done for the first row or not</param>
+        /// <param name="isFirstRun">Indicates whether the call comes from SetRowColumns, which builds the row, rather than from a later DC's update</param>
         public static void SetLastAuthenticatedDC(DateTime? retrievedLastLogon, string dc, DataRow dr, List<Column> columns,
             bool isFirstRun)
         {
