@@ -24,17 +24,17 @@ namespace TrueLastLogon.ActiveDirectory.Columns
             if (ldapProperty.Count == 0)
                 return null;
             Boolean value = false;
-            Object result = ldapProperty[0];
-            if (result is String)
-                value = ((String)result == this.CompareTo);
-            else if (result is Int16)
-                value = ((Int16)result == Convert.ToInt16(this.CompareTo));
-            else if (result is Int32)
-                value = ((Int32)result == Convert.ToInt32(this.CompareTo));
-            else if (result is Int64)
-                value = ((Int64)result == Convert.ToInt64(this.CompareTo));
-            else if (result is DateTime)
-                value = ((DateTime)result == Convert.ToDateTime(this.CompareTo));
+            Object ldapValue = ldapProperty[0];
+            if (ldapValue is String)
+                value = ((String)ldapValue == this.CompareTo);
+            else if (ldapValue is Int16)
+                value = ((Int16)ldapValue == Convert.ToInt16(this.CompareTo));
+            else if (ldapValue is Int32)
+                value = ((Int32)ldapValue == Convert.ToInt32(this.CompareTo));
+            else if (ldapValue is Int64)
+                value = ((Int64)ldapValue == Convert.ToInt64(this.CompareTo));
+            else if (ldapValue is DateTime)
+                value = ((DateTime)ldapValue == Convert.ToDateTime(this.CompareTo));
 
             if (this.Negate)
                 value = !value;
